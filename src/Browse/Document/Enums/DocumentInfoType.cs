@@ -1,0 +1,8 @@
+namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Document.Enums
+{
+    public enum DocumentInfoType
+    {
+        FDS,
+        Template,
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Document.Cache;
+
+namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Document.Package
+{
+    public interface ITemplateDocumentInfoPackage
+    {
+        IEnumerable<ITemplateDocumentInfoCache> InfoCaches { get; }
+    }
+}

@@ -1,0 +1,22 @@
+using System.Runtime.Serialization;
+using System.ServiceModel;
+using System.Xml.Serialization;
+
+namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.Cache
+{
+    [DataContract]
+    public class VPProjectBatchInfoCache : IVPProjectBatchInfoCache
+    {
+        /// <summary>
+        /// Deserialization skips the constructor and fills Name through the private setter, so it
+        /// survives crossing processes unchanged.
+        /// </summary>
+        [DataMember]
+        public string Name { get; private set; }
+
+        public VPProjectBatchInfoCache(string name)
+        {
+            Name = name;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.Enums;
+
+namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System
+{
+    public interface IFCSCommIOInfo
+    {
+        string Name { get; }
+        CommIOType Type { get; }
+        string GenerationStatus { get; }
+        Urp RelatedUrp { get; }
+    }
+}
