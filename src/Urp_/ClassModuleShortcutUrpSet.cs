@@ -1,5 +1,4 @@
 using Welbetor.IA.daltaRix.ChronusENG.IO;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Design.Class;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Argument;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Urp_

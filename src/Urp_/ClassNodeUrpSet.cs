@@ -1,4 +1,3 @@
-using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Design.Class;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Argument;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Urp_

@@ -4,7 +4,6 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Urp_
     using System.Data.SQLite;
     using Welbetor.IA.daltaRix.ChronusENG.DataModel;
     using Welbetor.IA.daltaRix.ChronusENG.IO;
-    using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Project;
 
     /// <summary>
     /// FCSに関するURPへのヘルパクラスです。

@@ -1,4 +1,3 @@
-using Welbetor.IA.daltaRix.ChronusENG.Services.Urp_.TrackingList;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.AccessControl
 {

@@ -1,5 +1,4 @@
 using Welbetor.IA.daltaRix.ChronusENG.Services.Urp_;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Urp_.TrackingList;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class
 {
