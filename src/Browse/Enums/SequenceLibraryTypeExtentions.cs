@@ -93,7 +93,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Enums
         /// Converts a data model set kind into this layer's kind, throwing ArgumentException for
         /// any kind not in the table.
         /// </summary>
-        public static SequenceLibraryType Convert(DataModel.SequenceLibrary.SequenceLibraryType seqLibType)
+        public static SequenceLibraryType Convert(this DataModel.SequenceLibrary.SequenceLibraryType seqLibType)
         {
             if(!dataModelType2AccessLibType.ContainsKey(seqLibType))
             {
