@@ -10,8 +10,8 @@ using System.Text.RegularExpressions;
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse
 {
     /// <summary>
-    /// Extension methods that read an Rpr relative path as segments split on the platform directory
-    /// separator; every accessor throws on a null rpr.
+    /// Extension methods that read an Rpr relative path as segments split on the repository separator
+    /// '\'; every accessor throws on a null rpr.
     /// </summary>
     public static class RprExtensions
     {
@@ -63,7 +63,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse
             }
             // The trailing separator is trimmed first, so a folder path such as "a\b\" yields "b"
             // instead of an empty name.
-            return Path.GetFileName(rpr.RelativePath.TrimEnd(Path.DirectorySeparatorChar));
+            return rpr.RelativePath.TrimEnd('\\').Split('\\').Last();
         }
 
         public static string GetFileNameAt(this Rpr rpr, int depth)
@@ -73,7 +73,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse
                 throw new ArgumentNullException("rpr");
             }
             var splittedRpr = rpr.RelativePath.Split
-                    (new char[] { Path.DirectorySeparatorChar }, 
+                    (new char[] { '\\' }, 
                      StringSplitOptions.RemoveEmptyEntries);
             // An out-of-range depth returns null instead of throwing; for "a\b" depth 2 gives
             // null.
@@ -94,7 +94,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse
                 throw new ArgumentNullException("rpr");
             }
             return rpr.RelativePath.Split
-                    (new char[] { Path.DirectorySeparatorChar }, 
+                    (new char[] { '\\' }, 
                      StringSplitOptions.RemoveEmptyEntries);
         }
 
@@ -106,7 +106,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse
             }
             // GetDirectoryName returns null for a root path, and that case maps to the
             // parameterless Rpr.
-            var parent = Path.GetDirectoryName(rpr.RelativePath);
+            var parent = Path.GetDirectoryName(Path.DirectorySeparatorChar + rpr.RelativePath.Replace('\\', Path.DirectorySeparatorChar));
             if (parent == null)
             {
                 return new Rpr();
@@ -149,7 +149,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse
                 return true;
             }
             // The separator is appended so "a\bc" is not treated as under "a\b".
-            return rpr.RelativePath.StartsWith(folder.RelativePath + Path.DirectorySeparatorChar);
+            return rpr.RelativePath.StartsWith(folder.RelativePath + '\\');
         }
 
         public static bool Contains(this Rpr rpr, IEnumerable<string> splittedPartialPath)
@@ -164,7 +164,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse
             }
             // The segments are joined with the separator, so the match is a plain substring test
             // and can begin mid-segment.
-            return Contains(rpr, string.Join(Path.DirectorySeparatorChar.ToString(), splittedPartialPath.ToArray()));
+            return Contains(rpr, string.Join('\\'.ToString(), splittedPartialPath.ToArray()));
         }
 
         public static bool Contains(this Rpr rpr, string partialPath)
@@ -191,7 +191,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse
                 throw new ArgumentNullException("splittedStartPartialPath");
             }
             return StartsWith(rpr,
-                              string.Join(Path.DirectorySeparatorChar.ToString(),
+                              string.Join('\\'.ToString(),
                                           splittedStartPartialPath.ToArray()));
         }
 
@@ -207,8 +207,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse
             }
             // Leading separators are trimmed from both sides, so "\a\b" and "a\b" compare as equal
             // prefixes.
-            var relativePath = rpr.RelativePath.TrimStart(Path.DirectorySeparatorChar);
-            var prefix = startPartialPath.TrimStart(Path.DirectorySeparatorChar);
+            var relativePath = rpr.RelativePath.TrimStart('\\');
+            var prefix = startPartialPath.TrimStart('\\');
             // This is a character prefix, so "Mod" also matches "Modules"; callers pass whole
             // folder paths.
             return relativePath.StartsWith(prefix);
@@ -225,7 +225,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse
                 throw new ArgumentNullException("splittedPathPattern");
             }
             // Only the separator is escaped; each segment is used as a regex pattern as it stands.
-            return IsMatchedPattern(rpr, string.Join(Regex.Escape(Path.DirectorySeparatorChar.ToString()),
+            return IsMatchedPattern(rpr, string.Join(Regex.Escape('\\'.ToString()),
                                                       splittedPathPattern.ToArray()));
         }
 
@@ -305,7 +305,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse
             // Empty segments are dropped, so leading, trailing or doubled separators do not add to
             // the depth.
             return rpr.RelativePath.Split(
-                new char[] { Path.DirectorySeparatorChar },
+                new char[] { '\\' },
                 StringSplitOptions.RemoveEmptyEntries).Count();
         }
 
@@ -326,8 +326,6 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse
             {
                 return false;
             }
-            // The split uses a literal backslash, unlike the other methods, which use
-            // Path.DirectorySeparatorChar.
             var split = match.Value.Split('\\');
 
             // The comparison ignores case; for "ab\AB12..." the prefixes agree and the method

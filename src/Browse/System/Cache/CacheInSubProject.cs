@@ -29,7 +29,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.Cache
         public String IoName { get; private set; }
 
         [DataMember]
-        public IDictionary<Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.Enums.Rpr, string> GenerationStatuses { get; private set; }
+        public IDictionary<Rpr, string> GenerationStatuses { get; private set; }
 
         public FCSIOModuleForFieldDeviceInfoCache(String name, String iomPropertyFileName)
         {
@@ -41,7 +41,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.Cache
             this.IOModuleDefFiles = new Dictionary<Urp_.Enums.IOModuleForFieldDeviceFolderType, IOModuleDefinitionFile>();
             // Both dictionaries start empty rather than null, so callers of a constructed instance
             // can add entries without a null check.
-            this.GenerationStatuses = new Dictionary<Enums.Rpr, string>();
+            this.GenerationStatuses = new Dictionary<Rpr, string>();
         }
     }
 
