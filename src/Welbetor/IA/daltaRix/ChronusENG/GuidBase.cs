@@ -66,12 +66,12 @@ namespace Welbetor.IA.daltaRix.ChronusENG
         }
 
         /// <summary>
-        /// Returns the Guid in its "D" form, which is also how the id names its folder in the
-        /// repository.
+        /// Returns the Guid in its "D" form in upper case, as the id names its folder in the
+        /// repository (the path patterns match upper-case hex digits only).
         /// </summary>
         public override string ToString()
         {
-            return this.Id.ToString();
+            return this.Id.ToString().ToUpperInvariant();
         }
     }
 }
