@@ -4,7 +4,6 @@ using System.Globalization;
 using System.ServiceModel;
 using System.Linq;
 using Welbetor.IA.daltaRix.ChronusENG.DataModel.Modules;
-using Welbetor.IA.daltaRix.ChronusENG.DataModel.Root;
 using Welbetor.IA.daltaRix.ChronusENG.Log;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Application.Cache;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Application.Package;

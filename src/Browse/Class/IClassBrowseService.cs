@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Welbetor.IA.daltaRix.ChronusENG.DataModel.Enums;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class.Package;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class

@@ -1,4 +1,3 @@
-using Welbetor.IA.daltaRix.ChronusENG.DataModel.IOList;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Urp_;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System

@@ -1,0 +1,101 @@
+using System;
+using Welbetor.IA.daltaRix.ChronusENG.DataModel.Modules.Enums;
+
+namespace Welbetor.IA.daltaRix.ChronusENG.DataModel.Modules
+{
+    /// <summary>
+    /// Contents of an application module's meta file.
+    /// </summary>
+    public class ApplicationModule
+    {
+        /// <summary>
+        /// Gets or sets the GUID of the module, as a string.
+        /// </summary>
+        public string ID { get; set; }
+
+        /// <summary>
+        /// Gets or sets the name.
+        /// </summary>
+        public string Name { get; set; }
+
+        /// <summary>
+        /// Gets or sets the display name.
+        /// </summary>
+        public string DisplayName { get; set; }
+
+        /// <summary>
+        /// Gets or sets the category.
+        /// </summary>
+        public ModuleCategory Category { get; set; }
+
+        /// <summary>
+        /// Gets or sets the date and time of creation.
+        /// </summary>
+        public DateTime CreationDate { get; set; }
+
+        /// <summary>
+        /// Gets or sets the description.
+        /// </summary>
+        public string Description { get; set; }
+
+        /// <summary>
+        /// Gets or sets the logical group name.
+        /// </summary>
+        public string GroupName { get; set; }
+
+        /// <summary>
+        /// Gets or sets a value showing whether the module has been completed.
+        /// </summary>
+        public bool IsCompleted { get; set; }
+
+        /// <summary>
+        /// Gets or sets a value showing whether the module is linked to its class module.
+        /// </summary>
+        public bool IsLinked { get; set; }
+
+        /// <summary>
+        /// Gets or sets the date and time of the last modification.
+        /// </summary>
+        public DateTime LastModifiedDateTime { get; set; }
+
+        /// <summary>
+        /// Gets or sets the user who modified the module last.
+        /// </summary>
+        public string LastModifiedUser { get; set; }
+
+        /// <summary>
+        /// Gets or sets the system revision.
+        /// </summary>
+        public string SystemRevision { get; set; }
+
+        /// <summary>
+        /// Gets or sets the item the module is placed under, or null.
+        /// </summary>
+        public ApplicationItemParent Parent { get; set; }
+
+        /// <summary>
+        /// Gets or sets the class module the module was made from, or null.
+        /// </summary>
+        public ApplicationModuleSource Source { get; set; }
+
+        /// <summary>
+        /// Gets or sets the target system, or null.
+        /// </summary>
+        public TargetSystem Target { get; set; }
+
+        /// <summary>
+        /// Gets or sets a value showing whether the module belongs to a group application module.
+        /// </summary>
+        public bool IsGroupModuleChild { get; set; }
+
+        /// <summary>
+        /// Gets or sets the group application module the module belongs to, or null.
+        /// </summary>
+        public ItemReference GroupModuleParent { get; set; }
+
+        /// <summary>
+        /// Gets or sets the class module shortcut the module was made from, or null.
+        /// </summary>
+        public ItemReference SourceShortcut { get; set; }
+    }
+}
