@@ -1,4 +1,3 @@
-using Welbetor.IA.daltaRix.ChronusENG.DataModel.Common;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common;

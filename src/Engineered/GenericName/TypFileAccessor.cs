@@ -5,7 +5,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Text.RegularExpressions;
-using Welbetor.IA.daltaRix.ChronusENG.DataModel.Common;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.TagParameter;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.GenericName

@@ -5,7 +5,6 @@ using System.Data.SQLite;
 using System.Globalization;
 using System.Text.RegularExpressions;
 
-using Welbetor.IA.daltaRix.ChronusENG.DataModel.Common;
 using Welbetor.IA.daltaRix.ChronusENG.Log;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Persistence.Db.Sqlite;
 
