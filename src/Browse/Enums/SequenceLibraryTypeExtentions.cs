@@ -77,7 +77,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Enums
         /// <exception cref="ArgumentException">folderNameが定義されていない文字列の場合発生します。</exception>
         /// <param name="folderName">検索対象のフォルダ名称</param>
         /// <returns>指定したフォルダ名称に一致するEnum値（SequenceLibraryType）</returns>
-        public static SequenceLibraryType Convert(string folderName)
+        public static SequenceLibraryType Convert(this string folderName)
         {
             // A null folderName makes ContainsKey throw ArgumentNullException, as the summary
             // states; an unknown name falls through to ArgumentException.

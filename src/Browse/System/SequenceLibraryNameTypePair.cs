@@ -1,7 +1,7 @@
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System
 {
     using Data;
-    using Enums;
+    using Browse.Enums;
     using global::System.Runtime.Serialization;
 
     [DataContract]

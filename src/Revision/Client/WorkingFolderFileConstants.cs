@@ -1,6 +1,5 @@
-using SV = Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Client.ThreadDataAccessor;
 
-namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Client
+namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
 {
     /// <summary>
     /// Folder and file names used to lay out the local working folder.

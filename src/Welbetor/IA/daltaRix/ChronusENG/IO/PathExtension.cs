@@ -84,6 +84,17 @@ namespace Welbetor.IA.daltaRix.ChronusENG.IO
         }
 
         /// <summary>
+        /// Combines this path with the parts that follow it, as <see cref="Combine(string[])"/> does.
+        /// </summary>
+        /// <param name="path">The first part of the path.</param>
+        /// <param name="paths">The parts that follow it.</param>
+        /// <returns>The combined path.</returns>
+        public static string Combine(this string path, params string[] paths)
+        {
+            return Combine(new[] { path }.Concat(paths).ToArray());
+        }
+
+        /// <summary>
         /// Gets the longest path that all the paths start with, cut at a separator
         /// ('\' or '/'); for example, a\b\x and a\b\y\z share a\b.
         /// </summary>
