@@ -678,7 +678,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
                 NodeFolderPattern,
                 IOModuleFolderPattern,
                 FolderStructureDefinition.FCS_IOM_PROFINET_ROOT_FOLDER_NAME) +
-            Regex.Escape(Path.DirectorySeparatorChar.ToString()));
+            Regex.Escape(@"\"));
 
         /// <summary>
         /// The common station folder pattern. e.g. [Data]\Design\System\VP or RSGUID\Source\StationName
@@ -1262,7 +1262,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
                 NodeFolderPattern,
                 IOModuleFolderPattern,
                 FolderStructureDefinition.SCS_IOM_PROFINET_ROOT_FOLDER_NAME) +
-                Regex.Escape(Path.DirectorySeparatorChar.ToString()));
+                Regex.Escape(@"\"));
 
         /// <summary>
         /// The profibet file path matcher
@@ -1522,13 +1522,13 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
         /// <returns></returns>
         private static string CreatePathRegexString(params string[] paths)
         {
-            // Each segment is joined with the escaped platform directory separator, so on Windows
+            // Each segment is joined with the escaped repository separator, so
             // the backslash becomes "\\" in the pattern. Segments go in as raw regex text, which
             // is why callers run Regex.Escape on full folder paths but pass patterns such as
             // GuidFolderSetPattern unchanged. No end anchor is added; callers append END,
             // EndPatternOfIncludedPathSeparatorChar or their own tail when they need an exact
             // match. With no segments, only the "^?" prefix is returned.
-            return "^?" + string.Join(Regex.Escape(Path.DirectorySeparatorChar + ""), paths);
+            return "^?" + string.Join(Regex.Escape(@"\"), paths);
         }
 
         /// <summary>

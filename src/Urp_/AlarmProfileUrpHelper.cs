@@ -21,8 +21,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Urp_
 
             this.urpHelper = urpHelper;
 
-            // Path.Combine is used here where the other sets use the Combine extension on string.
-            AlarmProfile = urpHelper.CreateUrp(Path.Combine(FolderStructureDefinition.PROFILE_FOLDER_PATH, @"AlarmProfile.xml"));
+            AlarmProfile = urpHelper.CreateUrp(IO.PathExtension.Combine(FolderStructureDefinition.PROFILE_FOLDER_PATH, @"AlarmProfile.xml"));
         }
     }
 }

@@ -26,8 +26,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Urp_
             // remainder is re-rooted under FromRootToCheckout. For example, with a working copy of
             // C:\wc, the path C:\wc\a\b becomes FromRootToCheckout\a\b.
             string converted = Regex.Replace(absolutePath, "^" + Regex.Escape(pathHolder.WorkingCopyPath), "", RegexOptions.IgnoreCase);
-            converted = Regex.Replace(converted, "^" + Regex.Escape("\\"), "");
-            string relativePath = Path.Combine(pathHolder.FromRootToCheckout, converted);
+            converted = Regex.Replace(converted.Replace(Path.DirectorySeparatorChar, '\\'), "^" + Regex.Escape("\\"), "");
+            string relativePath = PathExtension.Combine(pathHolder.FromRootToCheckout, converted);
             return CreateUrp(relativePath);
         }
 

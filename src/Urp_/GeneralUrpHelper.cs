@@ -31,7 +31,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Urp_
         {
             // The file name comes from the enum value, so the result always points directly into
             // Data\Design\Common\System\VP with no deeper subfolder.
-            return this.urpHelper.CreateUrp(System.IO.Path.Combine(
+            return this.urpHelper.CreateUrp(IO.PathExtension.Combine(
                 FolderStructureDefinition.COMMON_SYSTEM_VP_FOLDER_PATH,
                 vpFolderFileType.ToFileName()));
         }

@@ -63,10 +63,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Urp_
             }
 
             this.urpHelper = urpHelper;
-            // Built with System.IO.Path.Combine, while the other paths here use
-            // PathExtension.Combine. The two join paths in their own ways.
             this.ModpackSettings =
-                urpHelper.CreateUrp(System.IO.Path.Combine(FolderStructureDefinition.MOC_FOLDER_PATH, "ModPackSettings.xml"));
+                urpHelper.CreateUrp(IO.PathExtension.Combine(FolderStructureDefinition.MOC_FOLDER_PATH, "ModPackSettings.xml"));
             this.Modpacks =
                 urpHelper.CreateUrp(FolderStructureDefinition.MODPACKS_FOLDER_PATH);
         }

@@ -37,7 +37,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Urp_
             string relativePath = System.Text.RegularExpressions.Regex.Replace(absolutePath, "^" + System.Text.RegularExpressions.Regex.Escape(this.pathHolder.WorkingCopyPath), "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             // Removes leading and trailing backslashes so the rest is a relative path, even when
             // the working-copy path has no trailing separator.
-            relativePath = relativePath.Trim('\\');
+            relativePath = relativePath.Replace(System.IO.Path.DirectorySeparatorChar, '\\').Trim('\\');
             return this.CreateUrp(relativePath);
         }
         internal UrpHelper(Revision.IPathHolder pathHolder)
