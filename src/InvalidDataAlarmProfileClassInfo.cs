@@ -1,6 +1,5 @@
 using System;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.AlarmAttribute;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Hierarchy;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services
 {

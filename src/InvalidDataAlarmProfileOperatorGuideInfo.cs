@@ -1,7 +1,5 @@
 using System;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.AlarmAttribute;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IEC61131;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Project;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services
 {

@@ -1,6 +1,4 @@
 using System;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IEC61131;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Project;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services
 {

@@ -1,6 +1,4 @@
 using System;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Hierarchy;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IEC61131;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services
 {

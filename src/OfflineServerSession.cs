@@ -1,15 +1,10 @@
 using System;
 using SharpSvn;
 using Welbetor.IA.daltaRix.ChronusENG.Log;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Account;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Impl.Account;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Project.Explore;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Revision;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Revision.CLI;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Client;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Revision.InformationCollector;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Revision.InformationCollector.Collector.SvnCollector;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Watcher;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services
 {

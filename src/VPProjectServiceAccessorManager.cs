@@ -7,7 +7,6 @@ using Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Client;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Urp_;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Argument;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Version;
-using Welbetor.IA.daltaRix.ChronusENG.EAPI;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Welbetor.IA.daltaRix.ChronusENG.Log;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Argument;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Log;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Version;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision

@@ -4,7 +4,6 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Urp_
     using System.Collections.Generic;
     using System.Globalization;
     using Welbetor.IA.daltaRix.ChronusENG.IO;
-    using Welbetor.IA.daltaRix.ChronusENG.IO.SystemWithChronos.VP;
 
     /// <summary>
     /// FCSIOMのセグメントに関するURPセットを提供します。

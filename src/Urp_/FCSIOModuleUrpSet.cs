@@ -7,7 +7,6 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Urp_
     using Welbetor.IA.daltaRix.ChronusENG.IO;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.Cache;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System;
-    using Welbetor.IA.daltaRix.ChronusENG.IO.SystemWithChronos.VP;
 
     /// <summary>
     /// FCSIOMに関するURPセットを提供します。

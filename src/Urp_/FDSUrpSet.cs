@@ -4,7 +4,6 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Urp_
     using System.Collections.Generic;
     using Welbetor.IA.daltaRix.ChronusENG.DataModel;
     using Welbetor.IA.daltaRix.ChronusENG.IO;
-    using Welbetor.IA.daltaRix.ChronusENG.IO.SystemWithChronos;
 
     /// <summary>
     /// Construction Documentに関するURPセットを提供します。

@@ -78,7 +78,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.AccessControl
         {
             // Uses the invariant culture so the text does not change with the locale. It also
             // feeds AccessControlNode.ToString.
-            return this.Id.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            return this.Id.ToString(global::System.Globalization.CultureInfo.InvariantCulture);
         }
     }
 }

@@ -1,6 +1,6 @@
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Application
 {
-    using System.Runtime.Serialization;
+    using global::System.Runtime.Serialization;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Argument;
 
     /// <summary>

@@ -1,7 +1,7 @@
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Application
 {
     using System;
-    using System.Runtime.Serialization;
+    using global::System.Runtime.Serialization;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Argument;
 

@@ -56,7 +56,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Modpack
                 // Any exception from the call is handed to HandleWCFException.
                 result = browseService.GetModpacksPackage(settings.ProjectId, status, filteredByAssignment, out packageCache);
             }
-            catch (System.Exception exp)
+            catch (global::System.Exception exp)
             {
                 ExceptionHandler.HandleWCFException(exp);
             }
@@ -91,7 +91,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Modpack
             {
                 result = browseService.GetModpackCountPackage(settings.ProjectId, status, filteredByAssignment, out countPackage);
             }
-            catch (System.Exception exp)
+            catch (global::System.Exception exp)
             {
                 ExceptionHandler.HandleWCFException(exp);
             }
@@ -119,7 +119,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Modpack
             {
                 result = browseService.GenerateModpackId(settings.ProjectId, out id);
             }
-            catch (System.Exception exp)
+            catch (global::System.Exception exp)
             {
                 ExceptionHandler.HandleWCFException(exp);
             }

@@ -13,7 +13,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Module
 	[KnownType(typeof(ClassModuleId))]
 	[KnownType(typeof(ApplicationModuleId))]
 	[DebuggerDisplay("ModuleId：{ModuleId}, GroupNumber：{GroupNumber}, GroupDescription : {GroupDescription}")]
-    public class ModuleAllocationDetail : System.IEquatable<ModuleAllocationDetail>
+    public class ModuleAllocationDetail : global::System.IEquatable<ModuleAllocationDetail>
     {
         [DataMember]
         public GuidBase ModuleId { get; private set; }

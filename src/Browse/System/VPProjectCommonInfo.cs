@@ -1,5 +1,4 @@
 using System;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Util.Exception;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System
 {

@@ -7,7 +7,6 @@ using Welbetor.IA.daltaRix.ChronusENG.Log;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Argument;
 using Welbetor.IA.daltaRix.ChronusENG.DataModel.Export;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Vio;
 using System.Globalization;
 using System.Reflection;
 

@@ -2,15 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Common;
 using Welbetor.IA.daltaRix.ChronusENG.DataModel;
 using System.Diagnostics.CodeAnalysis;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Collection;
-using Welbetor.IA.daltaRix.ChronusENG.Util.Extensions;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Revision;
-using Welbetor.IA.daltaRix.ChronusENG.Services.CheckOut;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Util;
-using Welbetor.IA.daltaRix.ChronusENG.Engineered.FileProcessing;
 
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using System.Runtime.Serialization;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Common;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.CommData;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Data.Collections.Config;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
 {

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 
-using Welbetor.IA.daltaRix.ChronusENG.Miscellaneous;
 using Welbetor.IA.daltaRix.ChronusENG.DataModel.EQ;
 using Welbetor.IA.daltaRix.ChronusENG.DataModel.RS;
 using Welbetor.IA.daltaRix.ChronusENG.DataModel.VP;
 
-using Welbetor.IA.daltaRix.ChronusENG.Logging;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
 {

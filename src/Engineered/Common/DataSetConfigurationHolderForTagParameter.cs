@@ -1,7 +1,5 @@
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
 {
-    using global::Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common.AccessLayer;
-    using global::Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common.AccessLayer.TransactionControl;
     using System;
     using System.Collections;
     using System.Collections.Generic;

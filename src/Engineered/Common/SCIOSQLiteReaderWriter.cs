@@ -7,7 +7,6 @@ using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.CommData;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Argument;
 using System.Data.SQLite;
 using System.IO;
-using Welbetor.IA.daltaRix.ChronusENG.Services.SystemModel;
 using Welbetor.IA.daltaRix.ChronusENG.Log;
 
 

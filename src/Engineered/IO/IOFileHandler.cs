@@ -9,7 +9,6 @@ using Welbetor.IA.daltaRix.ChronusENG.Log;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Argument;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.DOL;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IO
 {

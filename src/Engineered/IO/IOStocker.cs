@@ -2,7 +2,6 @@ using System.Runtime.Serialization;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common;
 using System;
 using Welbetor.IA.daltaRix.ChronusENG.Log;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.DOL;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IO
 {

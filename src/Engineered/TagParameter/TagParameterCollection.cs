@@ -6,8 +6,6 @@ using Welbetor.IA.daltaRix.ChronusENG.DataModel.Modules.Constants;
 using Welbetor.IA.daltaRix.ChronusENG.DataModel.Modules.Enums;
 using Welbetor.IA.daltaRix.ChronusENG.Log;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common.Validator;
-using Welbetor.IA.daltaRix.ChronusENG.VersionControl;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.TagParameter
 {

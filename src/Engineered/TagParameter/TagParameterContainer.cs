@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Welbetor.IA.daltaRix.ChronusENG.DataModel.Modules.Enums;
-using Welbetor.IA.daltaRix.ChronusENG.DataStock;
 using Welbetor.IA.daltaRix.ChronusENG.Log;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common.BaseClass;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common.Serializer;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common.Validator;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Revision;
-using Welbetor.IA.daltaRix.ChronusENG.VersionControl;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.TagParameter
 {

@@ -1,6 +1,4 @@
 using SharpSvn;
-using Welbetor.IA.daltaRix.ChronusENG.Services.dbg;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Client.Archive;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Client

@@ -4,7 +4,6 @@ using SharpSvn;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Argument;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Client;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Persistence.Revision;
-using Welbetor.IA.daltaRix.ChronusENG.Threading;
 using System.Globalization;
 using System.IO;
 

@@ -6,7 +6,6 @@ using System.Globalization;
 using Welbetor.IA.daltaRix.ChronusENG.Log;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Urp_;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Diagnostics;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Guard;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Collection;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Label

@@ -44,7 +44,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Application.ChangedFil
             // Null is rejected before the path is read.
             if (changedFile == null)
             {
-                throw new System.ArgumentNullException("changedFile");
+                throw new global::System.ArgumentNullException("changedFile");
             }
 
             // The checks run in this order and only the first match registers the file. A path

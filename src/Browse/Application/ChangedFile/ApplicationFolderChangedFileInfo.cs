@@ -42,7 +42,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Application.ChangedFil
         {
             if (info == null)
             {
-                throw new System.ArgumentNullException("info");
+                throw new global::System.ArgumentNullException("info");
             }
 
             // A later registration replaces the earlier one, so only the last folder change is
@@ -59,7 +59,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Application.ChangedFil
         {
             if (info == null)
             {
-                throw new System.ArgumentNullException("info");
+                throw new global::System.ArgumentNullException("info");
             }
 
             // Only application folder meta files are kept; any other file type is ignored without

@@ -38,19 +38,19 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Application.ChangedFil
         {
             if (info == null)
             {
-                throw new System.ArgumentNullException("info");
+                throw new global::System.ArgumentNullException("info");
             }
             else if (!info.Path.IndicatesApplicationNode())
             {
                 // Paths outside application folders are rejected here and do not end up being
                 // ignored.
-                throw new System.ArgumentException(string.Format(System.Globalization.CultureInfo.InvariantCulture, "Invalid rpr. {0}", info.Path.RelativePath));
+                throw new global::System.ArgumentException(string.Format(global::System.Globalization.CultureInfo.InvariantCulture, "Invalid rpr. {0}", info.Path.RelativePath));
             }
 
             var id = new NodeId(info.Path.GetContainedGuidInPath());
             // When no GUID can be found in the path, the result is an empty GUID, and the entry is
             // skipped without an error.
-            if (id.Id == System.Guid.Empty)
+            if (id.Id == global::System.Guid.Empty)
             {
                 return;
             }

@@ -54,7 +54,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Application.ChangedFil
 
             // ID folders have no file type, so they are matched by a regular expression on the
             // relative path instead.
-            this.directoryRegex2fileInfoAction = new List<System.Tuple<Func<Rpr, bool>, Action<RepositoryEntryInfo>>>()
+            this.directoryRegex2fileInfoAction = new List<global::System.Tuple<Func<Rpr, bool>, Action<RepositoryEntryInfo>>>()
             {
                 new Tuple<Func<Rpr, bool>, Action<RepositoryEntryInfo>>(rpr => PathPattern.GroupApplicationModuleIdFolderPathMatcher.IsMatch(rpr.RelativePath), changedFile => { this.GroupAppModuleIdFolders.Add(changedFile.Action, new GroupApplicationModuleChangedFileInfo(changedFile)); }),
             };

@@ -1,7 +1,7 @@
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class.Cache
 {
     using System;
-    using System.Collections.Generic;
+    using global::System.Collections.Generic;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Urp_;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Argument;
 

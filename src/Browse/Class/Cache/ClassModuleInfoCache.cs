@@ -1,8 +1,8 @@
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class.Cache
 {
     using System;
-    using System.Collections.Generic;
-    using System.Runtime.Serialization;
+    using global::System.Collections.Generic;
+    using global::System.Runtime.Serialization;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Module;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Argument;
 

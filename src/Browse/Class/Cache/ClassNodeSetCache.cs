@@ -1,7 +1,7 @@
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class.Cache
 {
-    using System.Collections.Generic;
-    using System.Runtime.Serialization;
+    using global::System.Collections.Generic;
+    using global::System.Runtime.Serialization;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Argument;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Collection;
 

@@ -1,7 +1,7 @@
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class.Cache
 {
-    using System.Collections.Generic;
-    using System.Runtime.Serialization;
+    using global::System.Collections.Generic;
+    using global::System.Runtime.Serialization;
 
     /// <summary>
     /// Group module name search result caching data.

@@ -1,7 +1,7 @@
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class.ChangedFile
 {
     using System;
-    using System.Collections.Generic;
+    using global::System.Collections.Generic;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Collection;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Revision;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Argument;

@@ -1,9 +1,9 @@
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class.ChangedFile
 {
     using System;
-    using System.Collections.Generic;
-    using System.Globalization;
-    using System.Linq;
+    using global::System.Collections.Generic;
+    using global::System.Globalization;
+    using global::System.Linq;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Revision;
 
     /// <summary>

@@ -1,6 +1,6 @@
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class.ChangedFile
 {
-    using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class.PathPattern;
+    using static Welbetor.IA.daltaRix.ChronusENG.Services.PathPattern;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Collection;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Revision;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Argument;

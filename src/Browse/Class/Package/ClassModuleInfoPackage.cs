@@ -1,8 +1,7 @@
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class.Package
 {
-    using System.Collections.Generic;
-    using System.Runtime.Serialization;
-    using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Cache;
+    using global::System.Collections.Generic;
+    using global::System.Runtime.Serialization;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class.Cache;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Argument;
 

@@ -1,7 +1,6 @@
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class.Package
 {
-    using System.Runtime.Serialization;
-    using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Cache;
+    using global::System.Runtime.Serialization;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class.Cache;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Argument;
 

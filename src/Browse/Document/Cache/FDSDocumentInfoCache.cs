@@ -248,7 +248,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Document.Cache
         // XmlSerializer cannot handle FDSDocumentId, so the ID travels as its Guid under the
         // element name "Id". Reading it assumes Id is a GuidBase and is not null.
         [XmlElement(ElementName = nameof(Id))]
-        public System.Guid IdSurrogate
+        public global::System.Guid IdSurrogate
         {
             get
             {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Fcs.Traning;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.Enums;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Argument;
 

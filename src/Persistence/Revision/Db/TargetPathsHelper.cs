@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Welbetor.IA.daltaRix.ChronusENG.DataModel.Common;
-using Welbetor.IA.daltaRix.ChronusENG.Mapper;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Persistence.Revision.Db {
 
