@@ -1,0 +1,52 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Welbetor.IA.daltaRix.ChronusENG.Services
+{
+    /// <summary>
+    /// The exception that is thrown when data read or received is not valid.
+    /// </summary>
+    [Serializable]
+    public class InvalidDataException : ServiceException
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="InvalidDataException"/> class.
+        /// </summary>
+        public InvalidDataException() { }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="InvalidDataException"/> class.
+        /// </summary>
+        /// <param name="msg">A message containing the reason for the error.</param>
+        public InvalidDataException(string msg) : base(msg) { }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="InvalidDataException"/> class.
+        /// </summary>
+        /// <param name="msg">A message containing the reason for the error.</param>
+        /// <param name="inner">The exception that caused this one.</param>
+        public InvalidDataException(string msg, Exception inner) : base(msg, inner) { }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="InvalidDataException"/> class.
+        /// </summary>
+        /// <param name="errorCode">An ErrorCode.</param>
+        /// <param name="msg">A message containing the reason for the error.</param>
+        public InvalidDataException(ErrorCode errorCode, string msg) : base(errorCode, msg) { }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="InvalidDataException"/> class.
+        /// </summary>
+        /// <param name="errorCode">An ErrorCode.</param>
+        /// <param name="msg">A message containing the reason for the error.</param>
+        /// <param name="inner">The exception that caused this one.</param>
+        public InvalidDataException(ErrorCode errorCode, string msg, Exception inner) : base(errorCode, msg, inner) { }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="InvalidDataException"/> class from serialized data.
+        /// </summary>
+        /// <param name="info">The serialized object data.</param>
+        /// <param name="context">The source of the serialized data.</param>
+        protected InvalidDataException(SerializationInfo info, StreamingContext context) : base(info, context) { }
+    }
+}
