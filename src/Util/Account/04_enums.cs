@@ -22,7 +22,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Util.Account
 
     public enum DirectoryServiceAccessType
     {
-        HandlComputerNameAsLocal,
+        AllowBuiltInAccount,
         IgnoreComputerName
     }
 }

@@ -156,7 +156,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Util.File.FileArchiver
         /// <summary>
         /// Logger for server application.
         /// </summary>
-        private Log.ILogger logger;
+        private ChronusENG.Log.ILogger logger;
 
         /// <summary>
         /// Path of 7z.exe.
@@ -222,7 +222,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Util.File.FileArchiver
                 { ArchivedFileType.Server, PROPERTY_FILE_NAME_BACKUP }
             };
             // The logger is created last, so any failure above happens before a logger exists.
-            this.logger = Log.LoggerManager.Instance.GetLoggerByObject(this); // create a logger.
+            this.logger = ChronusENG.Log.LoggerManager.Instance.GetLoggerByObject(this); // create a logger.
         }
 
         /// <summary>
@@ -570,7 +570,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Util.File.FileArchiver
             // The archive path is the first quoted token. CheckChildProcessExitCodeForArchive
             // splits Arguments on quotes and takes token 1, so the order of these two quoted
             // arguments must stay fixed.
-            sbArg.AppendFormat("\"{0}\\{1}.{2}\" ", dest, this.fileName, this.fileExtension);
+            sbArg.AppendFormat("\"{0}{3}{1}.{2}\" ", dest, this.fileName, this.fileExtension, Path.DirectorySeparatorChar);
             sbArg.AppendFormat("\"{0}\" ", path);
 
             return this.CreateArchiveArgument(option, sbArg);
@@ -590,11 +590,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Util.File.FileArchiver
             {
                 // When the whole-file archive is absent, the archive is assumed to be split, and
                 // 7-Zip is pointed at the first volume.
-                sbArg.AppendFormat("\"{0}\\{1}.{2}.001\" ", src, this.fileName, this.fileExtension); // when archive was splitted, specify the file name that has "*.001".
+                sbArg.AppendFormat("\"{0}{3}{1}.{2}.001\" ", src, this.fileName, this.fileExtension, Path.DirectorySeparatorChar); // when archive was splitted, specify the file name that has "*.001".
             }
             else
             {
-                sbArg.AppendFormat("\"{0}\\{1}.{2}\" ", src, this.fileName, this.fileExtension);
+                sbArg.AppendFormat("\"{0}{3}{1}.{2}\" ", src, this.fileName, this.fileExtension, Path.DirectorySeparatorChar);
             }
 
             return this.CreateUnarchiveArgument(dest, option, sbArg);
@@ -637,11 +637,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Util.File.FileArchiver
             StringBuilder sbArg = new StringBuilder("t ");
             if (this.IsSplitted(src))
             {
-                sbArg.AppendFormat("\"{0}\\{1}.{2}.001\" ", src, this.fileName, this.fileExtension); // when archive was splitted, specify the file name that has "*.001".
+                sbArg.AppendFormat("\"{0}{3}{1}.{2}.001\" ", src, this.fileName, this.fileExtension, Path.DirectorySeparatorChar); // when archive was splitted, specify the file name that has "*.001".
             }
             else
             {
-                sbArg.AppendFormat("\"{0}\\{1}.{2}\" ", src, this.fileName, this.fileExtension);
+                sbArg.AppendFormat("\"{0}{3}{1}.{2}\" ", src, this.fileName, this.fileExtension, Path.DirectorySeparatorChar);
             }
             // The "*" wildcard tests every entry, so the "Files: " summary line covers the whole
             // archive.
@@ -658,11 +658,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Util.File.FileArchiver
             string fileName;
             if (this.IsSplitted(src))
             {
-                fileName = string.Format("{0}\\{1}.{2}.001", src, this.fileName, this.fileExtension); // when archive was splitted, specify the file name that has "*.001".
+                fileName = string.Format("{0}{3}{1}.{2}.001", src, this.fileName, this.fileExtension, Path.DirectorySeparatorChar); // when archive was splitted, specify the file name that has "*.001".
             }
             else
             {
-                fileName = string.Format("{0}\\{1}.{2}", src, this.fileName, this.fileExtension);
+                fileName = string.Format("{0}{3}{1}.{2}", src, this.fileName, this.fileExtension, Path.DirectorySeparatorChar);
             }
 
             // Only the volume chosen by IsSplitted is checked. With a split archive, only ".001"
@@ -1134,7 +1134,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Util.File.FileArchiver
         private string CreateArchiveArgumentPasswordFileToCheck(string dest, ArchiveOption option)
         {
             StringBuilder sbArg = new StringBuilder("a -t7z ");
-            sbArg.AppendFormat("\"{0}\\{1}.{2}\" ", dest, PASSWORDFILE_TO_CHECK_NAME, PASSWORDFILE_TO_CHECK_EXTENSION);
+            sbArg.AppendFormat("\"{0}{3}{1}.{2}\" ", dest, PASSWORDFILE_TO_CHECK_NAME, PASSWORDFILE_TO_CHECK_EXTENSION, Path.DirectorySeparatorChar);
             // The metadata file must already exist in dest. The dictionary indexer throws
             // KeyNotFoundException for an unmapped type, though CreatePropertyFile has already
             // rejected those.
@@ -1185,7 +1185,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Util.File.FileArchiver
             StringBuilder sbArg = new StringBuilder("x ");
             // The ".001" suffix matches DECOMPRESSED_PASSWORDFILE_TO_CHECK_NAME, so this works
             // only when the check archive was written with volume splitting.
-            sbArg.AppendFormat("\"{0}\\description.option.001\" ", src);
+            sbArg.AppendFormat("\"{0}{1}description.option.001\" ", src, Path.DirectorySeparatorChar);
 
             return this.CreateUnarchiveArgument(dest, option, sbArg);
         }
