@@ -156,7 +156,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Util.File.FileArchiver
         /// <summary>
         /// Logger for server application.
         /// </summary>
-        private ChronusENG.Log.ILogger logger;
+        private Log.ILogger logger;
 
         /// <summary>
         /// Path of 7z.exe.
@@ -222,7 +222,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Util.File.FileArchiver
                 { ArchivedFileType.Server, PROPERTY_FILE_NAME_BACKUP }
             };
             // The logger is created last, so any failure above happens before a logger exists.
-            this.logger = ChronusENG.Log.LoggerManager.Instance.GetLoggerByObject(this); // create a logger.
+            this.logger = Log.LoggerManager.Instance.GetLoggerByObject(this); // create a logger.
         }
 
         /// <summary>
