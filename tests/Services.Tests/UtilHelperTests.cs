@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading.Tasks;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Util;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Collection;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Diagnostics;
+using Xunit;
+
+namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
+{
+    public class UtilHelperTests
+    {
+        [Fact]
+        public void ExecutesProcessesAndPassesTheirOutput()
+        {
+            var lines = new List<string>();
+            var executor = new ProcessExecutor("/bin/sh", (s, m) => lines.Add("out " + m), (s, m) => lines.Add("err " + m));
+            Assert.Equal(3, executor.Execute("-c \"echo one; echo; echo two >&2; exit 3\""));
+            Assert.Equal(new[] { "err two", "out one" }, lines.ToArray().OrderBy(x => x));
+
+            using (var process = new ProcessStartWrapper().Start(new ProcessStartInfo("/bin/sh", "-c \"exit 4\"") { UseShellExecute = false }))
+            {
+                process.WaitForExit();
+                Assert.Equal(4, process.ExitCode);
+            }
+        }
+
+        [Fact]
+        public void DeepClonesObjects()
+        {
+            var source = new List<int[]> { new[] { 1, 2 } };
+            var clone = ObjectCopier.DeepClone(source);
+            Assert.NotSame(source[0], clone[0]);
+            Assert.Equal(source, clone);
+        }
+
+        [Fact]
+        public void WaitableQueueWaitsTimesOutAndRefusesAfterDispose()
+        {
+            var queue = new WaitableQueue<int>();
+            Assert.Throws<WaitableQueueTimeoutException>(() => queue.Dequeue(TimeSpan.FromMilliseconds(50)));
+
+            var waiting = Task.Run(() => queue.Dequeue(TimeSpan.FromSeconds(10)));
+            queue.Enqueue(7);
+            Assert.Equal(7, waiting.Result);
+
+            waiting = Task.Run(() => queue.Dequeue(TimeSpan.FromSeconds(10)));
+            queue.Dispose();
+            Assert.IsType<WaitableQueueDisposedException>(Assert.Throws<AggregateException>(() => waiting.Result).InnerException);
+            Assert.Throws<WaitableQueueDisposedException>(() => queue.Enqueue(1));
+        }
+
+        [Fact]
+        public void SetsTheSqliteVariableUnlessAlreadySet()
+        {
+            Environment.SetEnvironmentVariable("No_SQLiteFunctions", "mine");
+            Initializer.SetEnvironmentVariables();
+            Assert.Equal("mine", Environment.GetEnvironmentVariable("No_SQLiteFunctions"));
+
+            Environment.SetEnvironmentVariable("No_SQLiteFunctions", null);
+            Initializer.SetEnvironmentVariables();
+            Assert.Equal("ChronusEng", Environment.GetEnvironmentVariable("No_SQLiteFunctions"));
+        }
+    }
+}
