@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using Microsoft.Win32;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Version;
 using Xunit;
@@ -58,6 +59,31 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             // The client must hold every product of the database at the same or a higher version.
             Assert.True(ProductVersions.IsSupportedProductVersions(versions, ProductVersions.R10710ProductVersions));
             Assert.False(ProductVersions.IsSupportedProductVersions(ProductVersions.R10710ProductVersions, versions));
+        }
+
+        [Fact]
+        public void ReadsReplacedVersionsFromTheDefinitionFile()
+        {
+            var file = Path.GetTempFileName();
+            File.WriteAllText(file, "Common=1.7.10,VP=6.7.0");
+            try
+            {
+                var patched = new ProductVersions();
+                patched.Register(ProductCategory.VP, new ProductVersion("6.8.0"));
+                patched.Register(ProductCategory.RS, new ProductVersion("4.5.0"));
+                // The file beside the entry assembly is the public way in; a test host has no entry assembly.
+                var accessor = (ProductVersionDefinitionFileAccessor)Activator.CreateInstance(typeof(ProductVersionDefinitionFileAccessor),
+                    BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { file, patched }, null);
+                Assert.True(accessor.ValidateFile());
+                Assert.Equal("1.7.10", accessor.ReadProductVersion(ProductCategory.Common).ToString());
+                Assert.Equal("6.8.0", accessor.ReadProductVersion(ProductCategory.VP).ToString());
+                Assert.Null(accessor.ReadProductVersion(ProductCategory.RS));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+            Assert.Throws<ProductVersionsAccessException>(() => new ProductVersionDefinitionFileAccessor(new ProductVersions()).ReadProductVersion(ProductCategory.VP));
         }
 
         [Theory]
