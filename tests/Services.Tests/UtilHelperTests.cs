@@ -37,18 +37,18 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void WaitableQueueWaitsTimesOutAndRefusesAfterDispose()
+        public async Task WaitableQueueWaitsTimesOutAndRefusesAfterDispose()
         {
             var queue = new WaitableQueue<int>();
             Assert.Throws<WaitableQueueTimeoutException>(() => queue.Dequeue(TimeSpan.FromMilliseconds(50)));
 
             var waiting = Task.Run(() => queue.Dequeue(TimeSpan.FromSeconds(10)));
             queue.Enqueue(7);
-            Assert.Equal(7, waiting.Result);
+            Assert.Equal(7, await waiting);
 
             waiting = Task.Run(() => queue.Dequeue(TimeSpan.FromSeconds(10)));
             queue.Dispose();
-            Assert.IsType<WaitableQueueDisposedException>(Assert.Throws<AggregateException>(() => waiting.Result).InnerException);
+            await Assert.ThrowsAsync<WaitableQueueDisposedException>(() => waiting);
             Assert.Throws<WaitableQueueDisposedException>(() => queue.Enqueue(1));
         }
 
