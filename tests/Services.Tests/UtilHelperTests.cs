@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using Welbetor.IA.daltaRix.ChronusENG.Log;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Collection;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Diagnostics;
@@ -50,6 +52,30 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             queue.Dispose();
             await Assert.ThrowsAsync<WaitableQueueDisposedException>(() => waiting);
             Assert.Throws<WaitableQueueDisposedException>(() => queue.Enqueue(1));
+        }
+
+        [Fact]
+        public void PerformanceLoggerWritesTheTimesWhenDisposed()
+        {
+            var text = new StringWriter();
+            var listener = new TextWriterTraceListener(text);
+            Trace.Listeners.Add(listener);
+            try
+            {
+                // The class is obsolete as an error for callers, so it is reached by reflection.
+                var type = typeof(Initializer).Assembly.GetType("Welbetor.IA.daltaRix.ChronusENG.Services.Util.Log.PerformanceLogger");
+                using (var logger = (IDisposable)Activator.CreateInstance(type, LoggerManager.Instance.GetLogger("Perf"), "Run"))
+                {
+                    type.GetMethod("AddSub").Invoke(logger, new object[] { "Step" });
+                }
+                listener.Flush();
+            }
+            finally
+            {
+                Trace.Listeners.Remove(listener);
+            }
+            Assert.Contains("#Performance# Run took", text.ToString());
+            Assert.Contains("#Performance# Step took", text.ToString());
         }
 
         [Fact]
