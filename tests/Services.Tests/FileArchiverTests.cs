@@ -65,8 +65,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         {
             // A 7z.exe that starts fine without arguments and ends every archive run with the given code.
             var exe = Path.Combine(Directory.CreateDirectory(Path.Combine(this.root, "7zip")).FullName, "7z.exe");
+            File.Copy(Path.Combine(SevenZipFolder(), "7z.exe"), exe);
             File.WriteAllText(exe, "#!/bin/sh\n[ $# -eq 0 ] || exit " + exitCode + "\n");
-            System.Diagnostics.Process.Start("chmod", "+x " + exe).WaitForExit();
 
             var e = Assert.ThrowsAny<FileArchiverException>(() =>
                 new FileArchiver(exeDirPath: Path.GetDirectoryName(exe)).Archive(this.MakeSource(), Path.Combine(this.root, "out"), Option(), null));

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using Microsoft.Win32;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Version;
 using Xunit;
@@ -71,9 +70,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
                 var patched = new ProductVersions();
                 patched.Register(ProductCategory.VP, new ProductVersion("6.8.0"));
                 patched.Register(ProductCategory.RS, new ProductVersion("4.5.0"));
-                // The file beside the entry assembly is the public way in; a test host has no entry assembly.
-                var accessor = (ProductVersionDefinitionFileAccessor)Activator.CreateInstance(typeof(ProductVersionDefinitionFileAccessor),
-                    BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { file, patched }, null);
+                // The public constructor reads the file beside the entry assembly, which a test host lacks.
+                var accessor = new ProductVersionDefinitionFileAccessor(file, patched);
                 Assert.True(accessor.ValidateFile());
                 Assert.Equal("1.7.10", accessor.ReadProductVersion(ProductCategory.Common).ToString());
                 Assert.Equal("6.8.0", accessor.ReadProductVersion(ProductCategory.VP).ToString());

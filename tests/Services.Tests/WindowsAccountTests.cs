@@ -105,7 +105,7 @@ description: All staff
                 var conf = Path.Combine(this.folder, "slapd.conf");
                 File.WriteAllText(conf, string.Format(Conf, Directory.CreateDirectory(Path.Combine(this.folder, "db")).FullName));
                 File.WriteAllText(Path.Combine(this.folder, "entries.ldif"), Entries);
-                Process.Start("/usr/sbin/slapadd", "-f " + conf + " -l " + Path.Combine(this.folder, "entries.ldif")).WaitForExit();
+                Process.Start(new ProcessStartInfo("/usr/sbin/slapadd", "-f " + conf + " -l " + Path.Combine(this.folder, "entries.ldif")) { UseShellExecute = false }).WaitForExit();
                 this.process = Process.Start(new ProcessStartInfo("/usr/sbin/slapd", "-d 0 -f " + conf + " -h ldap://" + this.Host + "/") { UseShellExecute = false });
                 for (var i = 0; i < 100; i++)
                 {
