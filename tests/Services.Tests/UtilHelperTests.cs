@@ -4,9 +4,11 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using Welbetor.IA.daltaRix.ChronusENG.DataModel.Station;
 using Welbetor.IA.daltaRix.ChronusENG.Log;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Collection;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Util.DataModel.SystemStructure.VP;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Diagnostics;
 using Xunit;
 
@@ -76,6 +78,21 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             }
             Assert.Contains("#Performance# Run took", text.ToString());
             Assert.Contains("#Performance# Step took", text.ToString());
+        }
+
+        [Fact]
+        public void SelectsTheSupportedStationsIntoANewHead()
+        {
+            var head = new StationConfigurationHead("F1", "E1", "PJT", "PC1");
+            foreach (var name in new[] { "FCS0101", "XYZ0102", "HIS0164" })
+            {
+                head.Register(new StationConfiguration { Name = new StationName(name) });
+            }
+
+            var selected = StationSelector.SelectSupportedStation(head);
+            Assert.Equal(new[] { "FCS0101", "HIS0164" }, selected.StationConfigurations.Select(x => x.Name.Name));
+            Assert.Equal("PJT", selected.ProjectName);
+            Assert.Equal(3, head.StationConfigurations.Count());
         }
 
         [Fact]
