@@ -29,7 +29,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Document.Cache
     [KnownType(typeof(NarrativeParagraph))]
     [KnownType(typeof(NodeName))]
     [KnownType(typeof(ParameterSettingParagraph))]
-    [KnownType(typeof(Revision))]
+    [KnownType(typeof(DataModel.Document.Revision))]
     [KnownType(typeof(Revisions))]
     [KnownType(typeof(SequenceTableParagraph))]
     [KnownType(typeof(SFCParagraph))]

@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace Welbetor.IA.daltaRix.ChronusENG.DataModel.Document
+{
+    /// <summary>
+    /// Paragraph of the table of contents of an FDS document that shows the allocation.
+    /// </summary>
+    [DataContract]
+    public class AllocationParagraph : TOCNode
+    {
+    }
+}
