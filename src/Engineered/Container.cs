@@ -2,7 +2,6 @@ using System.Security.Cryptography;
 using System.Text;
 using Welbetor.IA.daltaRix.ChronusENG.Converter;
 using Welbetor.IA.daltaRix.ChronusENG.Log;
-using Welbetor.IA.daltaRix.ChronusENG.Services.DataModel;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common.Serializer;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Revision;
@@ -12,7 +11,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
-using Welbetor.IA.daltaRix.ChronusENG.DataModel.ConfigFile;
 using System.Runtime.CompilerServices;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered

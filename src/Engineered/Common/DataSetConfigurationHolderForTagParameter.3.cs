@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using Welbetor.IA.daltaRix.ChronusENG.DataModel.EQ;
 using Welbetor.IA.daltaRix.ChronusENG.DataModel.RS;
-using Welbetor.IA.daltaRix.ChronusENG.DataModel.VP;
 
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common

@@ -1,6 +1,5 @@
 using System;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common;
-using Welbetor.IA.daltaRix.ChronusENG.DataModel.D1000;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IO
 {

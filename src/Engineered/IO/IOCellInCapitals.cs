@@ -1,6 +1,5 @@
 using System;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common;
-using Welbetor.IA.daltaRix.ChronusENG.DataModel.D1000;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Argument;
 
 

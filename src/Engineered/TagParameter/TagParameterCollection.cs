@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using Welbetor.IA.daltaRix.ChronusENG.DataModel.Modules.Constants;
 using Welbetor.IA.daltaRix.ChronusENG.DataModel.Modules.Enums;
 using Welbetor.IA.daltaRix.ChronusENG.Log;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common;
