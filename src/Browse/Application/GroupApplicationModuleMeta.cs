@@ -1,6 +1,6 @@
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Application
 {
-    using System;
+    using global::System;
     using global::System.Runtime.Serialization;
     using Welbetor.IA.daltaRix.ChronusENG.DataModel.Modules;
     using Welbetor.IA.daltaRix.ChronusENG.DataModel.Modules.Enums;

@@ -1,6 +1,6 @@
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.ChangedFile
 {
-    using System;
+    using global::System;
     using global::System.Collections.Generic;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Revision;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Argument;

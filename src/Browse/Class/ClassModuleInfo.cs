@@ -1,6 +1,6 @@
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class
 {
-    using System;
+    using global::System;
     using Welbetor.IA.daltaRix.ChronusENG.DataModel.Modules;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class.Cache;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Module;

@@ -1,6 +1,6 @@
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class.Cache
 {
-    using System;
+    using global::System;
     using global::System.Collections.Generic;
     using global::System.Runtime.Serialization;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Module;

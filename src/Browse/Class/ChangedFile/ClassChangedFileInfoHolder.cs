@@ -1,6 +1,6 @@
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class.ChangedFile
 {
-    using System;
+    using global::System;
     using global::System.Collections.Generic;
     using global::System.Globalization;
     using global::System.Linq;

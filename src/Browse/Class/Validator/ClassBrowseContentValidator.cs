@@ -1,6 +1,6 @@
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class.Validator
 {
-    using System;
+    using global::System;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Argument;
 
     /// <summary>
