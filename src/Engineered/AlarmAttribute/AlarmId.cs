@@ -1,4 +1,5 @@
 using System.Globalization;
+using Welbetor.IA.daltaRix.ChronusENG.DataModel.Engineered.AlarmAttribute;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.TagParameter;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.AlarmAttribute
