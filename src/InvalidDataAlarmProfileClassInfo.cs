@@ -1,5 +1,6 @@
 using System;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.AlarmAttribute;
+using Welbetor.IA.daltaRix.ChronusENG.DataModel.Engineered.AlarmAttribute;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services
 {

@@ -4,7 +4,6 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
     using System.Collections.Generic;
     using System.Globalization;
     using System.Linq;
-    using Welbetor.IA.daltaRix.ChronusENG.Interface;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Browse;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Argument;
     using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Collection;
