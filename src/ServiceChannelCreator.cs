@@ -158,7 +158,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
         {
             // The callback object takes the server's calls on this two-way channel. Unlike the
             // one-way TCP path, no version or account message inspector is added here.
-            DuplexChannelFactory<TChannel> factory = new DuplexChannelFactory<TChannel>(callbackObject);
+            // Made with its binding: a factory made without one has no endpoint yet under Mono.
+            DuplexChannelFactory<TChannel> factory = new DuplexChannelFactory<TChannel>(callbackObject, CreateNetTcpBinding());
             factory.Credentials.Windows.AllowedImpersonationLevel = impersonationLevel;
             Uri endpointUri = new Uri(string.Format(CultureInfo.InvariantCulture, "{0}://{1}:{2}/{3}", Scheme, host, port, serviceName));
             factory.Endpoint.Binding = CreateNetTcpBinding();
@@ -177,7 +178,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
             object callbackObject, 
             ServerDefinition.Services service)
         {
-            DuplexChannelFactory<TChannel> factory = new DuplexChannelFactory<TChannel>(callbackObject);
+            // Made with its binding: a factory made without one has no endpoint yet under Mono.
+            DuplexChannelFactory<TChannel> factory = new DuplexChannelFactory<TChannel>(callbackObject, CreateNetNamedPipeBinding(NetNamedPipeSecurityMode.None));
             // A named pipe only reaches the same machine, so the host is always localhost and no
             // port or credentials are used.
             Uri endpointUri = new Uri(string.Format(CultureInfo.InvariantCulture, "{0}://localhost/{1}", ServerDefinition.PipeScheme, service.ToString()));
@@ -223,7 +225,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
             // This factory is created with no configuration, so binding, contract and address must
             // all be set before CreateChannel. Behaviors also have to be added before the channel
             // is created for them to take effect.
-            ChannelFactory<TChannel> factory = new ChannelFactory<TChannel>();
+            // Made with its binding: a factory made without one has no endpoint yet under Mono.
+            ChannelFactory<TChannel> factory = new ChannelFactory<TChannel>(CreateNetTcpBinding());
             factory.Credentials.Windows.AllowedImpersonationLevel = impersonationLevel;
             // The inspector attached here carries the account info and product versions on every
             // outgoing message.
@@ -264,7 +267,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
             ProductVersions productVersions,
             TokenImpersonationLevel impersonationLevel)
         {
-            ChannelFactory<TChannel> factory = new ChannelFactory<TChannel>();
+            // Made with its binding: a factory made without one has no endpoint yet under Mono.
+            ChannelFactory<TChannel> factory = new ChannelFactory<TChannel>(CreateNetTcpBinding());
             factory.Credentials.Windows.AllowedImpersonationLevel = impersonationLevel;
             AddCustomBehevior(userCredential.CreateAccountInfo(), productVersions, factory);
             // Sets explicit Windows credentials so that the connection does not use the identity
