@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Rs;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
 {

@@ -1,4 +1,3 @@
-using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Rs;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
 {

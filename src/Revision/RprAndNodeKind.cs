@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Rs;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
 {
