@@ -13,6 +13,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
         /// Initializes a new instance of the <see cref="NotFoundException"/> class.
         /// </summary>
         /// <param name="msg">A message containing the reason for the error.</param>
+        public NotFoundException() { }
         public NotFoundException(string msg) : base(msg) { }
 
         /// <summary>

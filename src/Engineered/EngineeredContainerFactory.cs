@@ -247,8 +247,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered
             var versionsAccessor = new ProductVersionInstallFolderAccessor(patchVersions);
             foreach (ProductCategory category in Enum.GetValues(typeof(ProductCategory)))
             {
-                // Null is not a product category, so it is never read or registered.
-                if (category == ProductCategory.Null)
+                // None is not a product category, so it is never read or registered.
+                if (category == ProductCategory.None)
                 {
                     continue;
                 }

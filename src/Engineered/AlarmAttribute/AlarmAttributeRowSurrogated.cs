@@ -4,6 +4,7 @@ using Welbetor.IA.daltaRix.ChronusENG.Log;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.CommData;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.TagParameter;
+using Welbetor.IA.daltaRix.ChronusENG.DataModel.Engineered.AlarmAttribute;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.AlarmAttribute
 {

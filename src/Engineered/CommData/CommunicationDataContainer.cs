@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Welbetor.IA.daltaRix.ChronusENG.Log;
-using Welbetor.IA.daltaRix.ChronusENG.Services.DataContainers;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.CommData;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Revision;

@@ -304,27 +304,27 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.CommData
 			{
 				string message = "Table not found in dataSet: ENG_CIO_FILEINDEX";
 				this.logger.Debug(message);
-				throw new Util.InvalidDataException(ErrorCodeDetailServerServiceEngineeredService.EngineeredCommIORowCreatorInvalidData, message);
+				throw new InvalidDataException(ErrorCodeDetailServerServiceEngineeredService.EngineeredCommIORowCreatorInvalidData, message);
 			}
 			if (!dataSet.Tables.Contains("ENG_CIO_COMMUNICATION"))
 			{
 				string message = "Table not found in dataSet: ENG_CIO_COMMUNICATION";
 				this.logger.Debug(message);
-				throw new Util.InvalidDataException(ErrorCodeDetailServerServiceEngineeredService.EngineeredCommIORowCreatorInvalidData, message);
+				throw new InvalidDataException(ErrorCodeDetailServerServiceEngineeredService.EngineeredCommIORowCreatorInvalidData, message);
 			}
 
 			if (!dataSet.Tables.Contains("ENG_CIO_PROGRAM"))
 			{
 				string message = "Table not found in dataSet: ENG_CIO_PROGRAM";
 				this.logger.Debug(message);
-				throw new Util.InvalidDataException(ErrorCodeDetailServerServiceEngineeredService.EngineeredCommIORowCreatorInvalidData, message);
+				throw new InvalidDataException(ErrorCodeDetailServerServiceEngineeredService.EngineeredCommIORowCreatorInvalidData, message);
 			}
 
 			if (!dataSet.Tables.Contains("ENG_CIO_CMN"))
 			{
 				string message = "Table not found in dataSet: ENG_CIO_CMN";
 				this.logger.Debug(message);
-				throw new Util.InvalidDataException(ErrorCodeDetailServerServiceEngineeredService.EngineeredCommIORowCreatorInvalidData, message);
+				throw new InvalidDataException(ErrorCodeDetailServerServiceEngineeredService.EngineeredCommIORowCreatorInvalidData, message);
 			}
 		}
 

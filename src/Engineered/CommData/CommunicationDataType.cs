@@ -14,6 +14,12 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.CommData
 		/// </summary>
 		ProgramDefinitions = 0,
 		CommunicationDefinitions = 1,
-		SignalDefinitions = 2
+		SignalDefinitions = 2,
+		/// <summary>
+		/// Kinds the table writers name (CIOSQLiteReaderWriter, SCIOSQLiteReaderWriter) but no
+		/// layout gives a table to, so no row carries them.
+		/// </summary>
+		Signal = 3,
+		AlarmInformation = 4
 	}
 }

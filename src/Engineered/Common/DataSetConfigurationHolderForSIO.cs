@@ -586,21 +586,19 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
             ENG_SIO_CMN.Add(new ColumnInfo(ENG_CMN_IO_PROFILE_LAST_MODIFIED_TOKEN, typeof(String)));
             this.mappingTableName2ColumnInfo[ENG_CMN] = ENG_SIO_CMN;
 
-            // The local names repeat the table constants they are stored under, so the indexer
-            // key, not the variable name, decides the table.
-            IList<ColumnInfo> ENG_ASN = new List<ColumnInfo>();
-            ENG_ASN.Add(new ColumnInfo(COMMON_SIGNAL_ID, typeof(String)));
-            ENG_ASN.Add(new ColumnInfo(COMMON_FILE_ID, typeof(String)));
-            ENG_ASN.Add(new ColumnInfo(ENG_ASN_NODE_TYPE, typeof(String)));
+            IList<ColumnInfo> ENG_SIO_ASN = new List<ColumnInfo>();
+            ENG_SIO_ASN.Add(new ColumnInfo(COMMON_SIGNAL_ID, typeof(String)));
+            ENG_SIO_ASN.Add(new ColumnInfo(COMMON_FILE_ID, typeof(String)));
+            ENG_SIO_ASN.Add(new ColumnInfo(ENG_ASN_NODE_TYPE, typeof(String)));
             // NODE, UNIT and SLOT are Int32 while TERMINAL stays String. Code that reads these
             // columns must expect both kinds.
-            ENG_ASN.Add(new ColumnInfo(ENG_ASN_NODE, typeof(Int32)));
-            ENG_ASN.Add(new ColumnInfo(ENG_ASN_UNIT, typeof(Int32)));
-            ENG_ASN.Add(new ColumnInfo(ENG_ASN_SLOT, typeof(Int32)));
-            ENG_ASN.Add(new ColumnInfo(ENG_ASN_TERMINAL, typeof(String)));
-            ENG_ASN.Add(new ColumnInfo(ENG_ASN_RS_PROJECT, typeof(String)));
-            ENG_ASN.Add(new ColumnInfo(ENG_ASN_SCS, typeof(String)));
-            this.mappingTableName2ColumnInfo[ENG_ASN] = ENG_ASN;
+            ENG_SIO_ASN.Add(new ColumnInfo(ENG_ASN_NODE, typeof(Int32)));
+            ENG_SIO_ASN.Add(new ColumnInfo(ENG_ASN_UNIT, typeof(Int32)));
+            ENG_SIO_ASN.Add(new ColumnInfo(ENG_ASN_SLOT, typeof(Int32)));
+            ENG_SIO_ASN.Add(new ColumnInfo(ENG_ASN_TERMINAL, typeof(String)));
+            ENG_SIO_ASN.Add(new ColumnInfo(ENG_ASN_RS_PROJECT, typeof(String)));
+            ENG_SIO_ASN.Add(new ColumnInfo(ENG_ASN_SCS, typeof(String)));
+            this.mappingTableName2ColumnInfo[ENG_ASN] = ENG_SIO_ASN;
 
             // This table has 56 columns: 2 keys, 14 named columns, and UDC01 to UDC40. All of them
             // are String.

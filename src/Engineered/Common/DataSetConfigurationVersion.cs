@@ -43,7 +43,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
       int majorVersion,
       int minorVersion,
       int maintenanceVersion,
-      string comment
+      string comment = ""
       )
     {
       // Values are stored as given; negative numbers and a null comment are accepted.

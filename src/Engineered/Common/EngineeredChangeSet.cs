@@ -279,8 +279,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
 
                     break;
 
-                case FileType.SafetyCommIOList:
-                case FileType.SafetyCommDefinition:
+                case FileType.SafetyCommDataList:
+                case FileType.SafetyCommIODefinition:
 
                     this.SafetyCommunicationData.Add(changedFile);
 

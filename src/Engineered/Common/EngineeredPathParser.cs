@@ -76,8 +76,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
 						serviceType = EngineeredServiceType.AlarmProfile;
 						break;
 						
-					case FileType.SafetyCommIOList:
-					case FileType.SafetyCommDefinition:
+					case FileType.SafetyCommDataList:
+					case FileType.SafetyCommIODefinition:
 						CheckServiceType(serviceType, EngineeredServiceType.SafetyCommunicationData);
 						serviceType = EngineeredServiceType.SafetyCommunicationData;
 						break;

@@ -94,7 +94,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
         /// </summary>
         /// <param name="fileIndexTable">A table for file index information.</param>
         /// <returns>A mapped dictionary from from a repository relative path to an engineered information.</returns>
-        public static System.Collections.Generic.Dictionary<Rpr, EngineeredFileInfo> CreateFileInfoDictionary(System.Data.DataTable fileIndexTable)
+        public static System.Collections.Generic.Dictionary<Rpr, EngineeredFileInfo> CreateFileInfoDictionary(this System.Data.DataTable fileIndexTable)
         {
             if (fileIndexTable == null)
             {

@@ -5,7 +5,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
 	/// 
 	/// IRow を継承する。
 	/// </summary>
-	public interface IIORow : IRow
+	public interface IIORow : IRow, System.Collections.Generic.IEnumerable<ICell>
 	{
 		/// <summary>
 		/// 行のIdを取得する。

@@ -68,7 +68,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
             SQLiteConnectionStringBuilder builder;
             try
             {
-                builder = AbstractSQLiteReaderWriter.CreateSQLiteBuilder(filePath);
+                builder = this.CreateSQLiteBuilder(filePath);
 
                 using (SQLiteConnection conn = new SQLiteConnection(builder.ToString()))
                 {
@@ -81,12 +81,12 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
                     {
                         using (SQLiteCommand sqlCmd = conn.CreateCommand())
                         {
-                            var tableList = AbstractSQLiteReaderWriter.GetTableList(conn);
+                            var tableList = this.GetTableList(conn);
 
                             // Using File as DataBase
                             if (tableList.Count() != 0)
                             {
-                                AbstractSQLiteReaderWriter.DeleteTable(sqlCmd, tableList);
+                                this.DeleteTable(sqlCmd, tableList);
                             }
 
                             // Create tables

@@ -1,6 +1,5 @@
 using Welbetor.IA.daltaRix.ChronusENG.DataModel.Message;
 using Welbetor.IA.daltaRix.ChronusENG.DataModel.Switch;
-using Welbetor.IA.daltaRix.ChronusENG.Services.EngineeredService.FileException;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Argument;
 using System;
 using System.Collections.Generic;

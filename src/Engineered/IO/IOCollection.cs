@@ -1,10 +1,8 @@
-using Automation.CrossCutting.ErrorCodes;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Welbetor.IA.daltaRix.ChronusENG.Log;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Exceptions;
 
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IO

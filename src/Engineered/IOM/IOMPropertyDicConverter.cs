@@ -6,7 +6,6 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IOM
 	using Welbetor.IA.daltaRix.ChronusENG.Converter.IOMDefinition;
 	using Welbetor.IA.daltaRix.ChronusENG.Log;
 	using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common;
-	using Welbetor.IA.daltaRix.ChronusENG.Services.RdbConfiguration;
 
 	/// <summary>
 	/// IIOMPropertyDicConverterインターフェースの実装クラス。

@@ -3,7 +3,6 @@ using System.Globalization;
 using System.IO;
 using Welbetor.IA.daltaRix.ChronusENG.Converter.IOMDefinition;
 using Welbetor.IA.daltaRix.ChronusENG.Converter.IOMDefinition.Formatter;
-using Welbetor.IA.daltaRix.ChronusENG.Interface;
 using Welbetor.IA.daltaRix.ChronusENG.Log;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IOM

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Welbetor.IA.daltaRix.ChronusENG.Interface;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IOM
 {

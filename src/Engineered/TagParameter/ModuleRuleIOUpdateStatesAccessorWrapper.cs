@@ -1,4 +1,3 @@
-using Welbetor.IA.daltaRix.ChronusENG.DataModel.Common;
 using Welbetor.IA.daltaRix.ChronusENG.DataModel.ControlLogic;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.TagParameter
