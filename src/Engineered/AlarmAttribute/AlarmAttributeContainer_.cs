@@ -12,7 +12,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.AlarmAttribute
 	/// edit through AddRow, DeleteRow and Changing, and each of these first asks subscribers to
 	/// check out the row's file.
 	/// </summary>
-	public class AlarmAttributeContainer_ : IAlarmAttributeContainer, ICoreContainerGetter
+	public class AlarmAttributeContainer_ : IAlarmAttributeContainer, IAlarmAttributeContainerReaderWriter, IEngineeredContainerEventPublisher, ICoreContainerGetter
 	{
 		public event NotifyCheckOutFilesEventHandler OnNotifyCheckOutFiles;
 		public bool CanNotifyCheckOut { get; private set; }

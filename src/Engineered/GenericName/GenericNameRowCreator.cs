@@ -14,7 +14,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.GenericName
     /// Builds generic tag and operation name rows from tag-parameter tables, and turns serialized
     /// rows back into live rows.
     /// </summary>
-    public class GenericNameRowCreator : IGenericNameRowCreatorSurrogated
+    public class GenericNameRowCreator : IRowCreator, IGenericNameRowCreatorSurrogated
     {
         #region member
 

@@ -391,7 +391,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IOM
 				// before any formatter is chosen.
 				if (string.IsNullOrEmpty(result))
 				{
-					throw new InvalidDataException(ErrorCodeDetailServerServiceEngineeredService.EngineeredIOMFileHandlerInvalidData, "IOM type is null or empty.");
+					throw new Services.InvalidDataException(ErrorCodeDetailServerServiceEngineeredService.EngineeredIOMFileHandlerInvalidData, "IOM type is null or empty.");
 				}
 
 				return result;

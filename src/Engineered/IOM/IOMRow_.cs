@@ -120,7 +120,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IOM
 				// known column that has never been touched is created empty on first read.
 				if (!this.containerReaderWriter.ColumnInfoDic.ContainsKey(columnName))
 				{
-					throw new KeyNotFoundException(ErrorCodeDetailServerServiceEngineeredService.EngineeredIOMCollectionKeyNotFound, "Column not found. Colum Name = " + columnName);
+					throw new Engineered.KeyNotFoundException(ErrorCodeDetailServerServiceEngineeredService.EngineeredIOMCollectionKeyNotFound, "Column not found. Colum Name = " + columnName);
 				}
 
 				if (!this.cellDic.ContainsKey(columnName))

@@ -15,7 +15,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.TagParameter
     /// Turns database tables into transfer rows keyed by file path, and transfer rows into live
     /// rows. The reverse conversion is not supported.
     /// </summary>
-    public class TagParameterRowCreator : IRowCreatorSurrogated4TagParameter
+    public class TagParameterRowCreator : IRowCreator, IRowCreatorSurrogated4TagParameter
     {
         private readonly ILogger logger;
 
