@@ -14,7 +14,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.GenericName
     /// <summary>
     /// GenericNameContainer class
     /// </summary>
-    public class GenericNameContainer : IGenericNameContainer, IGenericNameContainerReaderWriter
+    public class GenericNameContainer : IGenericNameContainer, IGenericNameContainerReaderWriter, IEngineeredContainerEventPublisher
     {
         #region Fields
         readonly ILogger logger;
