@@ -1,3 +1,4 @@
+using Welbetor.IA.daltaRix.ChronusENG.DataModel.Common;
 using Welbetor.IA.daltaRix.ChronusENG.DataModel.ControlLogic;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.TagParameter
