@@ -205,7 +205,10 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
         /// This is the last member. Append new kinds after it so that the existing values stay the
         /// same.
         /// </summary>
-        GroupAppModuleAllocation
+        GroupAppModuleAllocation,
+
+        GmlLogic,
+        SFCClass
     }
 
 }

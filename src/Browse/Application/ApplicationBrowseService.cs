@@ -9,6 +9,7 @@ using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Application.Cache;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Application.Package;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Application.Validator;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Module;
+using ModuleAllocationInfo = Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Module.ModuleAllocationInfo;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Revision;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Argument;

@@ -5,9 +5,7 @@ using System.ServiceModel;
 using Welbetor.IA.daltaRix.ChronusENG.DataModel.ControlLogic;
 using Welbetor.IA.daltaRix.ChronusENG.Log;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Relation.Cache;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Relation.Cache.Util;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Relation.Package;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.RuleRelation;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util;
@@ -612,7 +610,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Relation
             foreach (ReferenceTagInfo referenceInfo in referenceTagInfoList)
             {
                 returnInfoList.Add(new ReferenceTagInfo(referenceInfo.ApplicationModuleId, referenceInfo.ApplicationModuleName, referenceInfo.TagName, referenceInfo.FunctionBlockId,
-                    referenceInfo.TagProperties.Where(x => x.Value.SourceType!=ClassificationOfTag.ClassModuleProperty).ToDictionary(x=>x.Key,x=>x.Value)));
+                    referenceInfo.TagProperties.Where(x => x.Value.SourceType!=Enums.SourceType.ClassModuleProperty).ToDictionary(x=>x.Key,x=>x.Value)));
             }
             logger.Debug("GetReferringTagInfoList(SystemProjectId, StationName, ReferenceTagTypeDefinitions) [OUT]");
             return returnInfoList;

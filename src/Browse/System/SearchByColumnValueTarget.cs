@@ -33,11 +33,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System {
         }
 
         /// <summary>
-        /// Internal, so only this assembly defines targets. The kind must not be Undefined, and the
+        /// Internal, so only this assembly defines targets. The kind must not be None, and the
         /// column must be neither null nor empty.
         /// </summary>
         internal SearchByColumnValueTarget(SearchByColumnValueTargetKind kind, string column) {
-            ArgumentChecker.CheckValue(kind != SearchByColumnValueTargetKind.Undefined, "kind");
+            ArgumentChecker.CheckValue(kind != SearchByColumnValueTargetKind.None, "kind");
             ArgumentChecker.CheckNullOrEmpty(column, "column");
 
             this.kind = kind;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using Welbetor.IA.daltaRix.ChronusENG.Log;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Package;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.Enums;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Revision;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Argument;

@@ -4,7 +4,7 @@ using Welbetor.IA.daltaRix.ChronusENG.DataModel.VPProject.Enums;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System
 {
-    public class SystemProjectInfo : ISystemProjectInfo
+    public partial class SystemProjectInfo : ISystemProjectInfo
     {
         public SystemProjectId Id
         {

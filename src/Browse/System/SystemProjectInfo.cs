@@ -6,30 +6,10 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System
     /// <summary>
     /// システムプロジェクト情報クラスです。
     /// </summary>
-    public class SystemProjectInfo : ISystemProjectInfo
+    public partial class SystemProjectInfo : ISystemProjectInfo
     {
         #region ISystemProjectInfo プロパティ
 
-        /// <summary>
-        /// プロジェクトのIDを取得、または設定します。
-        /// </summary>
-        public SystemProjectId Id { get; private set; }
-        
-        /// <summary>
-        /// プロジェクト名を取得、または設定します。
-        /// </summary>
-        public SystemProjectName Name { get; private set; }
-
-        /// <summary>
-        /// プロジェクトのコメントを取得、または設定します。
-        /// </summary>
-        public string Comment { get; private set; }
-
-        /// <summary>
-        /// 場所を取得、または設定します。
-        /// </summary>
-        public string LocationOfSystemProject { get; private set; }
-        
         /// <summary>
         /// 関連するURP を取得、または設定します。
         /// </summary>
@@ -57,34 +37,5 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System
         }
         #endregion
 
-        #region public メソッド
-
-        /// <summary>
-        /// 指定したオブジェクトが現在のオブジェクトと等しいかどうかを返します。
-        /// </summary>
-        /// <param name="obj">現在のオブジェクトと比較するオブジェクト。</param>
-        /// <returns> 指定したオブジェクトが現在のオブジェクトと等しい場合は true。それ以外の場合は false。</returns>
-        public override bool Equals(object obj)
-        {
-            // Equal only to another SystemProjectInfo with the same Id. An RSSystemProjectInfo
-            // with that Id is not equal.
-            var item = obj as SystemProjectInfo;
-            if (item == null)
-            {
-                return false;
-            }
-
-            return this.Id.Equals(item.Id);
-        }
-
-        /// <summary>
-        /// このインスタンスのハッシュ コードを返します。
-        /// </summary>
-        /// <returns>このインスタンスのハッシュ コード。</returns>
-        public override int GetHashCode()
-        {
-            return this.Id.GetHashCode();
-        }
-        #endregion
     }
 }

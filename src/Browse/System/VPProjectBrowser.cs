@@ -5,7 +5,6 @@ using Welbetor.IA.daltaRix.ChronusENG.Log;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.Cache;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.Package;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.Validator;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Util.Exception;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System
 {
@@ -75,7 +74,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System
             }
             catch (Exception e)
             {
-                Util.Exception.ExceptionHandler.HandleWCFException(e);
+                ExceptionHandler.HandleWCFException(e);
             }
 
             // The service status is checked before package is read, so a failed call never reaches
@@ -98,7 +97,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System
             }
             catch (Exception e)
             {
-                Util.Exception.ExceptionHandler.HandleWCFException(e);
+                ExceptionHandler.HandleWCFException(e);
             }
 
             result.ThrowExceptionIfError();
@@ -210,7 +209,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System
             }
             catch (Exception e)
             {
-                Util.Exception.ExceptionHandler.HandleWCFException(e);
+                ExceptionHandler.HandleWCFException(e);
             }
 
             result.ThrowExceptionIfError();

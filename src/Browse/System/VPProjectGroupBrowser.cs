@@ -7,7 +7,7 @@ using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.ChangedFile;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.Enums;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.Package;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.Validator;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Util.Exception;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.Cache;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System
 {
@@ -71,7 +71,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System
             }
             catch (Exception e)
             {
-                Util.Exception.ExceptionHandler.HandleWCFException(e);
+                ExceptionHandler.HandleWCFException(e);
             }
 
             result.ThrowExceptionIfError();
@@ -220,7 +220,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System
             }
             catch (Exception e)
             {
-                Util.Exception.ExceptionHandler.HandleWCFException(e);
+                ExceptionHandler.HandleWCFException(e);
             }
 
             result.ThrowExceptionIfError();

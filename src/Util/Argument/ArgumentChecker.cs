@@ -7,7 +7,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Util.Argument
   /// </summary>
   public static class ArgumentChecker
   {
-    public static void CheckNull(object argument, string paramName)
+    public static void CheckNull(this object argument, string paramName)
     {
       // Throws ArgumentNullException whose parameter name is paramName.
       ThrowExceptionIfBad<System.ArgumentNullException>(argument != null, paramName);

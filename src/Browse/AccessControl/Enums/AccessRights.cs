@@ -9,6 +9,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.AccessControl.Enums
     public enum AccessRights : int
     {
         /// <summary>
+        /// No right.
+        /// </summary>
+        None = 0,
+
+        /// <summary>
         /// 読み込み権限を持つことを表す。
         /// </summary>
         Read = 1,

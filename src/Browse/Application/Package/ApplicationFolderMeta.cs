@@ -3,7 +3,7 @@ using System.Runtime.Serialization;
 using Welbetor.IA.daltaRix.ChronusENG.DataModel.Modules;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Argument;
 
-namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Application.Package
+namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Application
 {
     /// <summary>
     /// ApplicationFolderのメタデータです。

@@ -12,9 +12,9 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Modpack.Cache
 {
     /// <summary>
     /// KnownType is needed because assignedUsers is declared as the interface but holds
-    /// Package.UserInfo instances.
+    /// Modpack.UserInfo instances.
     /// </summary>
-    [KnownType(typeof(Package.UserInfo))]
+    [KnownType(typeof(Modpack.UserInfo))]
     [DataContract]
     public class ModpackInfoCache : IModpackInfoCache
     {
@@ -52,7 +52,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Modpack.Cache
         private IEnumerable<ModPackStatusDetail> statusChangeHistory;
 
         [DataMember(Name = "assignedUsers")]
-        private IEnumerable<Package.IUserInfo> assignedUsers;
+        private IEnumerable<Modpack.IUserInfo> assignedUsers;
 
         [DataMember(Name = "attachmentFileNames")]
         private IList<String> attachmentFileNames;
@@ -86,7 +86,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Modpack.Cache
             ModPackCustomDataItem priority,
             IEnumerable<ModPackCustomDataItem> system, IEnumerable<ModPackCustomDataItem> type,
             IEnumerable<ModPackStatusDetail> statusChangeHistory, 
-            IEnumerable<Package.IUserInfo> assignedUsers,
+            IEnumerable<Modpack.IUserInfo> assignedUsers,
             IEnumerable<string> attachmentFileNames)
         {
             // Description, rfcNumber and the collections other than statusChangeHistory are not
@@ -132,7 +132,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Modpack.Cache
         public IEnumerable<ModPackCustomDataItem> System { get { return system; } private set { system = value; } }
         public IEnumerable<ModPackCustomDataItem> Type { get { return type; } private set { type = value; } }
         public IEnumerable<ModPackStatusDetail> StatusChangeHistory { get { return statusChangeHistory; } private set { statusChangeHistory = value; } }
-        public IEnumerable<Package.IUserInfo> AssignedUsers { get { return assignedUsers; } private set { assignedUsers = value; } }
+        public IEnumerable<Modpack.IUserInfo> AssignedUsers { get { return assignedUsers; } private set { assignedUsers = value; } }
         /// <summary>
         /// ToList copies the incoming sequence, so Register and Release change this cache's own
         /// list and not the caller's.
@@ -285,15 +285,15 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Modpack.Cache
             return handler;
         }
 
-        private static IEnumerable<Package.IUserInfo> ConvertUserInfoList(IEnumerable<UserInfo> userList)
+        private static IEnumerable<Modpack.IUserInfo> ConvertUserInfoList(IEnumerable<DataModel.Modules.UserInfo> userList)
         {
-            List<Package.IUserInfo> handler = new List<Package.IUserInfo>();
+            List<Modpack.IUserInfo> handler = new List<Modpack.IUserInfo>();
             if (userList != null)
             {
                 foreach (var item in userList)
                 {
                     // A null user entry is passed to the UserInfo constructor as it is.
-                    handler.Add(new Package.UserInfo(item));
+                    handler.Add(new Modpack.UserInfo(item));
                 }
             }
             return handler;

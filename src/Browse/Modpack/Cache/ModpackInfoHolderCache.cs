@@ -69,7 +69,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Modpack.Cache
 
         private bool isAssigned(IModpackInfoCache cache, string userName)
         {
-            foreach (Package.IUserInfo userInfo in cache.AssignedUsers)
+            foreach (Modpack.IUserInfo userInfo in cache.AssignedUsers)
             {
 
                 foreach (UserDetailInfo userinfo2 in userInfo.UserDetails)

@@ -4,6 +4,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Relation.Enums
     {
         None,
         ControlLogic,
-        AlarmAttribute
+        AlarmAttribute,
+        ClassModuleProperty
     }
 }
