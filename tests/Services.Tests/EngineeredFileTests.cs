@@ -75,5 +75,43 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             third.SetIOStocker(handler.Load(file));
             Assert.Equal("Flow control", third.GetIOConfiguratorViewCollection()[id]["COMMENT"].Value);
         }
+
+        [Fact]
+        public void J28_TuningParametersAndAlarmAttributesReadIntoTheirTables()
+        {
+            var handlers = new EngineeredFileHandlerFactory();
+            string tuning = "<TuningParameters><TuningParameter><TagID>7</TagID><DataItem>SH</DataItem><Usage>None</Usage>"
+                + "<TagName>FIC100</TagName><Model>PID</Model><DataType>2</DataType><DataSize>4</DataSize><RangeType>R</RangeType>"
+                + "<UsageEditable>true</UsageEditable><Value>100</Value><ValueEditable>false</ValueEditable></TuningParameter></TuningParameters>";
+            var tp = handlers.CreateTuningParameterFileHandler().Read(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(tuning))).Tables["ENG_TP_CMN"];
+            Assert.Equal(7, tp.Rows[0]["FUNCTION_BLOCK_ID"]);
+            Assert.Equal("100", tp.Rows[0]["VALUE"]);
+            Assert.Equal((short)1, tp.Rows[0]["USAGE_EDITABLE"]);
+            Assert.Equal((short)0, tp.Rows[0]["VALUE_EDITABLE"]);
+
+            string alarms = "<Alarms><Alarm TagID=\"7\" TagName=\"FIC100\" Model=\"PID\" AlarmStatus=\"HI\"/></Alarms>";
+            var alarm = handlers.CreateAlarmAttributeFileHandler().Read(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(alarms))).Tables["AlarmAttribute"];
+            Assert.Equal("FIC100", alarm.Rows[0]["TAG_NAME"]);
+            Assert.Equal("HI", alarm.Rows[0]["ALARM_STATUS"]);
+
+            // A file that is not a tuning parameter file is refused as invalid data.
+            Assert.Throws<InvalidDataException>(() => handlers.CreateTuningParameterFileHandler().Read(new MemoryStream(new byte[] { 1, 2, 3 })));
+        }
+
+        [Fact]
+        public void IORowsRefuseDuplicateIdsUnknownColumnsAndWritesToTheirCapitalsCopy()
+        {
+            IIOContainer container = new EngineeredContainerFactory(this.urpHelper).CreateIOContainer();
+            IIOCollection rows = container.GetIOConfiguratorViewCollection();
+            IOSignalId id = rows.AddRow();
+
+            Assert.Throws<DuplicateIdException>(() => rows.AddRow(id));
+            Assert.Throws<Engineered.KeyNotFoundException>(() => rows[id]["NO_SUCH_COLUMN"]);
+            Assert.Throws<NotSupportedException>(() => rows[id]["IO_TAG_IN_CAPITALS"].Value = "X");
+
+            // A row with no file is changed without any check-out; its tag's capitals copy follows.
+            rows[id]["IO_TAG"].Value = "ti200";
+            Assert.Equal("TI200", rows[id]["IO_TAG_IN_CAPITALS"].Value);
+        }
     }
 }
