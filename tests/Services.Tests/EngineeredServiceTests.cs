@@ -15,8 +15,10 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
 {
     /// <summary>
     /// The engineered service against the server stand-in, through IEngineeredServiceAccessor built
-    /// as ServiceAccessorManager builds it (J26, J29).
+    /// as ServiceAccessorManager builds it (J26, J29). The stand-in keeps its data folder in a static
+    /// field, so the classes that start one share a collection and do not run side by side.
     /// </summary>
+    [Collection("Server stand-in")]
     public class EngineeredServiceTests : IDisposable
     {
         private readonly TestServer server;

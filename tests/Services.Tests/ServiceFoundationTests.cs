@@ -10,6 +10,7 @@ using Xunit;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
 {
+    [Collection("Server stand-in")]
     public class ServiceFoundationTests
     {
         [Fact]
