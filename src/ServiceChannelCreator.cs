@@ -166,6 +166,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
             // ContractType is set explicitly before CreateChannel, because the factory was built
             // with no endpoint configuration.
             factory.Endpoint.Contract.ContractType = typeof(TChannel);
+            KnownTypesSerializerOperationBehavior.Apply(factory.Endpoint.Contract);
             factory.Endpoint.Address = new EndpointAddress(endpointUri);
             // Unlike the pipe and one-way paths, this path leaves the contract's
             // MaxItemsInObjectGraph at its default.
@@ -186,6 +187,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
             // With the security mode set to None, this pipe channel sends no Windows identity.
             factory.Endpoint.Binding = CreateNetNamedPipeBinding(NetNamedPipeSecurityMode.None);
             factory.Endpoint.Contract.ContractType = typeof(TChannel);
+            KnownTypesSerializerOperationBehavior.Apply(factory.Endpoint.Contract);
             // Must run after ContractType is set, because the operation descriptions come from the
             // contract type.
             SetMaxItemsInObjectGraphValue(factory.Endpoint.Contract.Operations);
@@ -234,6 +236,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
             Uri endpointUri = new Uri(string.Format(CultureInfo.InvariantCulture, "{0}://{1}:{2}/{3}", scheme, host, port, serviceName));
             factory.Endpoint.Binding = CreateNetTcpBinding();
             factory.Endpoint.Contract.ContractType = typeof(TChannel);
+            KnownTypesSerializerOperationBehavior.Apply(factory.Endpoint.Contract);
             SetMaxItemsInObjectGraphValue(factory.Endpoint.Contract.Operations);
             factory.Endpoint.Address = new EndpointAddress(endpointUri);
             TChannel channel = factory.CreateChannel();
@@ -277,6 +280,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
             Uri endpointUri = new Uri(string.Format(CultureInfo.InvariantCulture, "{0}://{1}:{2}/{3}", scheme, host, port, serviceName));
             factory.Endpoint.Binding = CreateNetTcpBinding();
             factory.Endpoint.Contract.ContractType = typeof(TChannel);
+            KnownTypesSerializerOperationBehavior.Apply(factory.Endpoint.Contract);
             SetMaxItemsInObjectGraphValue(factory.Endpoint.Contract.Operations);
             factory.Endpoint.Address = new EndpointAddress(endpointUri);
             TChannel channel = factory.CreateChannel();

@@ -5,6 +5,7 @@ using System;
 using System.Globalization;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
+using Welbetor.IA.daltaRix.ChronusENG.Services.WCF.Behavior;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 {
@@ -23,6 +24,12 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
             this.host = new ServiceHost(typeof(EngineeringServer), listenUri);
             EngineeringServer.AddEndpoints(this.host, binding, listenUri);
+            // Each operation serializes with its known types, as the library's channels do (Mono).
+            foreach (var endpoint in this.host.Description.Endpoints)
+            {
+                KnownTypesSerializerOperationBehavior.Apply(endpoint.Contract);
+            }
+            this.host.Description.Behaviors.Add(new ErrorLog());
             this.host.Open();
         }
 

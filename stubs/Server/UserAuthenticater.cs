@@ -41,14 +41,17 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             return new ServiceResult();
         }
 
+        /// <summary>True when the user is a member of the project.</summary>
         public ServiceResult Authenticate(ProjectId pid, out bool authenticateResult)
         {
             authenticateResult = false;
-            if (CurrentAccount() == null)
+            string account;
+            ServiceResult refused = KnownUser(out account) ?? KnownProject(pid);
+            if (refused != null)
             {
-                return NoAccountResult();
+                return refused;
             }
-            authenticateResult = pid != null && Data.HasProject(pid.Id);
+            authenticateResult = Data.Members(pid.Id).ContainsKey(account);
             return new ServiceResult();
         }
 
