@@ -451,7 +451,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
 
             // With Empty depth, the statuses are read recursively from the common parent and then
             // filtered down to the targets. Targets with no entry are dropped from the result.
-            if (depth == Depth.Empty)
+            if (depth == Depth.TargetOnly)
             {
                 string commonPath
                     = targets.Select(x => x.FullPath).GetLongestCommonPath();

@@ -274,7 +274,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
             }
 
             // None cannot be written as a property value, so only a concrete status is accepted.
-            if (fileStatus == FileStatusType.None)
+            if (fileStatus == FileStatusType.Non)
             {
                 throw new ArgumentException("fileStatus ==  " + fileStatus + ". fileStatus must be Added or Deleted or Handled.");
             }

@@ -53,7 +53,6 @@ using SvnNodeKind = SharpSvn.SvnNodeKind;
 using SvnChangeAction = SharpSvn.SvnChangeAction;
 using SvnRepositoryHookException = SharpSvn.SvnRepositoryHookException;
 using SvnResolveArgs = SharpSvn.SvnResolveArgs;
-using SvnRevert = SharpSvn.SvnRevert;
 using SvnRevertArgs = SharpSvn.SvnRevertArgs;
 using SvnRevision = SharpSvn.SvnRevision;
 using SvnSetPropertyArgs = SharpSvn.SvnSetPropertyArgs;
@@ -98,7 +97,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
         private readonly ISvnClientWrapper svnClient;
         private readonly ILogger logger;
         private readonly ICommitEventNotifier commitEventNotifier_;
-        private readonly Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Converter.SessionType sessionType_;
+        private readonly SessionType sessionType_;
         private readonly AccountInfo userAccount_;
         private readonly string computerName_;
         private readonly RevisionServiceAccessorType type_;
@@ -1949,7 +1948,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
             SessionId revisionCommunicationServiceSessionId,
             ProductVersions productVersions)
             : this(
-                Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Converter.SessionType.Online,
+                SessionType.Online,
                 pathHolder,
                 urpCreator,
                 projectDefinition,
@@ -1995,7 +1994,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
             string localCacheRootFolder,
             RevisionServiceAccessorType type)
             : this(
-                Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Converter.SessionType.Offline,
+                SessionType.Offline,
                 pathHolder,
                 urpCreator,
                 projectDefinition,
@@ -2026,7 +2025,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
         /// SQLite関連で例外が発生した場合に発生します。
         /// </exception>
         private RevisionServiceAccessor(
-            Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Converter.SessionType sessionType,
+            SessionType sessionType,
             IPathHolder pathHolder,
             IUrpCreator urpCreator,
             IProjectDefinition projectDefinition,
@@ -2098,7 +2097,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
 
             // Only online sessions check the repository id against the server; offline sessions
             // become initialized without it.
-            if (sessionType_ == Converter.SessionType.Online)
+            if (sessionType_ == SessionType.Online)
             {
                 repositoryOperationChannel.CheckRepositoryId(projectId);
             }
@@ -2166,7 +2165,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
             logger.Info("newRepositoryUri is " + newRepositoryUri.AbsoluteUri);
             // Relocation happens only online; offline a different root is left as is.
             if (oldRepositoryUri != newRepositoryUri &&
-                sessionType_ == Converter.SessionType.Online)
+                sessionType_ == SessionType.Online)
             {
                 logger.Info("The working copy will be relocated to point to a different repository root URL.");
                 try
@@ -2895,7 +2894,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
                     logger.Debug("GetLockStatusFromWorkingCopy 2");
                     // Offline there is no server to compare with, so the cached locks are returned
                     // and the status is marked offline.
-                    if (this.sessionType_ == Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Converter.SessionType.Offline)
+                    if (this.sessionType_ == SessionType.Offline)
                     {
                         logger.Debug("GetLockStatusFromWorkingCopy 2.5");
                         lockCacheStatus = CreateLockCacheStatusAsOffline();
@@ -4258,7 +4257,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
                 ConflictResolutionOption conflictResolutionOption;
                 switch (conflictHandling)
                 {
-                    case ConflictHandling.WorkingCopy:
+                    case ConflictHandling.Working:
                         conflictResolutionOption = ConflictResolutionOption.WorkingCopy;
                         break;
                     case ConflictHandling.Repository:

@@ -3,7 +3,6 @@ using System.IO;
 using System.ServiceModel;
 using Welbetor.IA.daltaRix.ChronusENG.Log;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Revision.CLI.Services.Revision;
-using CommunicationResult = Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Client.CommunicationResult;
 using ThreadDataAccessor = Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Client.ThreadDataAccessor;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Channels

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SharpSvn;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Com;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Channels;
 using Welbetor.IA.daltaRix.ChronusENG.Services;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Collection;
@@ -904,7 +903,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Client
             if (!wrapperArgs.RwLock.TryEnterWriteLock(timeout, wrapperArgs.ProgressHandler))
             {
                 logger_.Warn("another process has already gotten lock. Watitime={0}msec", timeout);
-                throw new TimeoutException(ErrorCodeDetailServerServiceRevisionService.WorkingCopyAccessTimeout);
+                throw new TimeoutException(ErrorCodeDetailServerServiceRevisionService.WorkingCopyAccessTimeout, "another process has already gotten lock.");
             }
             
             try
@@ -1127,11 +1126,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Client
             foreach (var item in commttingItems)
             {
                 // An item flagged both Added and Deleted goes to the added list.
-                if ((item.CommitType & CommitType.Added) == CommitType.Added) // If SvnCommitType.Added
+                if ((item.CommitType & SvnCommitTypes.Added) == SvnCommitTypes.Added) // If SvnCommitType.Added
                 {
                     addedNodesWork.Add(item.FullPath);
                 }
-                else if ((item.CommitType & CommitType.Deleted) == CommitType.Deleted) // If SvnCommitType.Deleted
+                else if ((item.CommitType & SvnCommitTypes.Deleted) == SvnCommitTypes.Deleted) // If SvnCommitType.Deleted
                 {
                     deletedNodesWork.Add(item.FullPath); 
                 }

@@ -8,7 +8,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Converter
 		/// <summary>
 		/// Maps one to one by name; other values throw ArgumentException.
 		/// </summary>
-		public static NodeKind ConvertFromSharpSvn(SvnNodeKind svnNodeKind)
+		public static NodeKind ConvertFromSharpSvn(this SvnNodeKind svnNodeKind)
 		{
 			switch (svnNodeKind)
 			{

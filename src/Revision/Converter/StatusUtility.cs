@@ -9,7 +9,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Converter
 		/// Each Subversion status maps to the value of the same name; any other value throws
 		/// ArgumentException.
 		/// </summary>
-		public static Status ConvertFromSharpSvn(SvnStatus svnStatus)
+		public static Status ConvertFromSharpSvn(this SvnStatus svnStatus)
 		{
 			switch (svnStatus)
 			{

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Channels;
-using Welbetor.IA.daltaRix.ChronusENG.Services.Types;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Urp_;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Converter
@@ -55,10 +54,10 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Converter
 				        targetRpr2ChangeItem.Add(
 				            x.Rpr,
 				            new ChangeItem(
-				                isModified: false,
-				                isPropsModified: false,
+				                contentModified: false,
+				                propertiesModified: false,
 				                nodeKind: x.NodeKind,
-				                changeActionType: ChangeActionType.Delete));
+				                action: ChangeActionType.Delete));
 				    }
 				}
 			}

@@ -14,7 +14,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Util.Collection
     /// <param name="collection">コレクション</param>
     /// <param name="separator">区切り文字</param>
     /// <returns>文字列化された(系列化された)コレクション</returns>
-    public static string ToString<T>(IEnumerable<T> collection, string separator = "|")
+    public static string ToString<T>(this IEnumerable<T> collection, string separator = "|")
     {
       if (collection == null) throw new ArgumentNullException("collection");
       if (separator == null) throw new ArgumentNullException("separator");
@@ -39,7 +39,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Util.Collection
       return sb.ToString();
     }
 
-    public static string ToIndentedString<T>(IEnumerable<T> collection, int indentSize = 4)
+    public static string ToIndentedString<T>(this IEnumerable<T> collection, int indentSize = 4)
     {
       if (collection == null) throw new ArgumentNullException("collection");
       // Indent is limited to 1 to 10 spaces.

@@ -116,7 +116,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Persistence.Revision.Db.Sqlit
                 }
                 catch (Exception e) {
                     LoggerManager.Instance.GetLogger("TabelCreator").Debug(nameof(ShouldRevisionUp), e);
-                    ExceptionHandler.HandlePersistenceException(e: e, commnad: command);
+                    ExceptionHandler.HandlePersistenceException(e, command);
                 }
             }
             throw new InvalidOperationException($"Failed to {nameof(ShouldRevisionUp)}.");
@@ -184,7 +184,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Persistence.Revision.Db.Sqlit
                 }
                 catch (Exception e) {
                     LoggerManager.Instance.GetLogger("TabelCreator").Debug(nameof(RecreateLockEntryTable), e);
-                    ExceptionHandler.HandlePersistenceException(e: e, commnad: command);
+                    ExceptionHandler.HandlePersistenceException(e, command);
                 }
             }
         }
@@ -232,7 +232,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Persistence.Revision.Db.Sqlit
             }
             catch (Exception e) {
                 LoggerManager.Instance.GetLogger("TabelCreator").Debug(nameof(Create), e);
-                ExceptionHandler.HandlePersistenceException(e: e, commnad: command);
+                ExceptionHandler.HandlePersistenceException(e, command);
             }
         }
 

@@ -15,7 +15,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Persistence.Revision.Db.Sqlit
 
         #region constructor
         public SqliteSvnWcDbFiller() {
-            this.logger = LoggerManager.Instance.GetLoggerByObject(o: this);
+            this.logger = LoggerManager.Instance.GetLoggerByObject(this);
         }
         #endregion
 
@@ -41,12 +41,12 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Persistence.Revision.Db.Sqlit
                         long beforeRevisionUp = GetIntegerValue(cmd: command);
 
                         return new CacheFolderSize(
-                            beforeRevisionUp: beforeRevisionUp,
-                            afterRevisionUp: afterRevisionUp);
+                            totalReferencedSize: beforeRevisionUp,
+                            totalUnreferencedSize: afterRevisionUp);
                     }
                     catch (Exception e) {
                         this.logger.Error("GetPristineFolderSize", e);
-                        ExceptionHandler.HandlePersistenceException(e: e, commnad: command);
+                        ExceptionHandler.HandlePersistenceException(e, command);
                         throw;
                     }
                 }
@@ -66,7 +66,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Persistence.Revision.Db.Sqlit
                     }
                     catch (Exception e) {
                         this.logger.Error("GetPristineFolderSize", e);
-                        ExceptionHandler.HandlePersistenceException(e: e, commnad: command);
+                        ExceptionHandler.HandlePersistenceException(e, command);
                         throw;
                     }
                 }
@@ -84,7 +84,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Persistence.Revision.Db.Sqlit
                     }
                     catch (Exception e) {
                         this.logger.Error("GetPristineFolderSize", e);
-                        ExceptionHandler.HandlePersistenceException(e: e, commnad: command);
+                        ExceptionHandler.HandlePersistenceException(e, command);
                         throw;
                     }
                 }
@@ -106,7 +106,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Persistence.Revision.Db.Sqlit
             }
             catch (SQLiteException e) {
                 this.logger.Error("CreateTransaction", e);
-                ExceptionHandler.HandlePersistenceException(e: e);
+                ExceptionHandler.HandlePersistenceException(e);
                 throw;
             }
         }

@@ -9,7 +9,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision.CLI.Services.Revisio
     /// </summary>
     [DataContract]
     [Serializable]
-    public sealed class CommunicatorIdCLI : IEquatable<CommunicatorIdCLI>
+    public sealed class CommunicatorIdCLI : IEquatable<CommunicatorIdCLI>, IDisposable
     {
         public CommunicatorIdCLI(long value)
         {
@@ -32,6 +32,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision.CLI.Services.Revisio
         public override int GetHashCode()
         {
             return this.Value.GetHashCode();
+        }
+
+        /// <summary>An id holds nothing to release; the event handler disposes its last id on cleanup.</summary>
+        public void Dispose()
+        {
         }
 
         public override string ToString()
