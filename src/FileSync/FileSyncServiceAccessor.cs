@@ -787,7 +787,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.FileSync
                 if (fileCheck.Count() == 0 && diInfo.GetDirectories("*").Count() == 0)
                 {
                     // ディレクトリサイズ0のディレクトリを転送に含めるために追加
-                    fileList.Add(new FileInfo(diInfo.FullName + @"\"));
+                    fileList.Add(new FileInfo(diInfo.FullName + Path.DirectorySeparatorChar));
                 }
                 else
                 {
@@ -1455,7 +1455,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.FileSync
         /// <returns>バックアップ先フォルダの情報</returns>
         private string CreateFilepath(string downloadFolderPath, DifferenceInfo downloadInfo)
         {
-            string[] downloadFilePaths = downloadInfo.filePath.Split('\\');
+            string[] downloadFilePaths = downloadInfo.filePath.Split(Path.DirectorySeparatorChar);
             string createFolderPath = downloadFolderPath;
 
             for (int i = 0; i < downloadFilePaths.Count(); i++)
@@ -1463,7 +1463,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.FileSync
                 // 空文字以外の場合フォルダ作成
                 if (downloadFilePaths[i].Length >= NOTFILELENGTH)
                 {
-                    createFolderPath = createFolderPath + '\\' + downloadFilePaths[i];
+                    createFolderPath = createFolderPath + Path.DirectorySeparatorChar + downloadFilePaths[i];
 
                     // ダウンロード先フォルダ配下であることを確認する
                     CheckPathInsideFolder(downloadFolderPath, createFolderPath);
@@ -1560,10 +1560,10 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.FileSync
                     }
 
                     // ファイルがダウンロード先フォルダ配下であることを確認する
-                    CheckPathInsideFolder(downloadFolderPath, downloadFilePath + "\\" + dwdData.fileName);
+                    CheckPathInsideFolder(downloadFolderPath, downloadFilePath + Path.DirectorySeparatorChar + dwdData.fileName);
 
                     // 元のファイルに再生する。
-                    using (FileStream extendStream = new FileStream(downloadFilePath + "\\" + dwdData.fileName, FileMode.Create, FileAccess.Write))
+                    using (FileStream extendStream = new FileStream(downloadFilePath + Path.DirectorySeparatorChar + dwdData.fileName, FileMode.Create, FileAccess.Write))
                     {
                         // A zero-size file is still created, empty, without decompressing
                         // anything.
@@ -1576,14 +1576,14 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.FileSync
 
                     // Times are stored as UTC (LastWriteTimeUtc at collection). They are converted
                     // to local time because SetLastWriteTime expects local time.
-                    File.SetLastWriteTime(downloadFilePath + "\\" + dwdData.fileName, dwdData.lastUpdatedTime.ToLocalTime());
+                    File.SetLastWriteTime(downloadFilePath + Path.DirectorySeparatorChar + dwdData.fileName, dwdData.lastUpdatedTime.ToLocalTime());
 
                     // Mask 0xFF keeps only the low eight attribute bits. Example: a stored value
                     // 0x2021 becomes 0x21 (ReadOnly | Archive).
                     FileAttributes fa = (FileAttributes)((Int64)dwdData.fileAttribute & FILE_ATTRIBUTE_MASK);
 
                     // 保存した属性を再生する
-                    File.SetAttributes(downloadFilePath + "\\" + dwdData.fileName, fa);
+                    File.SetAttributes(downloadFilePath + Path.DirectorySeparatorChar + dwdData.fileName, fa);
                 }
                 catch (Exception e)
                 {

@@ -24,5 +24,10 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Mastered
     /// Graphic Object
     /// </summary>
     GraphicObject = 3,
+
+    /// <summary>
+    /// System Project
+    /// </summary>
+    SystemProject = 4,
   }
 }
