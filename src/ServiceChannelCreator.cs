@@ -326,6 +326,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
         {
             foreach (OperationDescription description in operationDescriptions)
             {
+                KnownTypesSerializerOperationBehavior.Replace(description);
                 // An operation without a DataContractSerializer behavior keeps its defaults.
                 DataContractSerializerOperationBehavior behavior = description.Behaviors.Find<DataContractSerializerOperationBehavior>();
                 if (behavior != null)
