@@ -4,6 +4,10 @@ using System.Net;
 using System.Net.Sockets;
 using Welbetor.IA.daltaRix.ChronusENG.Services.StandIn;
 
+// The stand-in keeps its data folder in a static field (one server a process), so the tests that
+// start one must not run side by side.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
 {
     /// <summary>
