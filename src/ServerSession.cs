@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Security.Principal;
 using System.ServiceModel;
 using System.Threading;
-using Welbetor.IA.daltaRix.ChronusENG.Instrument.Foundation;
 using Welbetor.IA.daltaRix.ChronusENG.Log;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered;
