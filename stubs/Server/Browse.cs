@@ -1,0 +1,300 @@
+// Stand-in for the engineering server (see EngineeringServer.cs): the Browse service's answers,
+// from the project's browse content (ServerData.Browse.cs) and its repository.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+using Welbetor.IA.daltaRix.ChronusENG.DataModel.Modules;
+using Welbetor.IA.daltaRix.ChronusENG.DataModel.Modules.Enums;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.AccessControl;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.AccessControl.Enums;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Application;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Application.Cache;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Application.Package;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class.Cache;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class.Enums;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class.Package;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Modpack;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Modpack.Cache;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Modpack.Package;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Module;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Urp_;
+
+namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
+{
+    public partial class EngineeringServer
+    {
+        static partial void AddBrowseEndpoint(ServiceHost host, Binding binding, Uri listenUri)
+        {
+            var endpoint = host.AddServiceEndpoint(typeof(IBrowseService), binding, "Browse", listenUri);
+            // Mono's dispatcher does not read the operations' [ServiceKnownType]s by itself.
+            foreach (var operation in endpoint.Contract.Operations)
+            {
+                var method = typeof(IBrowseService).GetMethod(operation.Name);
+                if (method == null)
+                {
+                    continue;
+                }
+                foreach (ServiceKnownTypeAttribute known in method.GetCustomAttributes(typeof(ServiceKnownTypeAttribute), false))
+                {
+                    if (!operation.KnownTypes.Contains(known.Type))
+                    {
+                        operation.KnownTypes.Add(known.Type);
+                    }
+                }
+            }
+        }
+
+        private static ServiceResult NotServed(string operation)
+        {
+            return ServiceResult.Error(ErrorCodeDetailServerAccessLib.AccessDenied, "The stand-in does not serve " + operation + ".");
+        }
+
+        /// <summary>The request's user and project checked; the project's browse content read.</summary>
+        private static ServiceResult OpenBrowse(ProjectId projectId, out BrowseData data)
+        {
+            data = null;
+            if (CurrentAccount() == null)
+            {
+                return NoAccountResult();
+            }
+            if (projectId == null || !Data.HasProject(projectId.Id))
+            {
+                return ServiceResult.Error(ErrorCodeDetailServerAccessLib.AccessDenied, "No such project.");
+            }
+            data = Data.ReadBrowse(projectId.Id);
+            return new ServiceResult();
+        }
+
+        private static BrowseContentVersion Version(ProjectId projectId, string folder)
+        {
+            return Data.FolderVersion(projectId.Id, folder);
+        }
+
+        // Class modules
+
+        private static ServiceResult ClassModules(ProjectId projectId, out IClassModuleInfoPackage value)
+        {
+            value = null;
+            BrowseData data;
+            ServiceResult result = OpenBrowse(projectId, out data);
+            if (!result.Succeeded)
+            {
+                return result;
+            }
+            BrowseContentVersion version = Version(projectId, FolderStructureDefinition.CLASS_MODULES_FOLDER_PATH);
+            value = new ClassModuleInfoPackage(data.ClassModules.Select(m => ClassModuleCache(m, version)).ToList(), version);
+            return result;
+        }
+
+        private static IClassModuleInfoCache ClassModuleCache(ClassModuleMeta meta, BrowseContentVersion version)
+        {
+            return new ClassModuleInfoCache(meta, new ClassModuleName(meta.Name), version.Latest, new ControlLogicInfo(1));
+        }
+
+        private static ServiceResult ClassModuleByName(ProjectId projectId, ClassModuleName name, out IClassModuleInfoCache value)
+        {
+            value = null;
+            BrowseData data;
+            ServiceResult result = OpenBrowse(projectId, out data);
+            if (!result.Succeeded)
+            {
+                return result;
+            }
+            ClassModuleMeta meta = data.ClassModules.FirstOrDefault(m => name != null && string.Equals(m.Name, name.Name, StringComparison.OrdinalIgnoreCase));
+            if (meta == null)
+            {
+                return ServiceResult.Error(ErrorCodeDetailServerInternalBrowseService.NotFoundClassModule, "No class module " + (name == null ? null : name.Name) + ".");
+            }
+            value = ClassModuleCache(meta, Version(projectId, FolderStructureDefinition.CLASS_MODULES_FOLDER_PATH));
+            return result;
+        }
+
+        private static ServiceResult ClassVersions(ProjectId projectId, IEnumerable<ClassModuleTreeType> types, out IDictionary<ClassModuleTreeType, BrowseContentVersion> value)
+        {
+            value = null;
+            BrowseData data;
+            ServiceResult result = OpenBrowse(projectId, out data);
+            if (!result.Succeeded)
+            {
+                return result;
+            }
+            value = new Dictionary<ClassModuleTreeType, BrowseContentVersion>();
+            foreach (ClassModuleTreeType type in types.Distinct())
+            {
+                value[type] = Version(projectId, type == ClassModuleTreeType.GroupModules
+                    ? FolderStructureDefinition.CLASS_GROUP_MODULES_FOLDER_PATH
+                    : FolderStructureDefinition.CLASS_MODULES_FOLDER_PATH);
+            }
+            return result;
+        }
+
+        // Application tree
+
+        private static ServiceResult ApplicationChildren(ProjectId projectId, NodeId parent, out IApplicationNodeSetPackage value)
+        {
+            value = null;
+            BrowseData data;
+            ServiceResult result = OpenBrowse(projectId, out data);
+            if (!result.Succeeded)
+            {
+                return result;
+            }
+            if (parent != null && !data.ApplicationFolders.Any(f => f.Id.Equals(parent)))
+            {
+                return ServiceResult.Error(ErrorCodeDetailServerInternalBrowseService.NotFoundApplicationNode, "No application folder " + parent + ".");
+            }
+            BrowseContentVersion version = Version(projectId, FolderStructureDefinition.APPLICATION_FOLDER_PATH);
+            var folders = data.ApplicationFolders.Where(f => IsChildOf(f.Parent, parent))
+                .Select(f => (IApplicationFolderNodeCache)FolderCache(data, f)).ToList();
+            var modules = data.ApplicationModules.Where(m => IsChildOf(m.Parent, parent))
+                .Select(m => ModuleCache(m, version)).ToList();
+            value = new ApplicationNodeSetPackage(new ApplicationNodeSetCache(folders, modules), version);
+            return result;
+        }
+
+        private static bool IsChildOf(ApplicationItemParentMeta parentMeta, NodeId parent)
+        {
+            return parent == null ? parentMeta == null || parentMeta.Id == null : parentMeta != null && parent.Equals(parentMeta.Id);
+        }
+
+        private static ApplicationFolderNodeCache FolderCache(BrowseData data, ApplicationFolderMeta meta)
+        {
+            return new ApplicationFolderNodeCache(meta)
+            {
+                FullName = new ApplicationFolderName(meta.Name),
+                HasChildren = data.ApplicationFolders.Any(f => IsChildOf(f.Parent, meta.Id)) || data.ApplicationModules.Any(m => IsChildOf(m.Parent, meta.Id)),
+            };
+        }
+
+        private static IApplicationModuleNodeCache ModuleCache(ApplicationModuleMeta meta, BrowseContentVersion version)
+        {
+            return new ApplicationModuleNodeCache(meta, version.Latest, new ControlLogicInfo(1))
+            {
+                FullName = new ApplicationModuleName(string.Empty, meta.Name),
+            };
+        }
+
+        private static ServiceResult ApplicationVersion(ProjectId projectId, out BrowseContentVersion value)
+        {
+            value = null;
+            BrowseData data;
+            ServiceResult result = OpenBrowse(projectId, out data);
+            if (!result.Succeeded)
+            {
+                return result;
+            }
+            value = Version(projectId, FolderStructureDefinition.APPLICATION_FOLDER_PATH);
+            return result;
+        }
+
+        private static ServiceResult ModulesByTag(ProjectId projectId, string tagName, out TagNameSearchResultCache value)
+        {
+            value = null;
+            BrowseData data;
+            ServiceResult result = OpenBrowse(projectId, out data);
+            if (!result.Succeeded)
+            {
+                return result;
+            }
+            BrowseContentVersion version = Version(projectId, FolderStructureDefinition.APPLICATION_FOLDER_PATH);
+            var ids = data.Tags.Where(t => string.Equals(t.Tag, tagName, StringComparison.OrdinalIgnoreCase)).Select(t => t.Module).ToList();
+            value = new TagNameSearchResultCache(data.ApplicationModules.Where(m => ids.Contains(m.Id)).Select(m => ModuleCache(m, version)).ToList());
+            return result;
+        }
+
+        // Relations
+
+        private static ServiceResult LinkingModules(ProjectId projectId, ClassModuleId id, out IEnumerable<ApplicationModuleId> value)
+        {
+            value = null;
+            BrowseData data;
+            ServiceResult result = OpenBrowse(projectId, out data);
+            if (!result.Succeeded)
+            {
+                return result;
+            }
+            if (!data.ClassModules.Any(m => m.Id.Equals(id)))
+            {
+                return ServiceResult.Error(ErrorCodeDetailServerInternalBrowseService.NotFoundClassModule, "No class module " + id + ".");
+            }
+            value = data.ApplicationModules.Where(m => m.Source != null && id.Equals(m.Source.Id)).Select(m => m.Id).ToList();
+            return result;
+        }
+
+        // Modpacks
+
+        private static ServiceResult ModpackCounts(ProjectId projectId, ModpackStatus status, out IModpackCountPackage value)
+        {
+            value = null;
+            BrowseData data;
+            ServiceResult result = OpenBrowse(projectId, out data);
+            if (!result.Succeeded)
+            {
+                return result;
+            }
+            string user = CurrentAccount().Account;
+            var counts = new Dictionary<ModpackStatus, ModpackCount>();
+            foreach (var group in data.Modpacks.Where(m => status == ModpackStatus.Unknown || m.Status == status).GroupBy(m => m.Status))
+            {
+                int assigned = group.Count(m => (m.AssignedUsers ?? new DataModel.Modules.UserInfo[0]).Any(u => (u.UserDetails ?? new UserDetail[0]).Any(d => string.Equals(d.Name, user, StringComparison.OrdinalIgnoreCase))));
+                counts[group.Key] = new ModpackCount(assigned, group.Count());
+            }
+            value = new ModpackCountPackage(Version(projectId, FolderStructureDefinition.MODPACKS_FOLDER_PATH), counts);
+            return result;
+        }
+
+        private static ServiceResult NewModpackId(ProjectId projectId, out ModpackId value)
+        {
+            value = null;
+            BrowseData data;
+            ServiceResult result = OpenBrowse(projectId, out data);
+            if (!result.Succeeded)
+            {
+                return result;
+            }
+            value = new ModpackId(Data.UpdateBrowse(projectId.Id, d =>
+            {
+                ulong highest = d.Modpacks.Select(m => { ulong n; return ulong.TryParse(m.ID, out n) ? n : 0; }).DefaultIfEmpty(0UL).Max();
+                d.LastModpackId = Math.Max(d.LastModpackId, highest) + 1;
+                return d.LastModpackId;
+            }));
+            return result;
+        }
+
+        // Access rights
+
+        private static ServiceResult RightsForRprs(ProjectId projectId, IList<Rpr> rprs, out IDictionary<Rpr, INodeSecurity> value)
+        {
+            value = null;
+            BrowseData data;
+            ServiceResult result = OpenBrowse(projectId, out data);
+            if (!result.Succeeded)
+            {
+                return result;
+            }
+            string user = CurrentAccount().Account;
+            value = new Dictionary<Rpr, INodeSecurity>();
+            foreach (Rpr rpr in rprs)
+            {
+                // The entry of the nearest folder holding the path decides; none grants nothing.
+                AccessEntry entry = data.Rights
+                    .Where(e => string.Equals(e.User, user, StringComparison.OrdinalIgnoreCase) && Holds(e.Path, rpr.RelativePath))
+                    .OrderByDescending(e => e.Path.Length)
+                    .FirstOrDefault();
+                value[rpr] = new NodeSecurity(entry == null ? AccessRights.None : entry.Rights);
+            }
+            return result;
+        }
+
+        private static bool Holds(string folder, string path)
+        {
+            folder = folder.TrimEnd('\\');
+            return string.Equals(folder, path, StringComparison.OrdinalIgnoreCase)
+                || path.StartsWith(folder + "\\", StringComparison.OrdinalIgnoreCase);
+        }
+    }
+}
