@@ -40,8 +40,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
     {
         ServiceResult IBrowseService.GetAlarmProfile(ProjectId projectId, out Browse.Common.Package.IAlarmProfileInfoPackage value)
         {
-            value = default(Browse.Common.Package.IAlarmProfileInfoPackage);
-            return NotServed("GetAlarmProfile");
+            return AlarmProfile(projectId, out value);
         }
 
         ServiceResult IBrowseService.GetSequenceLibraryInfoForCommon(ProjectId projectId, Browse.Enums.SequenceLibraryType sequenceLibraryType, out Browse.Common.Cache.SequenceLibraryInfoCollectionCache value)
@@ -57,8 +56,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.GetClassModulesByIds(ProjectId projectId, IEnumerable<ClassModuleId> ids, out IDictionary<ClassModuleId, IClassModuleInfoCache> value)
         {
-            value = default(IDictionary<ClassModuleId, IClassModuleInfoCache>);
-            return NotServed("GetClassModulesByIds");
+            return ClassModulesByIds(projectId, ids, out value);
         }
 
         ServiceResult IBrowseService.GetClassModuleById(ProjectId projectId, ClassModuleId id, out IClassModuleInfoCache value)
@@ -285,8 +283,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.GetIOLists(ProjectId projectId, out IIOListInfoPackage value)
         {
-            value = default(IIOListInfoPackage);
-            return NotServed("GetIOLists");
+            return IOLists(projectId, out value);
         }
 
         ServiceResult IBrowseService.GetCommDataLists(ProjectId projectId, out ICommDataListInfoPackage value)
@@ -309,8 +306,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.GetIOListVersion(ProjectId projectId, IOListType type, out BrowseContentVersion value)
         {
-            value = default(BrowseContentVersion);
-            return NotServed("GetIOListVersion");
+            return IOListVersion(projectId, type, out value);
         }
 
         ServiceResult IBrowseService.GetSafetyIOParameterProfiles(ProjectId projectId, out ISafetyIOParameterProfilePackage package)
@@ -321,8 +317,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.GetVPProjects(ProjectId projectId, out ISystemProjectInfoPackage value)
         {
-            value = default(ISystemProjectInfoPackage);
-            return NotServed("GetVPProjects");
+            return VPProjects(projectId, out value);
         }
 
         ServiceResult IBrowseService.GetRSProjects(ProjectId projectId, AccessLibVersion accessLibVersion, out IRSSystemProjectInfoPackage value)
@@ -345,14 +340,12 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.GetSysteProjectVersionByType(ProjectId projectId, SystemProjectType sysPjtType, out BrowseContentVersion value)
         {
-            value = default(BrowseContentVersion);
-            return NotServed("GetSysteProjectVersionByType");
+            return SystemProjectVersion(projectId, sysPjtType, out value);
         }
 
         ServiceResult IBrowseService.GetSysteProjectVersionById(ProjectId projectId, SystemProjectId sysPjtId, out BrowseContentVersion value)
         {
-            value = default(BrowseContentVersion);
-            return NotServed("GetSysteProjectVersionById");
+            return SystemProjectVersion(projectId, sysPjtId, out value);
         }
 
         ServiceResult IBrowseService.GetFCSStations(ProjectId projectId, SystemProjectId sysPjtId, out IStationInfoPackage value)
@@ -447,8 +440,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.GetStations(ProjectId projectId, SystemProjectId sysPjtId, out IStationInfoPackage value)
         {
-            value = default(IStationInfoPackage);
-            return NotServed("GetStations");
+            return Stations(projectId, sysPjtId, out value);
         }
 
         ServiceResult IBrowseService.GetModpacksPackage(ProjectId projectId, ModpackStatus status, FilteredByAssignment filteredByAssignment, out IModpackInfoHoldersPackage value)
@@ -469,14 +461,12 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.GetFDSDocumentsPackage(ProjectId projectId, out Browse.Document.Package.IFDSDocumentInfoPackage value)
         {
-            value = default(Browse.Document.Package.IFDSDocumentInfoPackage);
-            return NotServed("GetFDSDocumentsPackage");
+            return FDSDocuments(projectId, out value);
         }
 
         ServiceResult IBrowseService.GetTemplateDocumentsPackage(ProjectId projectId, out Browse.Document.Package.ITemplateDocumentInfoPackage value)
         {
-            value = default(Browse.Document.Package.ITemplateDocumentInfoPackage);
-            return NotServed("GetTemplateDocumentsPackage");
+            return TemplateDocuments(projectId, out value);
         }
 
         ServiceResult IBrowseService.GetAllModulesReferringAlarmProfile(ProjectId projectId, out IDictionary<AlarmProfileId, IEnumerable<Browse.Relation.Cache.IAlarmProfileInfoCache>> value)

@@ -17,10 +17,19 @@ using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class.Cache;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class.Enums;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class.Package;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Common.Cache;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Common.Package;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Document.Cache;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Document.Package;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Modpack;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Modpack.Cache;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Modpack.Package;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Module;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.Cache;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.Enums;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.Package;
+using Welbetor.IA.daltaRix.ChronusENG.IO;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Urp_;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
@@ -29,23 +38,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
     {
         static partial void AddBrowseEndpoint(ServiceHost host, Binding binding, Uri listenUri)
         {
-            var endpoint = host.AddServiceEndpoint(typeof(IBrowseService), binding, "Browse", listenUri);
-            // Mono's dispatcher does not read the operations' [ServiceKnownType]s by itself.
-            foreach (var operation in endpoint.Contract.Operations)
-            {
-                var method = typeof(IBrowseService).GetMethod(operation.Name);
-                if (method == null)
-                {
-                    continue;
-                }
-                foreach (ServiceKnownTypeAttribute known in method.GetCustomAttributes(typeof(ServiceKnownTypeAttribute), false))
-                {
-                    if (!operation.KnownTypes.Contains(known.Type))
-                    {
-                        operation.KnownTypes.Add(known.Type);
-                    }
-                }
-            }
+            host.AddServiceEndpoint(typeof(IBrowseService), binding, "Browse", listenUri);
         }
 
         private static ServiceResult NotServed(string operation)
@@ -110,6 +103,26 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
                 return ServiceResult.Error(ErrorCodeDetailServerInternalBrowseService.NotFoundClassModule, "No class module " + (name == null ? null : name.Name) + ".");
             }
             value = ClassModuleCache(meta, Version(projectId, FolderStructureDefinition.CLASS_MODULES_FOLDER_PATH));
+            return result;
+        }
+
+        private static ServiceResult ClassModulesByIds(ProjectId projectId, IEnumerable<ClassModuleId> ids, out IDictionary<ClassModuleId, IClassModuleInfoCache> value)
+        {
+            value = null;
+            BrowseData data;
+            ServiceResult result = OpenBrowse(projectId, out data);
+            if (!result.Succeeded)
+            {
+                return result;
+            }
+            // An id the project does not hold (any more) maps to null.
+            BrowseContentVersion version = Version(projectId, FolderStructureDefinition.CLASS_MODULES_FOLDER_PATH);
+            value = new Dictionary<ClassModuleId, IClassModuleInfoCache>();
+            foreach (ClassModuleId id in ids.Distinct())
+            {
+                ClassModuleMeta meta = data.ClassModules.FirstOrDefault(m => m.Id.Equals(id));
+                value[id] = meta == null ? null : ClassModuleCache(meta, version);
+            }
             return result;
         }
 
@@ -203,6 +216,155 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             BrowseContentVersion version = Version(projectId, FolderStructureDefinition.APPLICATION_FOLDER_PATH);
             var ids = data.Tags.Where(t => string.Equals(t.Tag, tagName, StringComparison.OrdinalIgnoreCase)).Select(t => t.Module).ToList();
             value = new TagNameSearchResultCache(data.ApplicationModules.Where(m => ids.Contains(m.Id)).Select(m => ModuleCache(m, version)).ToList());
+            return result;
+        }
+
+        // Common design data
+
+        private static ServiceResult AlarmProfile(ProjectId projectId, out IAlarmProfileInfoPackage value)
+        {
+            value = null;
+            BrowseData data;
+            ServiceResult result = OpenBrowse(projectId, out data);
+            if (!result.Succeeded)
+            {
+                return result;
+            }
+            value = new AlarmProfileInfoPackage(new AlarmProfileInfoCache(data.AlarmProfileName));
+            return result;
+        }
+
+        // System projects, stations and IO lists
+
+        private static ServiceResult VPProjects(ProjectId projectId, out ISystemProjectInfoPackage value)
+        {
+            value = null;
+            BrowseData data;
+            ServiceResult result = OpenBrowse(projectId, out data);
+            if (!result.Succeeded)
+            {
+                return result;
+            }
+            value = new SystemProjectInfoPackage(data.SystemProjects.Cast<ISystemProjectInfoCache>().ToList(), Version(projectId, FolderStructureDefinition.SYSTEM_VP_FOLDER_PATH));
+            return result;
+        }
+
+        private static ServiceResult SystemProjectVersion(ProjectId projectId, SystemProjectType type, out BrowseContentVersion value)
+        {
+            value = null;
+            BrowseData data;
+            ServiceResult result = OpenBrowse(projectId, out data);
+            if (!result.Succeeded)
+            {
+                return result;
+            }
+            if (type != SystemProjectType.VP && type != SystemProjectType.RS)
+            {
+                return NotServed("GetSysteProjectVersionByType(" + type + ")");
+            }
+            value = Version(projectId, type == SystemProjectType.VP ? FolderStructureDefinition.SYSTEM_VP_FOLDER_PATH : FolderStructureDefinition.SYSTEM_RS_FOLDER_PATH);
+            return result;
+        }
+
+        private static ServiceResult SystemProjectVersion(ProjectId projectId, SystemProjectId id, out BrowseContentVersion value)
+        {
+            value = null;
+            BrowseData data;
+            ServiceResult result = OpenSystemProject(projectId, id, out data);
+            if (!result.Succeeded)
+            {
+                return result;
+            }
+            value = Version(projectId, PathExtension.Combine(FolderStructureDefinition.SYSTEM_VP_FOLDER_PATH, id.Id.ToString()));
+            return result;
+        }
+
+        private static ServiceResult OpenSystemProject(ProjectId projectId, SystemProjectId id, out BrowseData data)
+        {
+            ServiceResult result = OpenBrowse(projectId, out data);
+            if (result.Succeeded && !data.SystemProjects.Any(p => p.Id.Equals(id)))
+            {
+                return ServiceResult.Error(ErrorCodeDetailServerInternalBrowseService.NotFoundSystemProject, "No system project " + id + ".");
+            }
+            return result;
+        }
+
+        private static ServiceResult Stations(ProjectId projectId, SystemProjectId id, out IStationInfoPackage value)
+        {
+            value = null;
+            BrowseData data;
+            ServiceResult result = OpenSystemProject(projectId, id, out data);
+            if (!result.Succeeded)
+            {
+                return result;
+            }
+            value = new StationInfoPackage(data.Stations.Where(s => s.Project.Equals(id)).Select(s => (IStationInfoCache)s.Station).ToList());
+            return result;
+        }
+
+        private static readonly IDictionary<IOListType, string> ioListFolders = new Dictionary<IOListType, string>
+        {
+            { IOListType.IOList, FolderStructureDefinition.IOLIST_IO_FOLDER_PATH },
+            { IOListType.CommunicationDataList, FolderStructureDefinition.IOLIST_COMMDATA_FOLDER_PATH },
+            { IOListType.SafetyIOList, FolderStructureDefinition.IOLIST_SAFETY_IO_FOLDER_PATH },
+            { IOListType.SafetyCommDataList, FolderStructureDefinition.IOLIST_SAFETY_COMMDATA_FOLDER_PATH },
+        };
+
+        private static ServiceResult IOLists(ProjectId projectId, out IIOListInfoPackage value)
+        {
+            value = null;
+            BrowseData data;
+            ServiceResult result = OpenBrowse(projectId, out data);
+            if (!result.Succeeded)
+            {
+                return result;
+            }
+            value = new IOListInfoPackage(data.IOLists.Cast<IIOListInfoCache>().ToList(), Version(projectId, ioListFolders[IOListType.IOList]));
+            return result;
+        }
+
+        private static ServiceResult IOListVersion(ProjectId projectId, IOListType type, out BrowseContentVersion value)
+        {
+            value = null;
+            BrowseData data;
+            ServiceResult result = OpenBrowse(projectId, out data);
+            if (!result.Succeeded)
+            {
+                return result;
+            }
+            if (!ioListFolders.ContainsKey(type))
+            {
+                return NotServed("GetIOListVersion(" + type + ")");
+            }
+            value = Version(projectId, ioListFolders[type]);
+            return result;
+        }
+
+        // Documents
+
+        private static ServiceResult FDSDocuments(ProjectId projectId, out IFDSDocumentInfoPackage value)
+        {
+            value = null;
+            BrowseData data;
+            ServiceResult result = OpenBrowse(projectId, out data);
+            if (!result.Succeeded)
+            {
+                return result;
+            }
+            value = new FDSDocumentInfoPackage(data.FDSDocuments.Cast<IFDSDocumentInfoCache>().ToList());
+            return result;
+        }
+
+        private static ServiceResult TemplateDocuments(ProjectId projectId, out ITemplateDocumentInfoPackage value)
+        {
+            value = null;
+            BrowseData data;
+            ServiceResult result = OpenBrowse(projectId, out data);
+            if (!result.Succeeded)
+            {
+                return result;
+            }
+            value = new TemplateDocumentInfoPackage(data.Templates.Cast<ITemplateDocumentInfoCache>().ToList());
             return result;
         }
 

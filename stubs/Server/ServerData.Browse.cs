@@ -15,6 +15,8 @@ using Welbetor.IA.daltaRix.ChronusENG.Services.Browse;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.AccessControl.Enums;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Application;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Document.Cache;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.Cache;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 {
@@ -30,6 +32,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             this.Tags = new List<ModuleTag>();
             this.Modpacks = new List<ModPackModule>();
             this.Rights = new List<AccessEntry>();
+            this.SystemProjects = new List<SystemProjectInfoCache>();
+            this.Stations = new List<ProjectStation>();
+            this.IOLists = new List<IOListInfoCache>();
+            this.FDSDocuments = new List<FDSDocumentInfoCache>();
+            this.Templates = new List<TemplateDocumentInfoCache>();
         }
 
         [DataMember] public List<ClassModuleMeta> ClassModules { get; set; }
@@ -42,6 +49,22 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
         [DataMember] public ulong LastModpackId { get; set; }
         /// <summary>Users' rights on repository folders (and everything under them).</summary>
         [DataMember] public List<AccessEntry> Rights { get; set; }
+        /// <summary>The system (VP) projects; each has its folder under Data\Design\System\VP\&lt;id&gt;.</summary>
+        [DataMember] public List<SystemProjectInfoCache> SystemProjects { get; set; }
+        [DataMember] public List<ProjectStation> Stations { get; set; }
+        [DataMember] public List<IOListInfoCache> IOLists { get; set; }
+        /// <summary>The name of the project's alarm profile.</summary>
+        [DataMember] public string AlarmProfileName { get; set; }
+        [DataMember] public List<FDSDocumentInfoCache> FDSDocuments { get; set; }
+        [DataMember] public List<TemplateDocumentInfoCache> Templates { get; set; }
+    }
+
+    /// <summary>A station of a system project.</summary>
+    [DataContract(Namespace = "")]
+    public class ProjectStation
+    {
+        [DataMember] public SystemProjectId Project { get; set; }
+        [DataMember] public StationInfoCache Station { get; set; }
     }
 
     [DataContract(Namespace = "")]

@@ -107,5 +107,13 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Document
             logger.Debug("GetTemplateDocumentInfos() [OUT]");
             return this.creator.CreateTemplateDocumentInfos(package.InfoCaches);
         }
+
+        public IEnumerable<IDeviationReportInfo> GetDeviationReports()
+        {
+            // IBrowseService has no operation for deviation reports, and neither IDocumentUrpHelper
+            // nor FolderStructureDefinition places them in the repository, so there is nothing to
+            // build them from.
+            throw new NotSupportedException("Deviation reports are not served by the browse service.");
+        }
     }
 }

@@ -17,5 +17,10 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Document
         /// </summary>
         /// <returns>テンプレートドキュメント情報群</returns>
         IEnumerable<ITemplateDocumentInfo> GetTemplateDocumentInfos();
+        /// <summary>
+        /// デヴィエーションレポートの取得
+        /// </summary>
+        /// <returns>デヴィエーションレポート情報群</returns>
+        IEnumerable<IDeviationReportInfo> GetDeviationReports();
     }
 }
