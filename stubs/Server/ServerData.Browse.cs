@@ -1,6 +1,9 @@
 // Stand-in for the engineering server (see EngineeringServer.cs): the browse content of a project.
 //   DIR/projects/<project id>/browse.xml   the project's browse content (BrowseData, written by a
-//                                          test or by hand; DataContractSerializer)
+//                                          test or by hand; DataContractSerializer): class modules,
+//                                          the application tree and tags, modpacks, access rights,
+//                                          VP projects and their stations, IO lists, the alarm
+//                                          profile's name, FDS and template documents
 // The content versions come from the project's repository: the last two revisions that changed
 // the area's folder.
 using System;
@@ -25,6 +28,18 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
     public class BrowseData
     {
         public BrowseData()
+        {
+            this.Init();
+        }
+
+        /// <summary>A file that leaves a list out reads as an empty list.</summary>
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
+        {
+            this.Init();
+        }
+
+        private void Init()
         {
             this.ClassModules = new List<ClassModuleMeta>();
             this.ApplicationFolders = new List<ApplicationFolderMeta>();
