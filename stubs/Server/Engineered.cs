@@ -508,7 +508,12 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             Data.ExportFile(projectId.Id, file.RelativePath, local);
             var layout = kind.Layout();
             DataSet dataSet = EngineeredUtilities.CreateDataSet(layout);
-            dataSet.Merge(kind.Reader().Read(local), true, MissingSchemaAction.Ignore);
+            // Mono's dispatcher can run an operation inside an ambient transaction, in which the
+            // SQLite connection would enlist; the file is read outside it.
+            using (new System.Transactions.TransactionScope(System.Transactions.TransactionScopeOption.Suppress))
+            {
+                dataSet.Merge(kind.Reader().Read(local), true, MissingSchemaAction.Ignore);
+            }
 
             string fileId = Guid.NewGuid().ToString().ToUpperInvariant();
             string fileIndex = layout.GetFileIndexTableName();

@@ -93,7 +93,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             }
         }
 
-        [Fact(Skip = "Mono's WCF client formatter leaves out an operation's known types, so an IIOToken argument cannot be sent (see the report)")]
+        [Fact]
         public void J26_StaleUntilTheLatestIsTaken()
         {
             IIOFileHandler handler = this.handlers.CreateIOFileHandler();
