@@ -102,6 +102,38 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
+        public void J28_TagParameterTableIntoItsContainerEditedAndMarkedModified()
+        {
+            var layout = new DataSetConfigurationHolderForTagParameter();
+            var dataSet = EngineeredUtilities.CreateDataSet(layout);
+            dataSet.Merge(EngineeredUtilities.CreateDataSet(new DataSetConfigurationHolderForModuleRule()));
+            string fileId = Guid.NewGuid().ToString();
+            string module = Guid.NewGuid().ToString().ToUpperInvariant();
+            string path = @"Data\Design\Application\Modules\" + module.Substring(0, 2) + @"\" + module + @"\ControlLogic\ControlLogic.db";
+            dataSet.Tables[DataSetConfigurationHolderForTagParameter.TABLE_NAME_FILEINDEX].Rows.Add(fileId, path, 4L);
+            var tag = dataSet.Tables[DataSetConfigurationHolderForTagParameter.TABLE_NAME_ENG_FBP_CMN01].NewRow();
+            tag["FILE_ID"] = fileId;
+            tag[DataSetConfigurationHolderForTagParameter.TAGP_CLM_FUNCTION_BLOCK_ID] = 12;
+            tag[DataSetConfigurationHolderForTagParameter.TAGP_CLM_CHX_TAG_TYPE] = (int)DataModel.Modules.Enums.ChronusTagType.Device_Dcs;
+            tag[DataSetConfigurationHolderForTagParameter.TAGP_CLM_ETAG_4] = "FIC100";
+            dataSet.Tables[DataSetConfigurationHolderForTagParameter.TABLE_NAME_ENG_FBP_CMN01].Rows.Add(tag);
+
+            var rows = new Engineered.TagParameter.TagParameterRowCreator(layout).CreateRowsSurrogatedWithRefTag(dataSet);
+            var container = new EngineeredContainerFactory(this.urpHelper).CreateTagParameterContainerInstance();
+            container.SetEngineeredDataStocker(new Engineered.TagParameter.TagParameterStocker(new EngineeredDataStocker(
+                dataSet.Tables[DataSetConfigurationHolderForTagParameter.TABLE_NAME_FILEINDEX].CreateFileInfoDictionary(), rows, rows.Keys.ToList(), StockerSource.Urp)));
+
+            var collection = container.GetTagParameterViewCollection();
+            var id = collection.GetTagIdList().Single();
+            Assert.Equal("FIC100", collection[id][DataSetConfigurationHolderForTagParameter.TAGP_CLM_ETAG_4].Value);
+            Assert.Empty(container.GetModifiedFileList());
+            collection[id][DataSetConfigurationHolderForTagParameter.TAGP_CLM_ETAG_4].Value = "FIC101";
+            Assert.Equal("FIC101", container.GetTagParameterViewCollection()[id][DataSetConfigurationHolderForTagParameter.TAGP_CLM_ETAG_4].Value);
+            Assert.Equal(new[] { this.urpHelper.CreateUrp(path) }, container.GetModifiedFileList());
+            Assert.Equal(4L, container.GetToken().GetTokenList().Single().GetChangeSetId());
+        }
+
+        [Fact]
         public void IORowsRefuseDuplicateIdsUnknownColumnsAndWritesToTheirCapitalsCopy()
         {
             IIOContainer container = new EngineeredContainerFactory(this.urpHelper).CreateIOContainer();

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Util.Collection;
 
 using Welbetor.IA.daltaRix.ChronusENG.DataModel.RS;
 
@@ -11,17 +13,53 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
 		#region Fill Filter, Relation, Table...
 		private void FillColumm2Table()
         {
-
+            // A column found in several tables maps to all of them (FILE_ID and FUNCTION_BLOCK_ID
+            // to every table).
+            foreach (KeyValuePair<string, IList<ColumnInfo>> keyValue in mappingTableName2ColumnInfo)
+            {
+                foreach (ColumnInfo columnInfo in keyValue.Value)
+                {
+                    mappingColumn2TableName.AddForValueList(columnInfo.Name, keyValue.Key);
+                }
+            }
         }
 
+        /// <summary>
+        /// The file index is keyed by FILE_ID; every other table that has a function block column
+        /// by FILE_ID and FUNCTION_BLOCK_ID (the key the row creator finds a tag's rows by), the
+        /// rest by FILE_ID alone.
+        /// </summary>
         private void FillTableSchemaConfig()
         {
-
+            foreach (KeyValuePair<string, IList<ColumnInfo>> keyValue in mappingTableName2ColumnInfo)
+            {
+                IList<string> keyList = new List<string>();
+                IList<string> indexKeyList = new List<string>();
+                keyList.Add(TAGP_CLM_FILE_ID);
+                if (keyValue.Key == TABLE_NAME_FILEINDEX)
+                {
+                    indexKeyList.Add(EngineeredRDBInfo.Column.RepositoryRelativePath.Name);
+                }
+                else if (keyValue.Value.Any(c => c.Name == TAGP_CLM_FUNCTION_BLOCK_ID))
+                {
+                    keyList.Add(TAGP_CLM_FUNCTION_BLOCK_ID);
+                }
+                dicTabelSchemaList[keyValue.Key] = new TableSchemaConfig(keyList, indexKeyList);
+            }
         }
 
+        /// <summary>
+        /// Every table hangs off the file index by FILE_ID.
+        /// </summary>
         private void FillRelation()
         {
-
+            foreach (string table in mappingTableName2ColumnInfo.Keys)
+            {
+                if (table != TABLE_NAME_FILEINDEX)
+                {
+                    mappingRelation.Add(new TableRelationConfiguration("Rel_" + table, TABLE_NAME_FILEINDEX, TAGP_CLM_FILE_ID, table, TAGP_CLM_FILE_ID));
+                }
+            }
         }
 
         /// <summary>
