@@ -170,7 +170,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
             factory.Endpoint.Address = new EndpointAddress(endpointUri);
             // Unlike the pipe and one-way paths, this path leaves the contract's
             // MaxItemsInObjectGraph at its default.
+            // Mono leaves a transaction of its own as the thread's ambient one when it opens a
+            // channel; the caller's ambient transaction is put back.
+            System.Transactions.Transaction ambient = System.Transactions.Transaction.Current;
             TChannel channel = factory.CreateChannel();
+            System.Transactions.Transaction.Current = ambient;
             SetOperationTimeout<TChannel>(channel, operationTimeout);
             return new DuplexChannelFactoryHolder<TChannel>(factory, channel);
         }
@@ -192,7 +196,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
             // contract type.
             SetMaxItemsInObjectGraphValue(factory.Endpoint.Contract.Operations);
             factory.Endpoint.Address = new EndpointAddress(endpointUri);
+            // Mono leaves a transaction of its own as the thread's ambient one when it opens a
+            // channel; the caller's ambient transaction is put back.
+            System.Transactions.Transaction ambient = System.Transactions.Transaction.Current;
             TChannel channel = factory.CreateChannel();
+            System.Transactions.Transaction.Current = ambient;
             ServiceChannelCreator.SetOperationTimeout<TChannel>(channel, ServerDefinition.WCFSetting.SendTimeout);
             return new DuplexChannelFactoryHolder<TChannel>(factory, channel);
         }
@@ -239,7 +247,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
             KnownTypesSerializerOperationBehavior.Apply(factory.Endpoint.Contract);
             SetMaxItemsInObjectGraphValue(factory.Endpoint.Contract.Operations);
             factory.Endpoint.Address = new EndpointAddress(endpointUri);
+            // Mono leaves a transaction of its own as the thread's ambient one when it opens a
+            // channel; the caller's ambient transaction is put back.
+            System.Transactions.Transaction ambient = System.Transactions.Transaction.Current;
             TChannel channel = factory.CreateChannel();
+            System.Transactions.Transaction.Current = ambient;
             return new ChannelFactoryHolder<TChannel>(factory, channel);
         }
 
@@ -283,7 +295,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
             KnownTypesSerializerOperationBehavior.Apply(factory.Endpoint.Contract);
             SetMaxItemsInObjectGraphValue(factory.Endpoint.Contract.Operations);
             factory.Endpoint.Address = new EndpointAddress(endpointUri);
+            // Mono leaves a transaction of its own as the thread's ambient one when it opens a
+            // channel; the caller's ambient transaction is put back.
+            System.Transactions.Transaction ambient = System.Transactions.Transaction.Current;
             TChannel channel = factory.CreateChannel();
+            System.Transactions.Transaction.Current = ambient;
             return new ChannelFactoryHolder<TChannel>(factory, channel);
         }
 

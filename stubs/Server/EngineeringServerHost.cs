@@ -30,7 +30,10 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
                 KnownTypesSerializerOperationBehavior.Apply(endpoint.Contract);
             }
             this.host.Description.Behaviors.Add(new ErrorLog());
+            // Mono leaves a transaction of its own as the thread's ambient one when it opens a host.
+            System.Transactions.Transaction ambient = System.Transactions.Transaction.Current;
             this.host.Open();
+            System.Transactions.Transaction.Current = ambient;
         }
 
         public void Dispose()

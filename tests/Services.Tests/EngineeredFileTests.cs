@@ -24,9 +24,6 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
 
         public EngineeredFileTests()
         {
-            // A test that opened the server stand-in earlier on this thread may have left Mono's
-            // ambient transaction behind, in which every SQLite connection would enlist.
-            System.Transactions.Transaction.Current = null;
             var definition = new ProjectDefinition(Project, "P1", "", false, null, null, DateTime.UtcNow, DateTime.UtcNow,
                 new Uri("net.tcp://127.0.0.1:8000/Repositories/P1"));
             this.urpHelper = new UrpHelper(new ChronusPathHolder(definition, this.workingFolder));

@@ -46,7 +46,6 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             locator.Register<ICommitEventPublisher>(new CommitEventPublisher());
             this.accessor = new EngineeredServiceAccessor(channel.Channel, new ServiceSessionConfiguration(TestServer.Host, (uint)this.server.Port),
                 definition, this.workingFolder, this.urpHelper, DataSetConfigurationHolderCommonage.Commonage, locator);
-            System.Transactions.Transaction.Current = null;
         }
 
         public void Dispose()

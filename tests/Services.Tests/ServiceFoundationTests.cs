@@ -27,6 +27,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
                 // A channel without the message inspector names no user: the server refuses it.
                 var factory = new ChannelFactory<IUserAuthenticaterService>(new NetTcpBinding(), "net.tcp://127.0.0.1:" + server.Port + "/UserAuthenticater");
                 var raw = factory.CreateChannel();
+                // Opening it left Mono's own transaction ambient on this thread (see ServiceChannelCreator).
+                System.Transactions.Transaction.Current = null;
                 var refused = Assert.Throws<ServiceException>(() => ServiceAccessorHelper.RequestToServer(() => raw.CheckCompatibility(AccessLibVersion.CurrentAccessLibVersion, ProductVersion.CurrentProductVersion, out compatible)));
                 Assert.Equal(ErrorCodeDetailServerAccessLib.AccessDenied, refused.ErrorCode);
                 factory.Abort();
