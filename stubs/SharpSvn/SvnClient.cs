@@ -36,6 +36,7 @@ namespace SharpSvn
         private static readonly Regex ErrorLine = new Regex(@"^svn: (warning: )?([EW])(\d{6}): (.*)$", RegexOptions.Compiled);
         private static readonly Regex NotifyLine = new Regex(@"^([ADUCGER ])([ADUCGE ])([B ])([C ]) (.+)$", RegexOptions.Compiled);
         private static readonly Regex CommittedLine = new Regex(@"^Committed revision (\d+)\.", RegexOptions.Compiled | RegexOptions.Multiline);
+        private static readonly Regex CommitLine = new Regex(@"^(Adding|Sending|Deleting|Replacing)( \(bin\))? +(.+)$", RegexOptions.Compiled);
         private static readonly Regex QuotedPath = new Regex(@"^(Reverted|Resolved conflicted state of) '(.*)'$", RegexOptions.Compiled);
 
         public SvnClient()
@@ -152,7 +153,7 @@ namespace SharpSvn
             AddRevision(a, args.Revision);
             a.Add(propertyName);
             a.Add(target.ToArgument());
-            string output = this.Run(args, TunnelPath(target), a);
+            string output = this.Run(args, TunnelPath(target), a, true);
             if (output == null) { return false; }
             foreach (var t in XDocument.Parse(output).Descendants("target"))
             {
@@ -211,7 +212,7 @@ namespace SharpSvn
         {
             value = null;
             var a = new List<string> { "propget", "--xml", "--revprop", "-r", revision.ToString(), propertyName, SvnTunnel.ToSvnUrl(target) };
-            string output = this.Run(new SvnRevisionPropertyArgs(), target.AbsolutePath, a);
+            string output = this.Run(new SvnRevisionPropertyArgs(), target.AbsolutePath, a, true);
             if (output == null) { return false; }
             var property = XDocument.Parse(output).Descendants("property").FirstOrDefault();
             value = property == null ? null : property.Value;
@@ -366,7 +367,7 @@ namespace SharpSvn
                     {
                         NodeKind = Kind((string)entry.Attribute("kind")),
                         FileSize = (long?)entry.Element("size") ?? 0,
-                        Revision = commit == null ? -1 : (long)commit.Attribute("revision"),
+                        Revision = commit == null ? -1 : Number(commit.Attribute("revision")),
                         Author = commit == null ? null : (string)commit.Element("author"),
                         Time = commit == null ? DateTime.MinValue : Time((string)commit.Element("date")),
                     },
@@ -493,6 +494,22 @@ namespace SharpSvn
             {
                 return true;
             }
+
+            // Their URLs (an added node's too) from the working copy.
+            var uris = new Dictionary<string, Uri>();
+            var infoArguments = new List<string> { "info", "--xml", "--depth", "empty" };
+            infoArguments.AddRange(items.Select(x => x.FullPath));
+            if (infoArguments.Count > 4)
+            {
+                string info = this.Run(new SvnInfoArgs { ThrowOnError = args.ThrowOnError }, null, infoArguments);
+                if (info == null) { return false; }
+                foreach (var entry in XDocument.Parse(info).Descendants("entry"))
+                {
+                    var e = ParseInfo(entry);
+                    uris[e.FullPath] = e.Uri;
+                }
+            }
+            items = items.Select(x => new SvnCommitItem(x.FullPath, uris.ContainsKey(x.FullPath) ? uris[x.FullPath] : x.Uri, x.NodeKind, x.CommitType, x.Revision)).ToList();
             if (args.RaiseCommitting(new SvnCommittingEventArgs(items)))
             {
                 return this.Canceled(args);
@@ -512,6 +529,28 @@ namespace SharpSvn
             a.AddRange(paths);
             string output = this.Run(args, "/", a);
             if (output == null) { return false; }
+            // What svn reported sending: each item, then the file data of the added and changed files.
+            var sent = new List<string>();
+            foreach (string line in Lines(output))
+            {
+                var c = CommitLine.Match(line);
+                if (!c.Success)
+                {
+                    continue;
+                }
+                string path = Path.GetFullPath(c.Groups[3].Value);
+                var action = c.Groups[1].Value == "Adding" ? SvnNotifyAction.CommitAdded : c.Groups[1].Value == "Deleting" ? SvnNotifyAction.CommitDeleted : c.Groups[1].Value == "Replacing" ? SvnNotifyAction.CommitReplaced : SvnNotifyAction.CommitModified;
+                var kind = File.Exists(path) ? SvnNodeKind.File : Directory.Exists(path) ? SvnNodeKind.Directory : SvnNodeKind.None;
+                args.RaiseNotify(new SvnNotifyEventArgs(path, action, kind, SvnNotifyState.None, -1) { CommandType = SvnCommandType.Commit });
+                if (kind == SvnNodeKind.File && action != SvnNotifyAction.CommitDeleted)
+                {
+                    sent.Add(path);
+                }
+            }
+            foreach (string path in sent)
+            {
+                args.RaiseNotify(new SvnNotifyEventArgs(path, SvnNotifyAction.CommitSendData, SvnNodeKind.File, SvnNotifyState.None, -1) { CommandType = SvnCommandType.Commit });
+            }
             var m = CommittedLine.Match(output);
             if (!m.Success)
             {
@@ -564,6 +603,12 @@ namespace SharpSvn
         /// </summary>
         internal string Run(SvnClientArgs args, string tunnelPath, IList<string> arguments)
         {
+            return this.Run(args, tunnelPath, arguments, false);
+        }
+
+        /// <summary>propertyMayBeMissing: a property svn does not find (W200017) is no error: the output lists the others.</summary>
+        internal string Run(SvnClientArgs args, string tunnelPath, IList<string> arguments, bool propertyMayBeMissing)
+        {
             if (args.RaiseCancel())
             {
                 this.Canceled(args);
@@ -588,7 +633,12 @@ namespace SharpSvn
                 {
                     return output;
                 }
+                if (propertyMayBeMissing && Lines(error).Where(x => x.Length > 0).All(x => x.StartsWith("svn: warning: W200017:", StringComparison.Ordinal) || x.StartsWith("svn: E200000:", StringComparison.Ordinal)))
+                {
+                    return output;
+                }
                 var exception = ParseError(error);
+                if (Environment.GetEnvironmentVariable("SHARPSVN_TRACE") != null) { File.AppendAllText(Environment.GetEnvironmentVariable("SHARPSVN_TRACE"), string.Join(" ", all) + "\n" + error + "\n"); }
                 args.RaiseSvnError(exception);
                 if (exception is SvnOperationCanceledException && !args.ThrowOnCancel)
                 {
@@ -762,8 +812,8 @@ namespace SharpSvn
                 RepositoryRoot = repository == null ? null : SvnTunnel.FromSvnUrl((string)repository.Element("root")),
                 RepositoryId = repository == null || repository.Element("uuid") == null ? Guid.Empty : new Guid((string)repository.Element("uuid")),
                 NodeKind = Kind((string)entry.Attribute("kind")),
-                Revision = (long?)entry.Attribute("revision") ?? -1,
-                LastChangeRevision = commit == null ? -1 : (long?)commit.Attribute("revision") ?? -1,
+                Revision = Number(entry.Attribute("revision")),
+                LastChangeRevision = commit == null ? -1 : Number(commit.Attribute("revision")),
                 LastChangeAuthor = commit == null ? null : (string)commit.Element("author"),
                 LastChangeTime = commit == null ? DateTime.MinValue : Time((string)commit.Element("date")),
                 Depth = wc == null ? SvnDepth.Unknown : DepthFromName((string)wc.Element("depth")),
@@ -796,8 +846,8 @@ namespace SharpSvn
                     RemotePropertyStatus = repos == null ? SvnStatus.None : Status((string)repos.Attribute("props")),
                     Conflicted = (string)wc.Attribute("tree-conflicted") == "true" || node == SvnStatus.Conflicted || props == SvnStatus.Conflicted,
                     Versioned = node != SvnStatus.NotVersioned && node != SvnStatus.Ignored && node != SvnStatus.None,
-                    Revision = (long?)wc.Attribute("revision") ?? -1,
-                    LastChangeRevision = commit == null ? -1 : (long?)commit.Attribute("revision") ?? -1,
+                    Revision = Number(wc.Attribute("revision")),
+                    LastChangeRevision = commit == null ? -1 : Number(commit.Attribute("revision")),
                     LastChangeAuthor = commit == null ? null : (string)commit.Element("author"),
                     LastChangeTime = commit == null ? DateTime.MinValue : Time((string)commit.Element("date")),
                     LocalLock = Lock(wc.Element("lock")),
@@ -818,7 +868,7 @@ namespace SharpSvn
                 {
                     if (!changed.Contains(p.Value))
                     {
-                        changed.Add(new SvnChangeItem(p.Value, Action((string)p.Attribute("action")), Kind((string)p.Attribute("kind")), (bool?)p.Attribute("text-mods"), (bool?)p.Attribute("prop-mods"), (string)p.Attribute("copyfrom-path"), (long?)p.Attribute("copyfrom-rev") ?? -1));
+                        changed.Add(new SvnChangeItem(p.Value, Action((string)p.Attribute("action")), Kind((string)p.Attribute("kind")), (bool?)p.Attribute("text-mods"), (bool?)p.Attribute("prop-mods"), (string)p.Attribute("copyfrom-path"), Number(p.Attribute("copyfrom-rev"))));
                     }
                 }
             }
@@ -847,6 +897,13 @@ namespace SharpSvn
                 ChangedPaths = paths == null ? null : changed,
                 RevisionProperties = revprops,
             };
+        }
+
+        /// <summary>A number svn wrote, -1 for none (svn writes a message where a node has no revision yet).</summary>
+        private static long Number(XAttribute attribute)
+        {
+            long value;
+            return attribute != null && long.TryParse(attribute.Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : -1;
         }
 
         private static SvnLockInfo Lock(XElement element)

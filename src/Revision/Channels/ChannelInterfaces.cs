@@ -68,7 +68,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Channels
     /// <summary>The replies of the revision communication service.</summary>
     public interface IRevisionCommunicationServiceCallback
     {
-        [OperationContract]
+        [OperationContract(IsOneWay = true)]
         void Reply(CommunicatorIdCLI id, byte[] data);
 
         [OperationContract(IsOneWay = true)]

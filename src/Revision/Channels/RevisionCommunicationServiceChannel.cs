@@ -177,7 +177,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Channels
 
         private DuplexChannelFactoryHolder<IRevisionCommunicationService> CreateTcpDuplexChannel( object callbackObject, string host, uint port, UserCredential userCredential, IEndpointBehavior endpointBehavior )
         {
-            var factory = new DuplexChannelFactory<IRevisionCommunicationService>( callbackObject );
+            // Made with its binding: a factory made without one has no endpoint yet under Mono.
+            var factory = new DuplexChannelFactory<IRevisionCommunicationService>( callbackObject, CreateNetTcpBinding() );
 
             var endpointAddress = new Uri( string.Format( CultureInfo.InvariantCulture, "{0}://{1}:{2}/{3}", DefinitionsCLI.Scheme, host, port, ServerDefinition.Services.Revision ) );
 
