@@ -170,11 +170,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
             factory.Endpoint.Address = new EndpointAddress(endpointUri);
             // Unlike the pipe and one-way paths, this path leaves the contract's
             // MaxItemsInObjectGraph at its default.
-            // Mono leaves a transaction of its own as the thread's ambient one when it opens a
-            // channel; the caller's ambient transaction is put back.
-            System.Transactions.Transaction ambient = System.Transactions.Transaction.Current;
             TChannel channel = factory.CreateChannel();
-            System.Transactions.Transaction.Current = ambient;
             SetOperationTimeout<TChannel>(channel, operationTimeout);
             return new DuplexChannelFactoryHolder<TChannel>(factory, channel);
         }
@@ -196,11 +192,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
             // contract type.
             SetMaxItemsInObjectGraphValue(factory.Endpoint.Contract.Operations);
             factory.Endpoint.Address = new EndpointAddress(endpointUri);
-            // Mono leaves a transaction of its own as the thread's ambient one when it opens a
-            // channel; the caller's ambient transaction is put back.
-            System.Transactions.Transaction ambient = System.Transactions.Transaction.Current;
             TChannel channel = factory.CreateChannel();
-            System.Transactions.Transaction.Current = ambient;
             ServiceChannelCreator.SetOperationTimeout<TChannel>(channel, ServerDefinition.WCFSetting.SendTimeout);
             return new DuplexChannelFactoryHolder<TChannel>(factory, channel);
         }
@@ -247,11 +239,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
             KnownTypesSerializerOperationBehavior.Apply(factory.Endpoint.Contract);
             SetMaxItemsInObjectGraphValue(factory.Endpoint.Contract.Operations);
             factory.Endpoint.Address = new EndpointAddress(endpointUri);
-            // Mono leaves a transaction of its own as the thread's ambient one when it opens a
-            // channel; the caller's ambient transaction is put back.
-            System.Transactions.Transaction ambient = System.Transactions.Transaction.Current;
             TChannel channel = factory.CreateChannel();
-            System.Transactions.Transaction.Current = ambient;
             return new ChannelFactoryHolder<TChannel>(factory, channel);
         }
 
@@ -295,11 +283,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
             KnownTypesSerializerOperationBehavior.Apply(factory.Endpoint.Contract);
             SetMaxItemsInObjectGraphValue(factory.Endpoint.Contract.Operations);
             factory.Endpoint.Address = new EndpointAddress(endpointUri);
-            // Mono leaves a transaction of its own as the thread's ambient one when it opens a
-            // channel; the caller's ambient transaction is put back.
-            System.Transactions.Transaction ambient = System.Transactions.Transaction.Current;
             TChannel channel = factory.CreateChannel();
-            System.Transactions.Transaction.Current = ambient;
             return new ChannelFactoryHolder<TChannel>(factory, channel);
         }
 
@@ -314,7 +298,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
             binding.CloseTimeout              = ServerDefinition.WCFSetting.CloseTimeout;
             binding.SendTimeout               = ServerDefinition.WCFSetting.SendTimeout;
             binding.ReceiveTimeout            = ServerDefinition.WCFSetting.ReceiveTimeout;
-            return binding;
+            return BindingWithoutTransactionFlow.Create(binding);
         }
 
         /// <summary>

@@ -17,10 +17,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
         {
             EngineeringServer.Data = data;
             var listenUri = new Uri(string.Format(CultureInfo.InvariantCulture, "net.tcp://127.0.0.1:{0}/", port));
-            var binding = new NetTcpBinding();
-            binding.MaxBufferSize = int.MaxValue;
-            binding.MaxReceivedMessageSize = int.MaxValue;
-            binding.ReceiveTimeout = TimeSpan.FromHours(1);
+            var netTcp = new NetTcpBinding();
+            netTcp.MaxBufferSize = int.MaxValue;
+            netTcp.MaxReceivedMessageSize = int.MaxValue;
+            netTcp.ReceiveTimeout = TimeSpan.FromHours(1);
+            Binding binding = BindingWithoutTransactionFlow.Create(netTcp);
 
             this.host = new ServiceHost(typeof(EngineeringServer), listenUri);
             EngineeringServer.AddEndpoints(this.host, binding, listenUri);
@@ -30,10 +31,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
                 KnownTypesSerializerOperationBehavior.Apply(endpoint.Contract);
             }
             this.host.Description.Behaviors.Add(new ErrorLog());
-            // Mono leaves a transaction of its own as the thread's ambient one when it opens a host.
-            System.Transactions.Transaction ambient = System.Transactions.Transaction.Current;
             this.host.Open();
-            System.Transactions.Transaction.Current = ambient;
         }
 
         public void Dispose()

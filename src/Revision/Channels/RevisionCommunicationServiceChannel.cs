@@ -192,7 +192,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Channels
             }
             factory.Credentials.Windows.AllowedImpersonationLevel = ServerDefinition.WCFSetting.DefaultImpersonationLevel;
 
-            factory.Endpoint.Binding = netTcpBinding;
+            factory.Endpoint.Binding = BindingWithoutTransactionFlow.Create( netTcpBinding );
             factory.Endpoint.Behaviors.Add( endpointBehavior );
             factory.Endpoint.Contract.ContractType = typeof( IRevisionCommunicationService );
             factory.Endpoint.Address = new EndpointAddress( endpointAddress );

@@ -47,8 +47,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.WCF.KeepAlive
                 throw new ArgumentNullException("sustainableChannel has to be not null.");
             }
 
-            ((ICommunicationObject)sustainableChannel).Closed += OnChannelClosed;
-            ((ICommunicationObject)sustainableChannel).Faulted += OnChannelClosed;
+            // Mono raises these events with its inner channel as the sender, not the proxy that was
+            // added: the handler is given the added channel.
+            EventHandler onChannelClosed = (sender, e) => OnChannelClosed(sustainableChannel, e);
+            ((ICommunicationObject)sustainableChannel).Closed += onChannelClosed;
+            ((ICommunicationObject)sustainableChannel).Faulted += onChannelClosed;
             lock (channels)
             {
                 channels.Add(sustainableChannel);
