@@ -125,6 +125,10 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             private readonly Process process;
             private readonly Action<byte[]> reply;
 
+            // Set by End: the client has closed the connection, so nothing more goes back (a Reply
+            // for a communicator the client no longer knows faults all of its connections).
+            private volatile bool ended;
+
             public SvnServe(string root, string user, Action<byte[]> reply)
             {
                 this.reply = reply;
@@ -156,6 +160,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
             public void Dispose()
             {
+                this.ended = true;
                 try
                 {
                     this.process.StandardInput.Close();
@@ -179,13 +184,16 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
                 try
                 {
                     int read;
-                    while ((read = output.Read(buffer, 0, buffer.Length)) > 0)
+                    while ((read = output.Read(buffer, 0, buffer.Length)) > 0 && !this.ended)
                     {
                         var data = new byte[read];
                         Array.Copy(buffer, data, read);
                         this.reply(data);
                     }
-                    this.reply(new byte[0]);
+                    if (!this.ended)
+                    {
+                        this.reply(new byte[0]);
+                    }
                 }
                 catch (Exception)
                 {

@@ -320,6 +320,7 @@ namespace SharpSvn
 
         public bool UpdateParents { get; set; }
 
+        /// <summary>Makes Depth the working copy's own depth (sticky).</summary>
         public bool KeepDepth { get; set; }
     }
 

@@ -214,7 +214,7 @@ namespace SharpSvn
             var a = new List<string> { "propget", "--xml", "--revprop", "-r", revision.ToString(), propertyName, SvnTunnel.ToSvnUrl(target) };
             string output = this.Run(new SvnRevisionPropertyArgs(), target.AbsolutePath, a, true);
             if (output == null) { return false; }
-            var property = XDocument.Parse(output).Descendants("property").FirstOrDefault();
+            var property = output.Trim().Length == 0 ? null : XDocument.Parse(output).Descendants("property").FirstOrDefault();
             value = property == null ? null : property.Value;
             return true;
         }
@@ -427,7 +427,8 @@ namespace SharpSvn
         {
             args = args ?? new SvnUpdateArgs();
             var a = new List<string> { "update", "--accept", "postpone" };
-            if (args.Depth != SvnDepth.Unknown) { a.Add("--depth"); a.Add(Depth(args.Depth)); }
+            // KeepDepth: the depth is made the working copy's own (sticky).
+            if (args.Depth != SvnDepth.Unknown) { a.Add(args.KeepDepth ? "--set-depth" : "--depth"); a.Add(Depth(args.Depth)); }
             AddRevision(a, args.Revision);
             if (args.IgnoreExternals) { a.Add("--ignore-externals"); }
             if (args.AllowObstructions) { a.Add("--force"); }
@@ -633,12 +634,11 @@ namespace SharpSvn
                 {
                     return output;
                 }
-                if (propertyMayBeMissing && Lines(error).Where(x => x.Length > 0).All(x => x.StartsWith("svn: warning: W200017:", StringComparison.Ordinal) || x.StartsWith("svn: E200000:", StringComparison.Ordinal)))
+                if (propertyMayBeMissing && Lines(error).Where(x => x.Length > 0).All(x => x.StartsWith("svn: warning: W200017:", StringComparison.Ordinal) || x.StartsWith("svn: E200017:", StringComparison.Ordinal) || x.StartsWith("svn: E200000:", StringComparison.Ordinal)))
                 {
                     return output;
                 }
                 var exception = ParseError(error);
-                if (Environment.GetEnvironmentVariable("SHARPSVN_TRACE") != null) { File.AppendAllText(Environment.GetEnvironmentVariable("SHARPSVN_TRACE"), string.Join(" ", all) + "\n" + error + "\n"); }
                 args.RaiseSvnError(exception);
                 if (exception is SvnOperationCanceledException && !args.ThrowOnCancel)
                 {

@@ -54,7 +54,7 @@ namespace SharpSvn
             switch (this.RevisionType)
             {
                 case SvnRevisionType.Number: return this.Revision.ToString(CultureInfo.InvariantCulture);
-                case SvnRevisionType.Time: return "{" + this.Time.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss.fffffffZ", CultureInfo.InvariantCulture) + "}";
+                case SvnRevisionType.Time: return "{" + this.Time.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss.ffffffZ", CultureInfo.InvariantCulture) + "}";
                 case SvnRevisionType.Committed: return "COMMITTED";
                 case SvnRevisionType.Previous: return "PREV";
                 case SvnRevisionType.Base: return "BASE";

@@ -107,6 +107,7 @@ namespace SharpSvn
         private readonly TcpListener listener;
         private readonly List<Connection> connections = new List<Connection>();
         private Exception failure;
+        private Process process;
 
         public SvnTunnelRelay(ISvnTunnel handler, string path)
         {
@@ -132,6 +133,7 @@ namespace SharpSvn
         /// </summary>
         public void Pump(Process process, Func<bool> isCanceled)
         {
+            this.process = process;
             var buffer = new byte[65536];
             while (true)
             {
@@ -221,7 +223,8 @@ namespace SharpSvn
             }
             catch (Exception ex)
             {
-                this.failure = this.failure ?? ex;
+                // svn would wait for the server's greeting: the command ends with the failure.
+                this.Fail(this.process, ex);
                 socket.Close();
                 return;
             }

@@ -48,7 +48,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         public Uri RepositoryUri { get; private set; }
 
         /// <summary>A user's accessor on its own working folder, initialized (the working copy prepared).</summary>
-        public Client Open(string user, string workingFolderName = null)
+        public Client Open(string user, string workingFolderName = null, Uri repositoryUri = null)
         {
             var account = new AccountInfo(user);
             var versions = new ProductVersions();
@@ -59,7 +59,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             var operation = ServiceChannelCreator.CreateTcpChannel<IRepositoryOperationService>(TestServer.Host, (uint)this.Server.Port, "Revision/Operation", account, versions);
             var svnClient = new SvnClientWrapperWithRetry(account, channel, new SvnClientWrapperConfiguration(1000, 500, 1000, 1000));
             this.owned.Add(svnClient);
-            var definition = new ProjectDefinition(new ProjectId(this.ProjectGuid), "P1", string.Empty, false, new ProjectSerialNumber(1), account, DateTime.Now, DateTime.Now, this.RepositoryUri);
+            var definition = new ProjectDefinition(new ProjectId(this.ProjectGuid), "P1", string.Empty, false, new ProjectSerialNumber(1), account, DateTime.Now, DateTime.Now, repositoryUri ?? this.RepositoryUri);
             string workingFolder = Path.Combine(this.Folder, workingFolderName ?? user);
             var pathHolder = new ChronusPathHolder(definition, workingFolder);
             var urpHelper = new UrpHelper(pathHolder);

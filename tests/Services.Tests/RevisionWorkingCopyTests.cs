@@ -1,10 +1,24 @@
+using System;
 using System.IO;
+using System.Linq;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Revision;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Commands;
 using Xunit;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
 {
+    [Collection("Revision")]
     public class RevisionWorkingCopyTests
     {
+        /// <summary>user1 adds and commits a.txt and d\b.txt: change set 1.</summary>
+        internal static ChangeSetId CommitTwoFiles(RevisionSite.Client client)
+        {
+            var a = client.Write("a.txt", "one\n");
+            var b = client.Write("d\\b.txt", "two\n");
+            client.Accessor.RegisterToWorkingCopy(new[] { client.Urp("d"), a, b });
+            return client.Accessor.Commit(new[] { client.Urp("d"), a, b }).ChangeSetId;
+        }
+
         [Fact]
         public void J5_PreparesTheWorkingCopyThroughTheRevisionChannel()
         {
@@ -12,6 +26,92 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             {
                 var client = site.Open("user1");
                 Assert.True(Directory.Exists(Path.Combine(client.PathHolder.WorkingCopyPath, ".svn")));
+            }
+        }
+
+        [Fact]
+        public void J6_UpdatesASecondWorkingCopyAndListsTheRepository()
+        {
+            using (var site = new RevisionSite())
+            {
+                var user1 = site.Open("user1");
+                var user2 = site.Open("user2");
+                CommitTwoFiles(user1);
+
+                user2.Accessor.SyncWorkingCopyWithRepository(new[] { user2.Urp("") }, new SyncWorkingCopyWithRepositoryArgs(true, ConflictResolutionOption.Server));
+                Assert.Equal("two\n", File.ReadAllText(user2.Urp("d\\b.txt").FullPath));
+
+                var entries = user2.Accessor.ListEntriesFromRepository(new[] { user2.Urp("") }, Depth.Infinity, ChangeSetId.Latest);
+                Assert.Equal(new[] { "a.txt", "d", "d\\b.txt" }, entries.Select(x => x.RelativePath).Where(x => x.Length > 0).OrderBy(x => x));
+            }
+        }
+
+        [Fact]
+        public void J7_DeletesAndRevertsInTheWorkingCopy()
+        {
+            using (var site = new RevisionSite())
+            {
+                var user1 = site.Open("user1");
+                CommitTwoFiles(user1);
+                var b = user1.Urp("d\\b.txt");
+
+                user1.Accessor.DeleteFromWorkingCopy(new[] { b });
+                Assert.False(File.Exists(b.FullPath));
+                user1.Accessor.RollbackModification(new[] { b });
+                Assert.Equal("two\n", File.ReadAllText(b.FullPath));
+            }
+        }
+
+        [Fact]
+        public void J8_CommitsTheFilesAsOneChangeSet()
+        {
+            using (var site = new RevisionSite())
+            {
+                var user1 = site.Open("user1");
+                Assert.Equal(1, CommitTwoFiles(user1).ToLong());
+                var status = user1.Accessor.GetRevisionStatusFromRepository(new[] { user1.Urp("a.txt") });
+                Assert.Equal(1, status.Single().Value.LastChangeSetId.ToLong());
+            }
+        }
+
+        [Fact]
+        public void J10_StatusAndDifference()
+        {
+            using (var site = new RevisionSite())
+            {
+                var user1 = site.Open("user1");
+                CommitTwoFiles(user1);
+                var a = user1.Write("a.txt", "changed\n");
+                var c = user1.Write("c.txt", "new\n");
+                user1.Accessor.RegisterToWorkingCopy(new[] { c });
+
+                var status = user1.Accessor.GetRevisionStatusFromWorkingCopy(new[] { a, c });
+                Assert.Equal(Status.Modified, status[a].LocalContentStatus);
+                Assert.Equal(Status.Added, status[c].LocalContentStatus);
+                Assert.Equal(DifferenceKind.Same, user1.Accessor.GetDifference(a, new ChangeSetId(1), new ChangeSetId(1)));
+            }
+        }
+
+        [Fact]
+        public void J16_MeasuresTheWorkingCopyCache()
+        {
+            using (var site = new RevisionSite())
+            {
+                var user1 = site.Open("user1");
+                CommitTwoFiles(user1);
+                var size = new CacheDataOptimizerFactory().Create().GetCacheFolderSize(new WorkingCopyFolderPath(user1.PathHolder.WorkingCopyPath));
+                Assert.True(size.TotalReferencedSize > 0);
+            }
+        }
+
+        [Fact]
+        public void AWorkingCopyOfAnotherServerIsNotReachedThroughThisChannel()
+        {
+            using (var site = new RevisionSite())
+            {
+                // The tunnel opens only toward the server the channel is bound to.
+                var e = Assert.ThrowsAny<ServiceException>(() => site.Open("user1", null, new Uri(site.RepositoryUri.AbsoluteUri.Replace(TestServer.Host, "localhost"))));
+                Assert.Contains("is different from connecting destination", e.ToString());
             }
         }
     }
