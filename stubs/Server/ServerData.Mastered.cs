@@ -24,23 +24,35 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
         /// <summary>Writes the project's mastered data file.</summary>
         public void WriteMasteredData(Guid projectId, MasteredData data)
         {
-            using (XmlWriter writer = XmlWriter.Create(this.MasteredDataPath(projectId), new XmlWriterSettings { Indent = true }))
-            {
-                new DataContractSerializer(typeof(MasteredData)).WriteObject(writer, data);
-            }
+            WriteContract(this.MasteredDataPath(projectId), data);
         }
 
         /// <summary>Reads the project's mastered data file; an empty set when it has none.</summary>
         public MasteredData ReadMasteredData(Guid projectId)
         {
-            string path = this.MasteredDataPath(projectId);
+            return ReadContract<MasteredData>(this.MasteredDataPath(projectId));
+        }
+
+        /// <summary>Writes a file with the DataContractSerializer.</summary>
+        internal static void WriteContract<T>(string path, T value)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            using (XmlWriter writer = XmlWriter.Create(path, new XmlWriterSettings { Indent = true }))
+            {
+                new DataContractSerializer(typeof(T)).WriteObject(writer, value);
+            }
+        }
+
+        /// <summary>Reads a file written by <see cref="WriteContract"/>; a new T where there is no file.</summary>
+        internal static T ReadContract<T>(string path) where T : new()
+        {
             if (!File.Exists(path))
             {
-                return new MasteredData();
+                return new T();
             }
             using (XmlReader reader = XmlReader.Create(path))
             {
-                return (MasteredData)new DataContractSerializer(typeof(MasteredData)).ReadObject(reader);
+                return (T)new DataContractSerializer(typeof(T)).ReadObject(reader);
             }
         }
     }
