@@ -1,7 +1,8 @@
 // Stand-in for the engineering server (see EngineeringServer.cs): the serializer behavior its
 // Mastered and FileSync endpoints use. Mono's WCF gives the serializer an operation's known types
 // (its ServiceKnownType attributes) for asynchronous operations only; this behavior gives them for
-// every operation, so a reply typed by an interface can carry its class.
+// every operation, so a reply typed by an interface can carry its class, and carries a Regex
+// through RegexSurrogate.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -33,6 +34,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
                     operation.Behaviors.Remove(old);
                     behavior.MaxItemsInObjectGraph = old.MaxItemsInObjectGraph;
                 }
+                behavior.DataContractSurrogate = new RegexSurrogate();
                 operation.Behaviors.Add(behavior);
             }
         }

@@ -8,11 +8,10 @@ using Xunit;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
 {
-    [Collection(nameof(TestServer))]
     public class FileSyncTests
     {
         [Fact]
-        public void J33_RegisterListAndUnregisterAFolder()
+        public void J33_RegisterUpdateListAndUnregisterAFolder()
         {
             using (var server = new TestServer())
             using (var folders = new Folders())
@@ -24,8 +23,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
                 Assert.Equal(id.Id, info.SyncId);
                 Assert.Equal(folders.Source, info.Path);
 
-                // UpdateSyncLocation is left out: its contract carries a Regex, which Mono's
-                // DataContractSerializer cannot write, even as null.
+                accessor.UpdateSyncLocation(id, folders.Target, new Regex(@"\.bak$"));
+                info = Assert.Single(accessor.GetRegisteredSyncInfoList());
+                Assert.Equal(folders.Target, info.Path);
+                Assert.Equal(@"\.bak$", info.FilterString);
+
                 accessor.UnregisterSyncLocation(id);
                 Assert.Empty(accessor.GetRegisteredSyncInfoList());
             }

@@ -4,6 +4,11 @@ using Welbetor.IA.daltaRix.ChronusENG.Services.FileSync;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Mastered;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Project.Explore;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Version;
+using Xunit;
+
+// The stand-in keeps its data folder in a static field (EngineeringServer.Data), so two test
+// servers running at once answer from one folder: test classes must not run in parallel.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
 {

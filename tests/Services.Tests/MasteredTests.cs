@@ -10,7 +10,6 @@ using Xunit;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
 {
-    [Collection(nameof(TestServer))]
     public class MasteredTests
     {
         private static readonly SystemProjectId System1 = new SystemProjectId(new Guid("5A000000-0000-4000-8000-000000000001"));

@@ -10,7 +10,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.WCF.Behavior
     /// <summary>
     /// The serializer behavior of an operation that gives the serializer the operation's known
     /// types (its ServiceKnownType attributes). Mono's WCF hands them over for asynchronous
-    /// operations only, so without this a reply typed by an interface cannot carry its class.
+    /// operations only, so without this a reply typed by an interface cannot carry its class. It
+    /// also carries a Regex, which Mono cannot serialize, through <see cref="RegexDataContractSurrogate"/>.
     /// </summary>
     internal class KnownTypesSerializerOperationBehavior : DataContractSerializerOperationBehavior
     {
@@ -42,6 +43,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.WCF.Behavior
                 behavior.IgnoreExtensionDataObject = old.IgnoreExtensionDataObject;
                 behavior.DataContractSurrogate = old.DataContractSurrogate;
             }
+            behavior.DataContractSurrogate = behavior.DataContractSurrogate ?? new RegexDataContractSurrogate();
             operation.Behaviors.Add(behavior);
         }
 
