@@ -18,7 +18,6 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
     /// as ServiceAccessorManager builds it (J26, J29). The stand-in keeps its data folder in a static
     /// field, so the classes that start one share a collection and do not run side by side.
     /// </summary>
-    [Collection("Server stand-in")]
     public class EngineeredServiceTests : IDisposable
     {
         private readonly TestServer server;

@@ -4,6 +4,7 @@ using Welbetor.IA.daltaRix.ChronusENG.Services.FileSync;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Mastered;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Project.Explore;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Version;
+using Xunit;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
 {

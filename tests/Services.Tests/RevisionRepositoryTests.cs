@@ -8,7 +8,6 @@ using Xunit;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
 {
-    [Collection("Revision")]
     public class RevisionRepositoryTests
     {
         [Fact]

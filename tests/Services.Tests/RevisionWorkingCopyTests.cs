@@ -7,7 +7,6 @@ using Xunit;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
 {
-    [Collection("Revision")]
     public class RevisionWorkingCopyTests
     {
         /// <summary>user1 adds and commits a.txt and d\b.txt: change set 1.</summary>

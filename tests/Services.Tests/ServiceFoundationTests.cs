@@ -10,7 +10,6 @@ using Xunit;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
 {
-    [Collection("Server stand-in")]
     public class ServiceFoundationTests
     {
         [Fact]

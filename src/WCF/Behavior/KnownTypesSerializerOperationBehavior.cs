@@ -1,53 +1,74 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.Serialization;
 using System.ServiceModel.Description;
+using System.Xml;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.WCF.Behavior
 {
     /// <summary>
-    /// The data contract serializer of an operation, made with the operation's known types
-    /// ([ServiceKnownType]): Mono's message formatter hands the serializer none, so a result
-    /// declared as an interface could not be sent or read.
+    /// The serializer behavior of an operation that gives the serializer the operation's known
+    /// types (its ServiceKnownType attributes). Mono's WCF hands them over for asynchronous
+    /// operations only, so without this a reply typed by an interface cannot carry its class. It
+    /// also carries a Regex, which Mono cannot serialize, through <see cref="RegexDataContractSurrogate"/>.
     /// </summary>
     public class KnownTypesSerializerOperationBehavior : DataContractSerializerOperationBehavior
     {
         private readonly OperationDescription operation;
 
-        public KnownTypesSerializerOperationBehavior(OperationDescription operation)
+        private KnownTypesSerializerOperationBehavior(OperationDescription operation)
             : base(operation)
         {
             this.operation = operation;
         }
 
-        public override XmlObjectSerializer CreateSerializer(Type type, string name, string ns, IList<Type> knownTypes)
-        {
-            var types = new List<Type>(this.operation.KnownTypes);
-            if (knownTypes != null)
-            {
-                types.AddRange(knownTypes);
-            }
-            return base.CreateSerializer(type, name, ns, types);
-        }
-
-        /// <summary>Puts this serializer behavior in place of each operation's own (Mono may have none).</summary>
+        /// <summary>
+        /// Puts this behavior in place of the operation's serializer behavior (keeping its settings), or
+        /// adds it where the operation has none yet.
+        /// </summary>
+        /// <param name="operation">The operation.</param>
+        /// <summary>Puts this behavior in place of the serializer behavior of each operation of the contract.</summary>
         public static void Apply(ContractDescription contract)
         {
             foreach (OperationDescription operation in contract.Operations)
             {
-                var current = operation.Behaviors.Find<DataContractSerializerOperationBehavior>();
-                if (current is KnownTypesSerializerOperationBehavior)
-                {
-                    continue;
-                }
-                var replacement = new KnownTypesSerializerOperationBehavior(operation);
-                if (current != null)
-                {
-                    operation.Behaviors.Remove(current);
-                    replacement.MaxItemsInObjectGraph = current.MaxItemsInObjectGraph;
-                }
-                operation.Behaviors.Add(replacement);
+                Replace(operation);
             }
+        }
+
+        private static void Replace(OperationDescription operation)
+        {
+            DataContractSerializerOperationBehavior old = operation.Behaviors.Find<DataContractSerializerOperationBehavior>();
+            if (old is KnownTypesSerializerOperationBehavior)
+            {
+                return;
+            }
+            var behavior = new KnownTypesSerializerOperationBehavior(operation);
+            if (old != null)
+            {
+                operation.Behaviors.Remove(old);
+                behavior.MaxItemsInObjectGraph = old.MaxItemsInObjectGraph;
+                behavior.IgnoreExtensionDataObject = old.IgnoreExtensionDataObject;
+                behavior.DataContractSurrogate = old.DataContractSurrogate;
+            }
+            behavior.DataContractSurrogate = behavior.DataContractSurrogate ?? new RegexDataContractSurrogate();
+            operation.Behaviors.Add(behavior);
+        }
+
+        public override XmlObjectSerializer CreateSerializer(Type type, string name, string ns, IList<Type> knownTypes)
+        {
+            return base.CreateSerializer(type, name, ns, this.WithOperationKnownTypes(knownTypes));
+        }
+
+        public override XmlObjectSerializer CreateSerializer(Type type, XmlDictionaryString name, XmlDictionaryString ns, IList<Type> knownTypes)
+        {
+            return base.CreateSerializer(type, name, ns, this.WithOperationKnownTypes(knownTypes));
+        }
+
+        private IList<Type> WithOperationKnownTypes(IList<Type> knownTypes)
+        {
+            return (knownTypes ?? new List<Type>()).Union(this.operation.KnownTypes).ToList();
         }
     }
 }
