@@ -39,7 +39,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
                 IProjectDefinition project = accessor.GetProjectList().Projects.Single();
                 Assert.Equal("P1", project.Name);
                 Assert.Equal(new ProjectId(p1), project.ProjectId);
-                Assert.Equal(new Uri("net.tcp://127.0.0.1:" + server.Port + "/projects/" + p1.ToString("D") + "/repository"), project.RepositoryUri);
+                Assert.Equal(new Uri("net.tcp://127.0.0.1:" + server.Port + "/" + p1.ToString("D") + "/repository"), project.RepositoryUri);
 
                 IRoleInfoList roles = accessor.GetRoleInfoList(new ProjectId(p1));
                 IRoleInfo engineer = roles.Roles.Single(r => r.Name == "Engineer");
@@ -63,7 +63,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
             var created = new DateTime(2026, 1, 2, 3, 4, 5, DateTimeKind.Utc);
             var project = new ProjectDefinition(new ProjectId(Guid.NewGuid()), "P1", "plant", false, new ProjectSerialNumber(7),
-                new AccountInfo("alice"), created, created.AddDays(1), new Uri("net.tcp://127.0.0.1:1/projects/x/repository"));
+                new AccountInfo("alice"), created, created.AddDays(1), new Uri("net.tcp://127.0.0.1:1/x/repository"));
             try
             {
                 ProjectDefinitionCacheXmlFile.Save(file, project);

@@ -52,7 +52,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
                 server.Data.AddUser(Me, "me");
                 server.Data.AddRole("Engineer", "writes", true);
                 server.Data.AddMember(id, Me, "Engineer");
-                server.Data.AddUser("stranger", "no member");
+                var stranger = new UserCredential("stranger", "secret", string.Empty);
+                server.Data.AddUser(stranger.CreateAccountInfo().Account, "no member");
 
                 using (IServerSession session = Manager(server, workingFolder).CreateSession())
                 {
@@ -68,10 +69,9 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
                 }
 
                 // A user of the server who is not a member of the project is refused for it.
-                var stranger = new UserCredential("stranger", "secret", string.Empty);
                 using (IServerSession session = Manager(server, workingFolder).CreateSession(stranger))
                 {
-                    var project = new ProjectDefinition(new ProjectId(id), "P1", string.Empty, false, new ProjectSerialNumber(1), new AccountInfo("stranger"), DateTime.UtcNow, DateTime.UtcNow, new Uri("net.tcp://127.0.0.1:" + server.Port + "/projects/" + id.ToString("D") + "/repository"));
+                    var project = new ProjectDefinition(new ProjectId(id), "P1", string.Empty, false, new ProjectSerialNumber(1), new AccountInfo("stranger"), DateTime.UtcNow, DateTime.UtcNow, new Uri("net.tcp://127.0.0.1:" + server.Port + "/" + id.ToString("D") + "/repository"));
                     Assert.Throws<AuthenticationFailException>(() => session.CreateServiceAccessorManager(project));
                 }
             }
