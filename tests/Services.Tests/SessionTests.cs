@@ -60,7 +60,9 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
                     IProjectDefinition project = session.CreateProjectExploreServiceAccessor().GetProjectList().Projects.Single();
                     IServiceAccessorManager accessors = session.CreateServiceAccessorManager(project);
 
-                    Assert.NotNull(accessors.GetServiceAccessor<IRevisionServiceAccessor>());
+                    // The working copy is checked out through the session's own revision channel.
+                    accessors.GetServiceAccessor<IRevisionServiceAccessor>().Initialize();
+                    Assert.NotEmpty(Directory.GetDirectories(workingFolder, ".svn", SearchOption.AllDirectories));
                     Assert.NotNull(accessors.GetServiceAccessor<IBrowseServiceAccessor>());
                     Assert.NotNull(accessors.GetServiceAccessor<IEngineeredServiceAccessor>());
                     Assert.NotNull(accessors.GetServiceAccessor<IMasteredServiceAccessor>());
