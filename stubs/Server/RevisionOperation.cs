@@ -51,7 +51,6 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
                     var entries = List(id, RepositoryPath(rpr), targets.IsRecursive, null);
                     if (entries == null)
                     {
-                        missingEntries.Add(rpr);
                         continue;
                     }
                     paths.AddRange(entries.Select(x => x.Key));
@@ -66,6 +65,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
                 DateTime now = lockedTimeUtc;
                 kept.AddRange(paths.Distinct().Select(x => new ServerLock(x, lockerInfo, isLightLock, now)));
                 Data.WriteLocks(id, kept);
+                // The accessor caches what comes back here as its own locks.
+                missingEntries = paths.Distinct().Select(x => new Rpr(x)).ToList();
             }
             return new LockResult();
         }
@@ -87,10 +88,6 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
                 {
                     string path = RepositoryPath(rpr);
                     var hits = locks.Where(x => Covers(path, x.Path, targets.IsRecursive)).ToList();
-                    if (hits.Count == 0 && List(id, path, false, null) == null)
-                    {
-                        missingEntries.Add(rpr);
-                    }
                     var others = hits.Where(x => !x.Locker.IsSameUser(lockerInfo)).Select(x => new Rpr(x.Path)).ToList();
                     if (others.Count > 0)
                     {
@@ -102,6 +99,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
                 {
                     Data.WriteLocks(id, locks.Except(released));
                 }
+                // The accessor drops what comes back here from its lock cache.
+                missingEntries = released.Select(x => new Rpr(x.Path)).ToList();
             }
             return new LockResult();
         }

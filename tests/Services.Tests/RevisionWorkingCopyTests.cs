@@ -74,6 +74,33 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
+        public void J9_ALockHoldsOffTheOtherUserUntilUnlocked()
+        {
+            using (var site = new RevisionSite())
+            {
+                var user1 = site.Open("user1");
+                var user2 = site.Open("user2");
+                CommitTwoFiles(user1);
+                user2.Accessor.SyncWorkingCopyWithRepository(new[] { user2.Urp("") }, new SyncWorkingCopyWithRepositoryArgs(true, ConflictResolutionOption.Server));
+                var a = user1.Urp("a.txt");
+
+                Assert.Equal(new[] { a }, user1.Accessor.Lock(new[] { a }));
+                Assert.True(user1.Accessor.GetLockStatusFromRepository(new[] { a })[a].IsOwnLock);
+                LockCacheStatus cache;
+                Assert.True(user1.Accessor.GetLockStatusFromWorkingCopy(new[] { a }, out cache)[a].IsOwnLock);
+                Assert.Equal("user1", user2.Accessor.GetLockStatusFromRepository(new[] { user2.Urp("a.txt") })[user2.Urp("a.txt")].AccountInfo.Account);
+
+                Assert.Throws<AlreadyLockedException>(() => user2.Accessor.Lock(new[] { user2.Urp("a.txt") }));
+                var a2 = user2.Write("a.txt", "changed\n");
+                Assert.ThrowsAny<RevisionServiceException>(() => user2.Accessor.Commit(new[] { a2 }));
+
+                user1.Accessor.Unlock(new[] { a });
+                Assert.Empty(user1.Accessor.GetLockStatusFromRepository(new[] { a }));
+                Assert.True(user1.Accessor.IsLockCacheSynchronized());
+            }
+        }
+
+        [Fact]
         public void J10_StatusAndDifference()
         {
             using (var site = new RevisionSite())
@@ -88,6 +115,25 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
                 Assert.Equal(Status.Modified, status[a].LocalContentStatus);
                 Assert.Equal(Status.Added, status[c].LocalContentStatus);
                 Assert.Equal(DifferenceKind.Same, user1.Accessor.GetDifference(a, new ChangeSetId(1), new ChangeSetId(1)));
+            }
+        }
+
+        [Fact]
+        public void J11_AConflictOfTheSameLineIsResolvedAsTheWorkingCopy()
+        {
+            using (var site = new RevisionSite())
+            {
+                var user1 = site.Open("user1");
+                var user2 = site.Open("user2");
+                CommitTwoFiles(user1);
+                user2.Accessor.SyncWorkingCopyWithRepository(new[] { user2.Urp("") }, new SyncWorkingCopyWithRepositoryArgs(true, ConflictResolutionOption.Server));
+                user1.Accessor.Commit(new[] { user1.Write("a.txt", "from user1\n") });
+                var a = user2.Write("a.txt", "from user2\n");
+
+                Assert.True(user2.Accessor.ResolveConflictAsWorkingCopy(new[] { a }).IsDetectedConflictConditions);
+                Assert.Equal("from user2\n", File.ReadAllText(a.FullPath));
+                Assert.Equal(Status.Modified, user2.Accessor.GetRevisionStatusFromWorkingCopy(new[] { a })[a].LocalContentStatus);
+                Assert.Equal(3, user2.Accessor.Commit(new[] { a }).ChangeSetId.ToLong());
             }
         }
 

@@ -107,8 +107,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Channels
 
 			result.ThrowExceptionIfError(urpCreator_);
 
-			// Paths the server did not find are returned rather than thrown, so a partial lock
-			// still succeeds.
+			// The server gives back the paths it locked; the accessor caches them.
 			return missingEntries;
 		}
 
