@@ -17,15 +17,24 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 {
     public partial class ServerData
     {
-        private const string PreCommitHook =
-            "#!/bin/bash\n" +
-            "# Refuses a commit that changes a path another user holds a normal lock on (locks.txt of the server's records).\n" +
-            "REPOS=\"$1\"; TXN=\"$2\"; LOCKS=\"$REPOS/../locks.txt\"\n" +
-            "[ -f \"$LOCKS\" ] || exit 0\n" +
-            "AUTHOR=$(svnlook author -t \"$TXN\" \"$REPOS\")\n" +
-            "svnlook changed -t \"$TXN\" \"$REPOS\" | cut -c5- | sed 's#/$##' | while IFS= read -r p; do\n" +
-            "  awk -F'\\t' -v p=\"$p\" -v a=\"$AUTHOR\" '$1==p && $5==\"0\" && tolower($2)!=tolower(a) {print \"locked by \" $2 \": \" p; f=1} END{exit f}' \"$LOCKS\" >&2 || exit 1\n" +
-            "done\n";
+        // Its refusal is what the accessor decodes: "[error code] message", then the paths between marks.
+        private const string PreCommitHook = @"#!/bin/bash
+# Refuses a commit that changes a path another user holds a normal lock on (locks.txt of the server's records).
+REPOS=""$1""; TXN=""$2""; LOCKS=""$REPOS/../locks.txt""
+[ -f ""$LOCKS"" ] || exit 0
+AUTHOR=$(svnlook author -t ""$TXN"" ""$REPOS"")
+REFUSED=$(svnlook changed -t ""$TXN"" ""$REPOS"" | cut -c5- | sed 's#/$##' | while IFS= read -r p; do
+  awk -F'\t' -v p=""$p"" -v a=""$AUTHOR"" '$1==p && $5==""0"" && tolower($2)!=tolower(a) {print p}' ""$LOCKS""
+done)
+[ -z ""$REFUSED"" ] && exit 0
+{
+  echo '[0030-01060001] locked by another user'
+  printf '\\\\\\\\\\<ArrayOfString>'
+  echo ""$REFUSED"" | while IFS= read -r p; do printf '<string>%s</string>' ""$(printf '%s' ""$p"" | sed 's#&#\&amp;#g; s#<#\&lt;#g; s#/#\\#g')""; done
+  printf '</ArrayOfString>\\\\\\\\\\'
+} >&2
+exit 1
+";
 
         private const string PreRevpropChangeHook = "#!/bin/bash\nexit 0\n";
 

@@ -695,7 +695,15 @@ namespace SharpSvn
         /// <summary>svn's error lines as SvnExceptions, the first line outermost.</summary>
         internal static SvnException ParseError(string error)
         {
-            var lines = Lines(error).Select(x => ErrorLine.Match(x)).Where(x => x.Success).ToList();
+            // Lines without the "svn: E" prefix go on the error line before them (a hook's output).
+            var lines = new List<Match>();
+            var messages = new Dictionary<Match, string>();
+            foreach (string line in Lines(error))
+            {
+                Match m = ErrorLine.Match(line);
+                if (m.Success) { lines.Add(m); messages[m] = m.Groups[4].Value; }
+                else if (lines.Count > 0 && line.Length > 0) { messages[lines[lines.Count - 1]] += "\n" + line; }
+            }
             if (lines.Count == 0)
             {
                 return SvnException.Create(0, error.Trim(), null);
@@ -710,7 +718,7 @@ namespace SharpSvn
             SvnException inner = null;
             for (int i = errors.Count - 1; i >= 0; i--)
             {
-                inner = SvnException.Create(int.Parse(errors[i].Groups[3].Value, CultureInfo.InvariantCulture), errors[i].Groups[4].Value, inner);
+                inner = SvnException.Create(int.Parse(errors[i].Groups[3].Value, CultureInfo.InvariantCulture), messages[errors[i]], inner);
             }
             return inner;
         }

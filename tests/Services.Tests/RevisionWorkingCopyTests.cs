@@ -92,7 +92,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
 
                 Assert.Throws<AlreadyLockedException>(() => user2.Accessor.Lock(new[] { user2.Urp("a.txt") }));
                 var a2 = user2.Write("a.txt", "changed\n");
-                Assert.ThrowsAny<RevisionServiceException>(() => user2.Accessor.Commit(new[] { a2 }));
+                Assert.Equal(new[] { a2 }, Assert.Throws<AlreadyLockedException>(() => user2.Accessor.Commit(new[] { a2 })).Paths);
 
                 user1.Accessor.Unlock(new[] { a });
                 Assert.Empty(user1.Accessor.GetLockStatusFromRepository(new[] { a }));
