@@ -50,27 +50,53 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         /// <summary>A user's accessor on its own working folder, initialized (the working copy prepared).</summary>
         public Client Open(string user, string workingFolderName = null, Uri repositoryUri = null)
         {
-            var account = new AccountInfo(user);
-            var versions = new ProductVersions();
-            var channel = new RevisionCommunicationServiceChannel(TestServer.Host, (uint)this.Server.Port, account, versions);
+            var c = this.Connect(user, repositoryUri);
+            string workingFolder = Path.Combine(this.Folder, workingFolderName ?? user);
+            var pathHolder = new ChronusPathHolder(c.Definition, workingFolder);
+            var urpHelper = new UrpHelper(pathHolder);
+            var accessor = new SynchronizedRevisionServiceAccessor(
+                pathHolder, (IUrpCreator)urpHelper, c.Definition, c.SvnClient,
+                new GlobalInterProcessReaderWriterLockCreator(pathHolder.WorkingCopyPath),
+                new ServiceSessionConfiguration(TestServer.Host, (uint)this.Server.Port), c.Account, Environment.MachineName,
+                Path.Combine(this.Folder, (workingFolderName ?? user) + "-cache"), new CommitEventPublisher(), c.Operation,
+                RevisionServiceAccessorType.Chronus, c.SessionId, c.Versions);
+            accessor.Initialize();
+            return new Client(accessor, urpHelper, pathHolder);
+        }
+
+        /// <summary>
+        /// A user's VP or RS system-project accessor and its Urp creator, the manager built as
+        /// ServiceAccessorManager builds it.
+        /// </summary>
+        public Tuple<IRevisionServiceAccessor, IUrpCreator> OpenSystem(string user, SystemProjectId systemProjectId, bool isVP)
+        {
+            var c = this.Connect(user, null);
+            string workingFolder = Path.Combine(this.Folder, user), workingCopy = Path.Combine(this.Folder, user + "-system"), cache = workingCopy + "-cache";
+            var session = new ServiceSessionConfiguration(TestServer.Host, (uint)this.Server.Port);
+            if (isVP)
+            {
+                var vp = new VPProjectServiceAccessorManager(c.Definition, workingFolder, systemProjectId, workingCopy, session, c.Account, Environment.MachineName,
+                    new CommitEventPublisher(), c.SvnClient, cache, c.Operation, c.SessionId, c.Versions);
+                return Tuple.Create<IRevisionServiceAccessor, IUrpCreator>(vp.RevisionServiceAccessor, vp.UrpHelper);
+            }
+            var rs = new RSProjectServiceAccessorManager(c.Definition, workingFolder, systemProjectId, workingCopy, session, c.Account, Environment.MachineName,
+                new CommitEventPublisher(), c.SvnClient, cache, c.Operation, c.SessionId, c.Versions);
+            return Tuple.Create<IRevisionServiceAccessor, IUrpCreator>(rs.RevisionServiceAccessor, rs.UrpHelper);
+        }
+
+        private Connection Connect(string user, Uri repositoryUri)
+        {
+            var c = new Connection { Account = new AccountInfo(user), Versions = new ProductVersions() };
+            var channel = new RevisionCommunicationServiceChannel(TestServer.Host, (uint)this.Server.Port, c.Account, c.Versions);
             // Not disposed: closing a duplex channel waits out its close timeouts under Mono; the
             // server's end closes the session.
             channel.Open();
-            var operation = ServiceChannelCreator.CreateTcpChannel<IRepositoryOperationService>(TestServer.Host, (uint)this.Server.Port, "Revision/Operation", account, versions);
-            var svnClient = new SvnClientWrapperWithRetry(account, channel, new SvnClientWrapperConfiguration(1000, 500, 1000, 1000));
-            this.owned.Add(svnClient);
-            var definition = new ProjectDefinition(new ProjectId(this.ProjectGuid), "P1", string.Empty, false, new ProjectSerialNumber(1), account, DateTime.Now, DateTime.Now, repositoryUri ?? this.RepositoryUri);
-            string workingFolder = Path.Combine(this.Folder, workingFolderName ?? user);
-            var pathHolder = new ChronusPathHolder(definition, workingFolder);
-            var urpHelper = new UrpHelper(pathHolder);
-            var accessor = new SynchronizedRevisionServiceAccessor(
-                pathHolder, (IUrpCreator)urpHelper, definition, svnClient,
-                new GlobalInterProcessReaderWriterLockCreator(pathHolder.WorkingCopyPath),
-                new ServiceSessionConfiguration(TestServer.Host, (uint)this.Server.Port), account, Environment.MachineName,
-                Path.Combine(this.Folder, (workingFolderName ?? user) + "-cache"), new CommitEventPublisher(), operation.Channel,
-                RevisionServiceAccessorType.Chronus, channel.GetSessionId(), versions);
-            accessor.Initialize();
-            return new Client(accessor, urpHelper, pathHolder);
+            c.SessionId = channel.GetSessionId();
+            c.Operation = ServiceChannelCreator.CreateTcpChannel<IRepositoryOperationService>(TestServer.Host, (uint)this.Server.Port, "Revision/Operation", c.Account, c.Versions).Channel;
+            c.SvnClient = new SvnClientWrapperWithRetry(c.Account, channel, new SvnClientWrapperConfiguration(1000, 500, 1000, 1000));
+            this.owned.Add(c.SvnClient);
+            c.Definition = new ProjectDefinition(new ProjectId(this.ProjectGuid), "P1", string.Empty, false, new ProjectSerialNumber(1), c.Account, DateTime.Now, DateTime.Now, repositoryUri ?? this.RepositoryUri);
+            return c;
         }
 
         public void Dispose()
@@ -80,6 +106,16 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
                 x.Dispose();
             }
             this.Server.Dispose();
+        }
+
+        private sealed class Connection
+        {
+            public AccountInfo Account;
+            public ProductVersions Versions;
+            public SessionId SessionId;
+            public IRepositoryOperationService Operation;
+            public SvnClientWrapperWithRetry SvnClient;
+            public ProjectDefinition Definition;
         }
 
         internal sealed class Client

@@ -137,6 +137,27 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             }
         }
 
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void J15_ASystemProjectWorkingCopyHoldsItsFolderOfTheRepository(bool isVP)
+        {
+            using (var site = new RevisionSite())
+            {
+                var user1 = site.Open("user1");
+                var id = new SystemProjectId(Guid.NewGuid());
+                var parts = new[] { "Data", "Design", "System", isVP ? "VP" : "RS", id.ToString(), "Project" };
+                var added = Enumerable.Range(1, parts.Length).Select(n => user1.Urp(string.Join("\\", parts.Take(n)))).ToList();
+                added.Add(user1.Write(string.Join("\\", parts) + "\\v.txt", "system\n"));
+                user1.Accessor.RegisterToWorkingCopy(added);
+                user1.Accessor.Commit(added);
+
+                var system = site.OpenSystem("user2", id, isVP);
+                system.Item1.SyncWorkingCopyWithRepository(new[] { system.Item2.CreateUrp("") }, new SyncWorkingCopyWithRepositoryArgs(true, ConflictResolutionOption.Server));
+                Assert.Equal("system\n", File.ReadAllText(system.Item2.CreateUrp("v.txt").FullPath));
+            }
+        }
+
         [Fact]
         public void J16_MeasuresTheWorkingCopyCache()
         {
