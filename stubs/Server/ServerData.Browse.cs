@@ -25,7 +25,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 {
     /// <summary>What the stand-in knows of a project's browse content.</summary>
     [DataContract(Namespace = "")]
-    public class BrowseData
+    public partial class BrowseData
     {
         public BrowseData()
         {
@@ -52,7 +52,20 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             this.IOLists = new List<IOListInfoCache>();
             this.FDSDocuments = new List<FDSDocumentInfoCache>();
             this.Templates = new List<TemplateDocumentInfoCache>();
+            this.InitClassArea();
+            this.InitApplicationArea();
+            this.InitSystemArea();
+            this.InitRelationArea();
         }
+
+        // Each area's own lists, in its own partial file (Browse.<Area>.cs).
+        partial void InitClassArea();
+
+        partial void InitApplicationArea();
+
+        partial void InitSystemArea();
+
+        partial void InitRelationArea();
 
         [DataMember] public List<ClassModuleMeta> ClassModules { get; set; }
         [DataMember] public List<ApplicationFolderMeta> ApplicationFolders { get; set; }
