@@ -46,6 +46,45 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             return ServiceResult.Error(ErrorCodeDetailServerAccessLib.AccessDenied, "The stand-in does not serve " + operation + ".");
         }
 
+        // Selection shared by the operations of every area.
+
+        /// <summary>Each key mapped to the item whose key it is (the default where the content holds none).</summary>
+        private static IDictionary<TKey, TValue> ByKeys<TItem, TKey, TValue>(IEnumerable<TItem> items, IEnumerable<TKey> keys, Func<TItem, TKey> keyOf, Func<TItem, TValue> make)
+        {
+            var value = new Dictionary<TKey, TValue>();
+            foreach (TKey key in (keys ?? new TKey[0]).Distinct())
+            {
+                TItem item = items.FirstOrDefault(i => Equals(keyOf(i), key));
+                value[key] = Equals(item, default(TItem)) ? default(TValue) : make(item);
+            }
+            return value;
+        }
+
+        /// <summary>The items whose key is among the keys, in the content's order.</summary>
+        private static List<TItem> WithKeys<TItem, TKey>(IEnumerable<TItem> items, IEnumerable<TKey> keys, Func<TItem, TKey> keyOf)
+        {
+            var wanted = new HashSet<TKey>(keys ?? new TKey[0]);
+            return items.Where(i => wanted.Contains(keyOf(i))).ToList();
+        }
+
+        /// <summary>
+        /// A name filter: '*' and '?' as wildcards over the whole name, else the name contains the
+        /// text; case is ignored either way.
+        /// </summary>
+        private static bool NameMatches(string name, string filter)
+        {
+            if (name == null || string.IsNullOrEmpty(filter))
+            {
+                return name != null;
+            }
+            if (filter.IndexOfAny(new[] { '*', '?' }) < 0)
+            {
+                return name.IndexOf(filter, StringComparison.OrdinalIgnoreCase) >= 0;
+            }
+            string pattern = "^" + global::System.Text.RegularExpressions.Regex.Escape(filter).Replace(@"\*", ".*").Replace(@"\?", ".") + "$";
+            return global::System.Text.RegularExpressions.Regex.IsMatch(name, pattern, global::System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+        }
+
         /// <summary>The request's user and project checked; the project's browse content read.</summary>
         private static ServiceResult OpenBrowse(ProjectId projectId, out BrowseData data)
         {
