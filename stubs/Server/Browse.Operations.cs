@@ -259,8 +259,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.SearchByNameForSystem(ProjectId projectId, string value, out Browse.System.SystemNameSearchResultCollection result)
         {
-            result = default(Browse.System.SystemNameSearchResultCollection);
-            return NotServed("SearchByNameForSystem");
+            return SearchSystem(projectId, value, out result);
         }
 
         ServiceResult IBrowseService.SearchByNameAndVersionForSystem(ProjectId projectId, AccessLibVersion accessLibVersion, string value, out Browse.System.SystemNameSearchResultCollection result)
@@ -271,14 +270,12 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.SearchByColumnValue(ProjectId projectId, IEnumerable<SearchByColumnValueTarget> targets, string value, out IDictionary<SearchByColumnValueTarget, SystemNameSearchResultCollection> result)
         {
-            result = default(IDictionary<SearchByColumnValueTarget, SystemNameSearchResultCollection>);
-            return NotServed("SearchByColumnValue");
+            return SearchColumns(projectId, targets, value, out result);
         }
 
         ServiceResult IBrowseService.GetCILists(ProjectId projectId, CIListType targetTypes, AccessLibVersion accessLibVersion, out ICIListInfoPackage value)
         {
-            value = default(ICIListInfoPackage);
-            return NotServed("GetCILists");
+            return CILists(projectId, targetTypes, out value);
         }
 
         ServiceResult IBrowseService.GetIOLists(ProjectId projectId, out IIOListInfoPackage value)
@@ -288,20 +285,17 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.GetCommDataLists(ProjectId projectId, out ICommDataListInfoPackage value)
         {
-            value = default(ICommDataListInfoPackage);
-            return NotServed("GetCommDataLists");
+            return FromSystemContent(projectId, d => new CommDataListInfoPackage(new List<ICommDataListInfoCache>(d.CommDataLists), Version(projectId, ioListFolders[IOListType.CommunicationDataList])), out value);
         }
 
         ServiceResult IBrowseService.GetSafetyIOLists(ProjectId projectId, AccessLibVersion accessLibVersion, out ISafetyIOListInfoPackage value)
         {
-            value = default(ISafetyIOListInfoPackage);
-            return NotServed("GetSafetyIOLists");
+            return FromSystemContent(projectId, d => new SafetyIOListInfoPackage(new List<ISafetyIOListInfoCache>(d.SafetyIOLists), Version(projectId, ioListFolders[IOListType.SafetyIOList])), out value);
         }
 
         ServiceResult IBrowseService.GetSafetyCommDataLists(ProjectId projectId, AccessLibVersion accessLibVersion, out ISafetyCommDataListInfoPackage value)
         {
-            value = default(ISafetyCommDataListInfoPackage);
-            return NotServed("GetSafetyCommDataLists");
+            return FromSystemContent(projectId, d => new SafetyCommDataListInfoPackage(new List<ISafetyCommDataListInfoCache>(d.SafetyCommDataLists), Version(projectId, ioListFolders[IOListType.SafetyCommDataList])), out value);
         }
 
         ServiceResult IBrowseService.GetIOListVersion(ProjectId projectId, IOListType type, out BrowseContentVersion value)
@@ -311,8 +305,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.GetSafetyIOParameterProfiles(ProjectId projectId, out ISafetyIOParameterProfilePackage package)
         {
-            package = default(ISafetyIOParameterProfilePackage);
-            return NotServed("GetSafetyIOParameterProfiles");
+            return SafetyIOParameterProfile(projectId, out package);
         }
 
         ServiceResult IBrowseService.GetVPProjects(ProjectId projectId, out ISystemProjectInfoPackage value)
@@ -322,20 +315,17 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.GetRSProjects(ProjectId projectId, AccessLibVersion accessLibVersion, out IRSSystemProjectInfoPackage value)
         {
-            value = default(IRSSystemProjectInfoPackage);
-            return NotServed("GetRSProjects");
+            return FromSystemContent(projectId, d => new RSSystemProjectInfoPackage(new List<IRSSystemProjectInfoCache>(d.RSProjects), Version(projectId, Urp_.FolderStructureDefinition.SYSTEM_RS_FOLDER_PATH)), out value);
         }
 
         ServiceResult IBrowseService.GetVPProjectCommon(ProjectId projectId, SystemProjectId sysPjtId, out IVPProjectCommonInfoPackage value)
         {
-            value = default(IVPProjectCommonInfoPackage);
-            return NotServed("GetVPProjectCommon");
+            return VPProjectCommon(projectId, sysPjtId, out value);
         }
 
         ServiceResult IBrowseService.GetVPProjectBatch(ProjectId projectId, SystemProjectId sysPjtId, out IVPProjectBatchInfoPackage value)
         {
-            value = default(IVPProjectBatchInfoPackage);
-            return NotServed("GetVPProjectBatch");
+            return VPProjectBatch(projectId, sysPjtId, out value);
         }
 
         ServiceResult IBrowseService.GetSysteProjectVersionByType(ProjectId projectId, SystemProjectType sysPjtType, out BrowseContentVersion value)
@@ -350,92 +340,77 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.GetFCSStations(ProjectId projectId, SystemProjectId sysPjtId, out IStationInfoPackage value)
         {
-            value = default(IStationInfoPackage);
-            return NotServed("GetFCSStations");
+            return Stations(projectId, sysPjtId, VPProjectStationCategory.FCS, out value);
         }
 
         ServiceResult IBrowseService.GetFCSBindings(ProjectId projectId, SystemProjectId sysPjtId, StationName stationName, out IFCSBindingInfoPackage value)
         {
-            value = default(IFCSBindingInfoPackage);
-            return NotServed("GetFCSBindings");
+            return FCSBindings(projectId, sysPjtId, stationName, out value);
         }
 
         ServiceResult IBrowseService.GetFCSIOModules(ProjectId projectId, SystemProjectId sysPjtId, StationName stationName, out IFCSIOModuleCategoryPackage value)
         {
-            value = default(IFCSIOModuleCategoryPackage);
-            return NotServed("GetFCSIOModules");
+            return OfSystemProject(projectId, sysPjtId, stationName, d => d.FCSIOModules, l => new FCSIOModuleCategoryPackage(new List<IFCSIOModuleCategoryCache>(l)), out value);
         }
 
         ServiceResult IBrowseService.GetFCSSwitches(ProjectId projectId, SystemProjectId sysPjtId, StationName stationName, out IFCSSwitchInfoPackage value)
         {
-            value = default(IFCSSwitchInfoPackage);
-            return NotServed("GetFCSSwitches");
+            return OfSystemProject(projectId, sysPjtId, stationName, d => d.FCSSwitches, l => new FCSSwitchInfoPackage(new List<IFCSSwitchInfoCache>(l)), out value);
         }
 
         ServiceResult IBrowseService.GetFCSMessages(ProjectId projectId, SystemProjectId sysPjtId, StationName stationName, out IFCSMessageInfoPackage value)
         {
-            value = default(IFCSMessageInfoPackage);
-            return NotServed("GetFCSMessages");
+            return OfSystemProject(projectId, sysPjtId, stationName, d => d.FCSMessages, l => new FCSMessageInfoPackage(new List<IFCSMessageInfoCache>(l)), out value);
         }
 
         ServiceResult IBrowseService.GetFCSDrawings(ProjectId projectId, SystemProjectId sysPjtId, StationName stationName, out IFCSDrawingInfoPackage value)
         {
-            value = default(IFCSDrawingInfoPackage);
-            return NotServed("GetFCSDrawings");
+            return OfSystemProject(projectId, sysPjtId, stationName, d => d.FCSDrawings, l => new FCSDrawingInfoPackage(new List<IFCSDrawingInfoCache>(l)), out value);
         }
 
         ServiceResult IBrowseService.GetCommIOs(ProjectId projectId, SystemProjectId sysPjtId, StationName stationName, out IFCSCommIOInfoPackage value)
         {
-            value = default(IFCSCommIOInfoPackage);
-            return NotServed("GetCommIOs");
+            return OfSystemProject(projectId, sysPjtId, stationName, d => d.FCSCommIOs, l => new FCSCommIOInfoPackage(new List<IFCSCommIOInfoCache>(l)), out value);
         }
 
         ServiceResult IBrowseService.GetFCSSequenceLibraryInfo(ProjectId projectId, SystemProjectId sysPjtId, StationName stationName, IEnumerable<Browse.Enums.SequenceLibraryType> seqLibTypeList, out Browse.System.Cache.SequenceLibraryInfoCollectionCache value)
         {
-            value = default(Browse.System.Cache.SequenceLibraryInfoCollectionCache);
-            return NotServed("GetFCSSequenceLibraryInfo");
+            return FCSSequenceLibraries(projectId, sysPjtId, stationName, seqLibTypeList, out value);
         }
 
         ServiceResult IBrowseService.GetHISStations(ProjectId projectId, SystemProjectId sysPjtId, out IStationInfoPackage value)
         {
-            value = default(IStationInfoPackage);
-            return NotServed("GetHISStations");
+            return Stations(projectId, sysPjtId, VPProjectStationCategory.HIS, out value);
         }
 
         ServiceResult IBrowseService.GetHISTrends(ProjectId projectId, SystemProjectId sysPjtId, StationName stationName, out IHISTrendInfoPackage value)
         {
-            value = default(IHISTrendInfoPackage);
-            return NotServed("GetHISTrends");
+            return OfSystemProject(projectId, sysPjtId, stationName, d => d.HISTrends, l => new HISTrendInfoPackage(new List<IHISTrendInfoCache>(l)), out value);
         }
 
         ServiceResult IBrowseService.GetHISGraphics(ProjectId projectId, SystemProjectId sysPjtId, StationName stationName, out IHISGraphicInfoPackage value)
         {
-            value = default(IHISGraphicInfoPackage);
-            return NotServed("GetHISGraphics");
+            return OfSystemProject(projectId, sysPjtId, stationName, d => d.HISGraphics, l => new HISGraphicInfoPackage(new List<IHISGraphicInfoCache>(l)), out value);
         }
 
         ServiceResult IBrowseService.GetSCSStations(ProjectId projectId, AccessLibVersion accessLibVersion, SystemProjectId sysPjtId, out IRSStationInfoPackage value)
         {
-            value = default(IRSStationInfoPackage);
-            return NotServed("GetSCSStations");
+            return OfSystemProject(projectId, sysPjtId, null, d => d.RSStations, l => new RSStationInfoPackage(new List<IRSStationInfoCache>(l)), out value);
         }
 
         ServiceResult IBrowseService.GetSCSCommIOs(ProjectId projectId, AccessLibVersion accessLibVersion, SystemProjectId sysPjtId, StationName stationName, out ISCSCommIOInfoPackage value)
         {
-            value = default(ISCSCommIOInfoPackage);
-            return NotServed("GetSCSCommIOs");
+            return OfSystemProject(projectId, sysPjtId, stationName, d => d.SCSCommIOs, l => new SCSCommIOInfoPackage(new List<ISCSCommIOInfoCache>(l)), out value);
         }
 
         ServiceResult IBrowseService.GetSCSIOModules(ProjectId projectId, AccessLibVersion accessLibVersion, SystemProjectId sysPjtId, StationName stationName, out ISCSIOModuleCategoryPackage value)
         {
-            value = default(ISCSIOModuleCategoryPackage);
-            return NotServed("GetSCSIOModules");
+            return OfSystemProject(projectId, sysPjtId, stationName, d => d.SCSIOModules, l => new SCSIOModuleCategoryPackage(new List<ISCSIOModuleCategoryCache>(l)), out value);
         }
 
         ServiceResult IBrowseService.GetSCSIDefineConfiguration(ProjectId projectId, AccessLibVersion accessLibVersion, SystemProjectId sysPjtId, StationName stationName, out ISCSIDefineConfigurationPackage value)
         {
-            value = default(ISCSIDefineConfigurationPackage);
-            return NotServed("GetSCSIDefineConfiguration");
+            return SCSIDefineConfiguration(projectId, sysPjtId, stationName, out value);
         }
 
         ServiceResult IBrowseService.GetStations(ProjectId projectId, SystemProjectId sysPjtId, out IStationInfoPackage value)
@@ -590,26 +565,22 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.GetSafetyIOParameterProfileUpdateInfo(ProjectId projectId, IDictionary<IOParameterProfileId, IOParameterProfileModifiedToken> profileId2Token, out IIOParameterProfileUpdateInfoPackage value)
         {
-            value = default(IIOParameterProfileUpdateInfoPackage);
-            return NotServed("GetSafetyIOParameterProfileUpdateInfo");
+            return SafetyIOParameterProfileUpdates(projectId, profileId2Token, out value);
         }
 
         ServiceResult IBrowseService.GetProcessIOSignalsRequiringModuleRuleExecution(ProjectId projectId, IEnumerable<Rpr> ioLists, out IDictionary<Rpr, IEnumerable<IOSignalId>> value)
         {
-            value = default(IDictionary<Rpr, IEnumerable<IOSignalId>>);
-            return NotServed("GetProcessIOSignalsRequiringModuleRuleExecution");
+            return SignalsRequiringRule(projectId, ioLists, d => d.ProcessIOSignalsRequiringRule, out value);
         }
 
         ServiceResult IBrowseService.GetCommIOSignalsRequiringModuleRuleExecution(ProjectId projectId, IEnumerable<Rpr> ioLists, out IDictionary<Rpr, IEnumerable<IOSignalId>> value)
         {
-            value = default(IDictionary<Rpr, IEnumerable<IOSignalId>>);
-            return NotServed("GetCommIOSignalsRequiringModuleRuleExecution");
+            return SignalsRequiringRule(projectId, ioLists, d => d.CommIOSignalsRequiringRule, out value);
         }
 
         ServiceResult IBrowseService.ExistObsoleteSafetyIOParameterProfile(ProjectId projectID, string rsProject, string scs, out bool value)
         {
-            value = default(bool);
-            return NotServed("ExistObsoleteSafetyIOParameterProfile");
+            return ObsoleteSafetyIOParameterProfile(projectID, rsProject, scs, out value);
         }
 
         ServiceResult IBrowseService.CanDeleteForApplicationFolder(ProjectId projectId, NodeId nodeId, out bool value)

@@ -314,14 +314,15 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             {
                 return result;
             }
-            value = Version(projectId, PathExtension.Combine(FolderStructureDefinition.SYSTEM_VP_FOLDER_PATH, id.Id.ToString()));
+            string folder = data.RSProjects.Any(p => p.Id.Equals(id)) ? FolderStructureDefinition.SYSTEM_RS_FOLDER_PATH : FolderStructureDefinition.SYSTEM_VP_FOLDER_PATH;
+            value = Version(projectId, PathExtension.Combine(folder, id.Id.ToString()));
             return result;
         }
 
         private static ServiceResult OpenSystemProject(ProjectId projectId, SystemProjectId id, out BrowseData data)
         {
             ServiceResult result = OpenBrowse(projectId, out data);
-            if (result.Succeeded && !data.SystemProjects.Any(p => p.Id.Equals(id)))
+            if (result.Succeeded && !data.SystemProjects.Any(p => p.Id.Equals(id)) && !data.RSProjects.Any(p => p.Id.Equals(id)))
             {
                 return ServiceResult.Error(ErrorCodeDetailServerInternalBrowseService.NotFoundSystemProject, "No system project " + id + ".");
             }

@@ -9,9 +9,13 @@ using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.AccessControl.Enums;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Application;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Document.Cache;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Enums;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Relation;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Relation.Cache;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.Cache;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.Enums;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common;
 using Welbetor.IA.daltaRix.ChronusENG.Services.StandIn;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Urp_;
 using Xunit;
@@ -84,22 +88,113 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             var content = new BrowseData();
             var project = new SystemProjectInfoCache(new SystemProjectId(Guid.NewGuid()), new SystemProjectName("SP1"), "", "R6", default(ProjectAttributes), "", 0);
             content.SystemProjects.Add(project);
-            content.Stations.Add(new ProjectStation
+            foreach (var station in new[] { "FCS0101", "HIS0164" })
             {
-                Project = project.Id,
-                Station = new StationInfoCache(new StationName("FCS0101"), VPProjectStationCategory.FCS, "FCS", "FCS", "", "", StationSupportedEditors.ChronusENG),
-            });
-            content.IOLists.Add(new IOListInfoCache(new IOListId(Guid.NewGuid()), "IOL1"));
+                var category = station.StartsWith("FCS") ? VPProjectStationCategory.FCS : VPProjectStationCategory.HIS;
+                content.Stations.Add(new ProjectStation { Project = project.Id, Station = new StationInfoCache(new StationName(station), category, "", "", "", "", StationSupportedEditors.ChronusENG) });
+            }
+            var ioList = new IOListInfoCache(new IOListId(Guid.NewGuid()), "IOL1");
+            content.IOLists.Add(ioList);
+            content.CILists.Add(new CIListInfoCache(new CIListId(Guid.NewGuid()), "CIL1", CIListType.Field));
+            content.CommDataLists.Add(new CommDataListInfoCache(new CommDataListId(Guid.NewGuid()), "CDL1"));
+            content.SafetyIOLists.Add(new SafetyIOListInfoCache(new SafetyIOListId(Guid.NewGuid()), "SIOL1"));
+            content.SafetyCommDataLists.Add(new SafetyCommDataListInfoCache(new SafetyCommDataListId(Guid.NewGuid()), "SCDL1"));
+            content.ColumnValues.Add(new SystemColumnValue { Target = SearchByColumnValueTarget.IOListTagName, Value = "FIC100.PV",
+                Place = new SystemNameSearchResult(SystemNameSearchResultType.IOList, ioList.Id, ioList.Name, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null) });
+
+            // A VP project's own content and its FCS and HIS stations' content.
+            SystemItem<T> At<T>(SystemProjectId id, string station, T item) => new SystemItem<T> { Project = id, Station = station == null ? null : new StationName(station), Item = item };
+            content.VPProjectCommons.Add(At(project.Id, null, new VPProjectCommonInfoCache("COMMON")));
+            content.VPProjectBatches.Add(At(project.Id, null, new VPProjectBatchInfoCache("BATCH")));
+            content.FCSBindings.Add(At(project.Id, "FCS0101", new FCSSystemBindingInfoCache("BINDING")));
+            content.FCSDrawingSheetProperties.Add(At(project.Id, "FCS0101", new FCSDrawingSheetPropertyInfoCache("SHEET")));
+            content.FCSIOModules.Add(At(project.Id, "FCS0101", new FCSIOModuleCategoryCache("IOM")));
+            content.FCSSwitches.Add(At(project.Id, "FCS0101", new FCSSwitchInfoCache("SW0001", SwitchType.Global)));
+            content.FCSMessages.Add(At(project.Id, "FCS0101", new FCSMessageInfoCache(MessageType.Annunciator)));
+            content.FCSDrawings.Add(At(project.Id, "FCS0101", new FCSDrawingInfoCache("DR0001", new ChangeSetId(1))));
+            content.FCSCommIOs.Add(At(project.Id, "FCS0101", new FCSCommIOInfoCache("WW0001", CommIOType.WW)));
+            content.FCSSequenceLibraries.Add(At(project.Id, "FCS0101", new SequenceLibraryInfoCache(new SequenceLibraryMeta(SequenceLibraryType.SfcSequence, "SFC1", DateTime.Now, "t1", ""), "")));
+            content.FCSSequenceLibraries.Add(At(project.Id, "FCS0101", new SequenceLibraryInfoCache(new SequenceLibraryMeta(SequenceLibraryType.None, "OTHER", DateTime.Now, "t2", ""), "")));
+            content.HISTrends.Add(At(project.Id, "HIS0164", new HISTrendInfoCache("TG0101")));
+            content.HISGraphics.Add(At(project.Id, "HIS0164", new HISGraphicInfoCache("GR0001", GraphicType.Graphic)));
+
+            // An RS project, its SCS station's content and the safety IO parameter profiles.
+            var rs = new RSSystemProjectInfoCache(new SystemProjectId(Guid.NewGuid()), new SystemProjectName("RS1"), "", "");
+            content.RSProjects.Add(rs);
+            content.RSStations.Add(At(rs.Id, null, new RSStationInfoCache(new StationName("SCS0101"), new StationName("SCS0101"), RSProjectStationCategory.SCS, "", "", "", "", StationSupportedEditors.ChronusENG, new StationName("SCS0101"), "", default(DataModel.SCSProject.Enums.ProjectAttributes), "", false)));
+            content.SCSCommIOs.Add(At(rs.Id, "SCS0101", new SCSCommIOInfoCache("XW0001", CommIOType.XW)));
+            content.SCSIOModules.Add(At(rs.Id, "SCS0101", new SCSIOModuleCategoryCache("IOM")));
+            content.SCSIDefineConfigurations.Add(At(rs.Id, "SCS0101", new SCSIDefineConfigurationCache(IDefineType.Configuration, "Generated")));
+            content.SCSIDefineConfigurations.Add(At(rs.Id, "SCS0101", new SCSIDefineConfigurationCache(IDefineType.FBInstance, "")));
+            content.SCSIDefineOutputConfigurations.Add(At(rs.Id, "SCS0101", new SCSIDefineOutputConfigurationCache("RS1", "R1")));
+            var signals = new List<IOSignalId> { new IOSignalId(Guid.NewGuid()) };
+            var ioListPath = FolderStructureDefinition.IOLIST_IO_FOLDER_PATH + "\\" + ioList.Name;
+            content.ProcessIOSignalsRequiringRule.Add(new Rpr(ioListPath), signals);
+            content.SafetyIOParameterProfile = new SafetyIOParameterProfileCache("PROFILE1", new Rpr(FolderStructureDefinition.IOLIST_SAFETY_IO_FOLDER_PATH + "\\PROFILE1"));
+            var profile = new IOParameterProfileUpdateInfoCache(new IOParameterProfileId(Guid.NewGuid()), new IOParameterProfileModifiedToken("2"),
+                rs.Name, new StationName("SCS0101"), "SIOL1", new Dictionary<Rpr, List<IOSignalId>> { { new Rpr(ioListPath), signals } });
+            content.SafetyIOParameterProfileUpdates.Add(profile);
             using (var session = new BrowseTestSession(content))
             {
                 var group = session.Accessor.System.GetProjectGroup<IVPProjectGroupBrowser>();
                 Assert.Equal("SP1", group.GetProjects().Single().Name.Name);
 
-                var stations = group.GetProjectBrowser(project.Id).GetStationGroup<IStationGroupCommonBrowser>().GetStations();
-                Assert.Equal("FCS0101", stations.Single().Name.Name);
+                var vp = group.GetProjectBrowser(project.Id);
+                var stations = vp.GetStationGroup<IStationGroupCommonBrowser>().GetStations();
+                Assert.Equal(new[] { "FCS0101", "HIS0164" }, stations.Select(s => s.Name.Name));
                 Assert.Throws<NotFoundException>(() => group.GetProjectBrowser(new SystemProjectId(Guid.NewGuid())));
 
                 Assert.Equal("IOL1", session.Accessor.System.GetIOLists<IIOListInfo>().Single().Name);
+
+                // The other lists, whether each is the server's latest, the profile and the searches.
+                Assert.Equal("CIL1", session.Accessor.System.GetCILists().Single().Name);
+                Assert.Equal("CDL1", session.Accessor.System.GetIOLists<ICommDataListInfo>().Single().Name);
+                Assert.Equal("SIOL1", session.Accessor.System.GetIOLists<ISafetyIOListInfo>().Single().Name);
+                Assert.Equal("SCDL1", session.Accessor.System.GetIOLists<ISafetyCommDataListInfo>().Single().Name);
+                Assert.True(session.Accessor.System.IsLatest(LatestCheckTarget.IOList | LatestCheckTarget.CommDataList | LatestCheckTarget.SafetyIOList | LatestCheckTarget.SafetyCommDataList));
+                Assert.Equal("PROFILE1", session.Accessor.System.GetIOParameterProfile<ISafetyIOParameterProfileInfo>().Name);
+                var found = session.Accessor.System.SearchByName("?CS01*").Results;
+                Assert.Equal(new[] { "SP1 FCS0101", "RS1 SCS0101" }, found.Where(r => r.Type == SystemNameSearchResultType.Station).Select(r => r.SystemProjectName.Name + " " + r.StationName.Name));
+                var columns = session.Accessor.System.SearchByColumnValue(new[] { SearchByColumnValueTarget.IOListTagName, SearchByColumnValueTarget.CommonSwitchTagName }, "FIC100");
+                Assert.Equal(ioList.Id, columns[SearchByColumnValueTarget.IOListTagName].Results.Single().IOListId);
+                Assert.Empty(columns[SearchByColumnValueTarget.CommonSwitchTagName].Results);
+
+                Assert.Equal("COMMON", vp.GetCommon().Name);
+                Assert.Equal("BATCH", vp.GetBatch().Name);
+                var fcsGroup = vp.GetStationGroup<IFCSGroupBrowser>();
+                Assert.Equal("FCS0101", fcsGroup.GetStations().Single().Name.Name);
+                var fcs = fcsGroup.GetStationBrowser(new StationName("FCS0101"));
+                Assert.Equal(new[] { "BINDING", "SHEET" }, fcs.GetBindings().Select(b => b.Name));
+                Assert.Equal("IOM", fcs.GetIOModuleCategories().Single().Name);
+                Assert.Equal("SW0001", fcs.GetSwitches().Single().Name);
+                Assert.Equal(MessageType.Annunciator, fcs.GetMessages().Single().Type);
+                Assert.Equal("DR0001", fcs.GetDrawings().Single().Name);
+                Assert.Equal("WW0001", fcs.GetCommIOs().Single().Name);
+                Assert.Equal("SFC1", fcs.GetSequenceLibraryInfo().All.Single().Name);
+                var hisGroup = vp.GetStationGroup<IHISGroupBrowser>();
+                Assert.Equal("HIS0164", hisGroup.GetStations().Single().Name.Name);
+                var his = hisGroup.GetStationBrowser(new StationName("HIS0164"));
+                Assert.Equal("TG0101", his.GetTrends().Single().Name);
+                Assert.Equal("GR0001", his.GetGraphics().Single().Name);
+
+                var rsGroup = session.Accessor.System.GetProjectGroup<IRSProjectGroupBrowser>();
+                Assert.Equal("RS1", rsGroup.GetProjects().Single().Name.Name);
+                Assert.True(rsGroup.GetProjectBrowser(rs.Id).IsLatest());
+                var scsGroup = rsGroup.GetProjectBrowser(rs.Id).GetStationGroup<ISCSGroupBrowser>();
+                Assert.Equal("SCS0101", scsGroup.GetStations().Single().Name.Name);
+                var scs = scsGroup.GetStationBrowser(new StationName("SCS0101"));
+                Assert.Equal("XW0001", scs.GetCommIOs().Single().Name);
+                Assert.Equal("IOM", scs.GetIOModuleCategories().Single().Name);
+                Assert.Equal("R1", scs.GetIDefineConfiguration().OutputConfiguration.Version);
+
+                // What the relations ask of the safety profiles and the module rules.
+                Urp ioListUrp = session.Urps.CreateUrp(ioListPath);
+                Assert.Equal(signals, session.Accessor.Relation.GetProcessIOSignalsRequiringModuleRuleExecution(new[] { ioListUrp })[ioListUrp]);
+                Assert.Empty(session.Accessor.Relation.GetCommIOSignalsRequiringModuleRuleExecution(new[] { ioListUrp })[ioListUrp]);
+                var tokens = new Dictionary<IOParameterProfileId, IOParameterProfileModifiedToken> { { profile.Id, new IOParameterProfileModifiedToken("1") } };
+                Assert.Equal("SIOL1", session.Accessor.Relation.GetSafetyIOParameterProfileUpdateInfo(tokens).Single().IOListName);
+                Assert.True(session.Accessor.Relation.ExistObsoleteSafetyIOParameterProfile("RS1", "SCS0101"));
+                Assert.False(session.Accessor.Relation.ExistObsoleteSafetyIOParameterProfile("RS1", "SCS0102"));
             }
         }
 
