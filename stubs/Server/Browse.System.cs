@@ -86,7 +86,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
     }
 
     /// <summary>An item of a system project's station, or of the project itself (no station).</summary>
-    [DataContract(Namespace = "")]
+    [DataContract(Namespace = "", Name = "SystemItemOf{0}")]
     public class SystemItem<T>
     {
         [DataMember] public SystemProjectId Project { get; set; }
