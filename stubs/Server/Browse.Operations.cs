@@ -471,14 +471,12 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.GetAllModulesReferringAlarmProfile(ProjectId projectId, out IDictionary<AlarmProfileId, IEnumerable<Browse.Relation.Cache.IAlarmProfileInfoCache>> value)
         {
-            value = default(IDictionary<AlarmProfileId, IEnumerable<Browse.Relation.Cache.IAlarmProfileInfoCache>>);
-            return NotServed("GetAllModulesReferringAlarmProfile");
+            return ModulesReferringAlarmProfile(projectId, out value);
         }
 
         ServiceResult IBrowseService.GetAllMessagesReferringAlarmProfile(ProjectId projectId, out IDictionary<AlarmProfileId, IEnumerable<Browse.Relation.Cache.IAlarmProfileInfoForMessageCache>> value)
         {
-            value = default(IDictionary<AlarmProfileId, IEnumerable<Browse.Relation.Cache.IAlarmProfileInfoForMessageCache>>);
-            return NotServed("GetAllMessagesReferringAlarmProfile");
+            return MessagesReferringAlarmProfile(projectId, out value);
         }
 
         ServiceResult IBrowseService.GetLinkingModule(ProjectId projectId, ClassModuleId Id, out IEnumerable<ApplicationModuleId> value)
@@ -488,98 +486,82 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.GetLinkingModulesFromShortcut(ProjectId projectId, ClassModuleId id, out IEnumerable<ApplicationModuleId> value)
         {
-            value = default(IEnumerable<ApplicationModuleId>);
-            return NotServed("GetLinkingModulesFromShortcut");
+            return LinkingModulesFromShortcut(projectId, id, out value);
         }
 
         ServiceResult IBrowseService.GetLinkingChildModulesForGroupModule(ProjectId projectId, ClassModuleId id, out IEnumerable<ApplicationModuleId> value)
         {
-            value = default(IEnumerable<ApplicationModuleId>);
-            return NotServed("GetLinkingChildModulesForGroupModule");
+            return LinkingChildModules(projectId, id, out value);
         }
 
         ServiceResult IBrowseService.GetLinkingGroupModules(ProjectId projectId, GroupClassModuleId groupClassModuleId, out IEnumerable<GroupApplicationModuleId> value)
         {
-            value = default(IEnumerable<GroupApplicationModuleId>);
-            return NotServed("GetLinkingGroupModules");
+            return LinkingGroupModules(projectId, groupClassModuleId, out value);
         }
 
         ServiceResult IBrowseService.GetBindingDrawingModule(ProjectId projectId, IList<ApplicationModuleId> ids, out IDictionary<ApplicationModuleId, IBindingInfoCache> value)
         {
-            value = default(IDictionary<ApplicationModuleId, IBindingInfoCache>);
-            return NotServed("GetBindingDrawingModule");
+            return BindingDrawingModule(projectId, ids, out value);
         }
 
         ServiceResult IBrowseService.GetBoundModule(ProjectId projectId, SystemProjectId sysProjectId, StationName stnName, DrawingModuleName dmName, out IEnumerable<ApplicationModuleId> value)
         {
-            value = default(IEnumerable<ApplicationModuleId>);
-            return NotServed("GetBoundModule");
+            return BoundModules(projectId, sysProjectId, stnName, dmName, out value);
         }
 
         ServiceResult IBrowseService.GetBoundModuleByStation(ProjectId projectId, SystemProjectId sysProjectId, StationName stnName, out IEnumerable<ApplicationModuleId> value)
         {
-            value = default(IEnumerable<ApplicationModuleId>);
-            return NotServed("GetBoundModuleByStation");
+            return BoundModules(projectId, sysProjectId, stnName, null, out value);
         }
 
         ServiceResult IBrowseService.GetReferringModuleInRule(ProjectId projectId, LogicalGroupName logicalGroupName, IOTagName ioTagName, out IEnumerable<ApplicationModuleId> value)
         {
-            value = default(IEnumerable<ApplicationModuleId>);
-            return NotServed("GetReferringModuleInRule");
+            return ModulesInRule(projectId, logicalGroupName, ioTagName, out value);
         }
 
         ServiceResult IBrowseService.GetLogicalGroupList(ProjectId projectId, out IEnumerable<LogicalGroupName> value)
         {
-            value = default(IEnumerable<LogicalGroupName>);
-            return NotServed("GetLogicalGroupList");
+            return LogicalGroups(projectId, out value);
         }
 
         ServiceResult IBrowseService.GetInstantiationList(ProjectId projectId, out IEnumerable<IInstantiationEntry> value)
         {
-            value = default(IEnumerable<IInstantiationEntry>);
-            return NotServed("GetInstantiationList");
+            return Instantiations(projectId, null, out value);
         }
 
         ServiceResult IBrowseService.GetInstantiationListByLogicalGroupName(ProjectId projectId, LogicalGroupName logicalGroupName, out IEnumerable<IInstantiationEntry> value)
         {
-            value = default(IEnumerable<IInstantiationEntry>);
-            return NotServed("GetInstantiationListByLogicalGroupName");
+            return Instantiations(projectId, logicalGroupName, out value);
         }
 
         ServiceResult IBrowseService.GetDefinedIOTagListForApp(ProjectId projectId, ApplicationModuleId id, out IEnumerable<IOTagName> value)
         {
-            value = default(IEnumerable<IOTagName>);
-            return NotServed("GetDefinedIOTagListForApp");
+            return DefinedIOTagsForApp(projectId, id, out value);
         }
 
         ServiceResult IBrowseService.GetDefinedIOTagListForClass(ProjectId projectId, ClassModuleId id, out IEnumerable<IOTagName> value)
         {
-            value = default(IEnumerable<IOTagName>);
-            return NotServed("GetDefinedIOTagListForClass");
+            return DefinedIOTagsForClass(projectId, id, out value);
         }
 
         ServiceResult IBrowseService.GetTotalTagsInModules(ProjectId projectId, IList<ApplicationModuleId> ids, out IDictionary<ApplicationModuleId, long> value)
         {
-            value = default(IDictionary<ApplicationModuleId, long>);
-            return NotServed("GetTotalTagsInModules");
+            return TotalTags(projectId, ids, out value);
         }
 
         ServiceResult IBrowseService.GetReferringTagNames(ProjectId projectId, SystemProjectId sysProjectId, StationName fcsId, ReferenceTagTypeDefinitions tagType, out List<string> value)
         {
-            value = default(List<string>);
-            return NotServed("GetReferringTagNames");
+            return ReferringTagNames(projectId, sysProjectId, fcsId, tagType, out value);
         }
 
         ServiceResult IBrowseService.GetReferringTagInfoList(ProjectId projectId, SystemProjectId systemProjectId, StationName stationName, ReferenceTagTypeDefinitions tagType, out IList<ReferenceTagInfo> value)
         {
-            value = default(IList<ReferenceTagInfo>);
-            return NotServed("GetReferringTagInfoList");
+            return ReferringTagInfos(projectId, systemProjectId, stationName, tagType, out value);
         }
 
         ServiceResult IBrowseService.GetModuleRevisionInfo(ProjectId projectId, AccessLibVersion accessLibVersion, ModuleRevisionInfoGetArgs revisionInfoGetArgs, out ModuleRevisionInfoContainer value)
         {
-            value = default(ModuleRevisionInfoContainer);
-            return NotServed("GetModuleRevisionInfo");
+            return ModuleRevisions(projectId, revisionInfoGetArgs, out value);
         }
 
         ServiceResult IBrowseService.GetSequenceLibraryAssignments(ProjectId projectId, IEnumerable<Browse.System.SequenceLibraryNameTypePair> seqLibNameTypePairList, out IDictionary<Browse.System.SequenceLibraryNameTypePair, IEnumerable<Browse.Relation.Cache.SequenceLibraryAssignmentCache>> value)
@@ -614,26 +596,22 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.CanDeleteForApplicationFolder(ProjectId projectId, NodeId nodeId, out bool value)
         {
-            value = default(bool);
-            return NotServed("CanDeleteForApplicationFolder");
+            return RightOn(projectId, ApplicationFolderPath(nodeId), s => s.HasDeleteRight, out value);
         }
 
         ServiceResult IBrowseService.CanDeleteForSystemProject(ProjectId projectId, SystemProjectId sysPjtId, out bool value)
         {
-            value = default(bool);
-            return NotServed("CanDeleteForSystemProject");
+            return RightOn(projectId, SystemProjectPath(sysPjtId), s => s.HasDeleteRight, out value);
         }
 
         ServiceResult IBrowseService.CanDeleteForStation(ProjectId projectId, SystemProjectId sysPjtId, StationName stnName, out bool value)
         {
-            value = default(bool);
-            return NotServed("CanDeleteForStation");
+            return RightOn(projectId, StationPath(sysPjtId, stnName), s => s.HasDeleteRight, out value);
         }
 
         ServiceResult IBrowseService.GetAccessRightForStation(ProjectId projectId, SystemProjectId sysPjtId, StationName stnName, out INodeSecurity value)
         {
-            value = default(INodeSecurity);
-            return NotServed("GetAccessRightForStation");
+            return RightOn(projectId, StationPath(sysPjtId, stnName), s => (INodeSecurity)s, out value);
         }
 
         ServiceResult IBrowseService.GetAccessRightsForRprs(ProjectId projectId, IList<Rpr> rprs, out IDictionary<Rpr, INodeSecurity> value)
@@ -643,26 +621,22 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.CanDeleteForRpr(ProjectId projectId, Rpr rpr, out bool value)
         {
-            value = default(bool);
-            return NotServed("CanDeleteForRpr");
+            return RightOn(projectId, rpr.RelativePath, s => s.HasDeleteRight, out value);
         }
 
         ServiceResult IBrowseService.CanModifyForRpr(ProjectId projectId, Rpr rpr, out bool value)
         {
-            value = default(bool);
-            return NotServed("CanModifyForRpr");
+            return RightOn(projectId, rpr.RelativePath, s => s.HasWriteRight, out value);
         }
 
         ServiceResult IBrowseService.CanAddForRpr(ProjectId projectId, Rpr rpr, out bool value)
         {
-            value = default(bool);
-            return NotServed("CanAddForRpr");
+            return RightOn(projectId, rpr.RelativePath, s => s.HasAddRight, out value);
         }
 
         ServiceResult IBrowseService.HasFullControl(ProjectId projectId, Rpr rpr, out bool value)
         {
-            value = default(bool);
-            return NotServed("HasFullControl");
+            return RightOn(projectId, rpr.RelativePath, s => s.HasFullControl, out value);
         }
     }
 }

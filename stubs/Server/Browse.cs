@@ -411,6 +411,12 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         private static ServiceResult LinkingModules(ProjectId projectId, ClassModuleId id, out IEnumerable<ApplicationModuleId> value)
         {
+            return LinkingModules(projectId, id, m => m.Source != null && id.Equals(m.Source.Id), out value);
+        }
+
+        /// <summary>The application modules the class module's link holds (an unknown class module refused).</summary>
+        private static ServiceResult LinkingModules(ProjectId projectId, ClassModuleId id, Func<ApplicationModuleMeta, bool> links, out IEnumerable<ApplicationModuleId> value)
+        {
             value = null;
             BrowseData data;
             ServiceResult result = OpenBrowse(projectId, out data);
@@ -422,7 +428,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             {
                 return ServiceResult.Error(ErrorCodeDetailServerInternalBrowseService.NotFoundClassModule, "No class module " + id + ".");
             }
-            value = data.ApplicationModules.Where(m => m.Source != null && id.Equals(m.Source.Id)).Select(m => m.Id).ToList();
+            value = data.ApplicationModules.Where(links).Select(m => m.Id).ToList();
             return result;
         }
 
@@ -477,18 +483,24 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             {
                 return result;
             }
-            string user = CurrentAccount().Account;
             value = new Dictionary<Rpr, INodeSecurity>();
             foreach (Rpr rpr in rprs)
             {
-                // The entry of the nearest folder holding the path decides; none grants nothing.
-                AccessEntry entry = data.Rights
-                    .Where(e => string.Equals(e.User, user, StringComparison.OrdinalIgnoreCase) && Holds(e.Path, rpr.RelativePath))
-                    .OrderByDescending(e => e.Path.Length)
-                    .FirstOrDefault();
-                value[rpr] = new NodeSecurity(entry == null ? AccessRights.None : entry.Rights);
+                value[rpr] = new NodeSecurity(RightsAt(data, rpr.RelativePath));
             }
             return result;
+        }
+
+        /// <summary>The request's user's rights on a repository path.</summary>
+        private static AccessRights RightsAt(BrowseData data, string path)
+        {
+            string user = CurrentAccount().Account;
+            // The entry of the nearest folder holding the path decides; none grants nothing.
+            AccessEntry entry = data.Rights
+                .Where(e => string.Equals(e.User, user, StringComparison.OrdinalIgnoreCase) && Holds(e.Path, path))
+                .OrderByDescending(e => e.Path.Length)
+                .FirstOrDefault();
+            return entry == null ? AccessRights.None : entry.Rights;
         }
 
         private static bool Holds(string folder, string path)

@@ -5,10 +5,13 @@ using Welbetor.IA.daltaRix.ChronusENG.DataModel.Modules;
 using Welbetor.IA.daltaRix.ChronusENG.DataModel.Modules.Enums;
 using Welbetor.IA.daltaRix.ChronusENG.DataModel.VPProject.Enums;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.AccessControl;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.AccessControl.Enums;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Application;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Document.Cache;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Relation;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Relation.Cache;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.Cache;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.Enums;
@@ -158,14 +161,57 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         {
             var content = new BrowseData();
             var pid = ClassModule("PID");
+            var group = new GroupClassModuleId(Guid.NewGuid());
+            pid.GroupModuleParent = new GroupClassModuleParentMeta(group);
             content.ClassModules.Add(pid);
-            var made = new ApplicationModuleMeta { Id = new ApplicationModuleId(Guid.NewGuid()), Name = "FIC100", Source = new ApplicationModuleSourceMeta { Id = pid.Id } };
-            content.ApplicationModules.Add(made);
-            content.ApplicationModules.Add(new ApplicationModuleMeta { Id = new ApplicationModuleId(Guid.NewGuid()), Name = "FIC200" });
+            var groupModule = new GroupApplicationModuleId(Guid.NewGuid());
+            var made = new ApplicationModuleMeta { Id = new ApplicationModuleId(Guid.NewGuid()), Name = "FIC100", Source = new ApplicationModuleSourceMeta { Id = pid.Id },
+                GroupName = new LogicalGroupName("LG1"), IsGroupModuleChild = true, GroupModuleParent = new GroupApplicationModuleParentMeta(groupModule) };
+            var other = new ApplicationModuleMeta { Id = new ApplicationModuleId(Guid.NewGuid()), Name = "FIC200", SourceShortcut = new ApplicationModuleSourceShortcutMeta(pid.Id) };
+            content.ApplicationModules.AddRange(new[] { made, other });
+            content.Tags.Add(new ModuleTag { Module = made.Id, Tag = "FIC100.PV" });
+            content.Tags.Add(new ModuleTag { Module = made.Id, Tag = "FIC100.MV" });
+            var project = new SystemProjectId(Guid.NewGuid());
+            var station = new StationName("FCS0101");
+            var drawing = new DrawingModule(new DrawingModuleId(Guid.NewGuid()), new DrawingModuleName("DR0001"));
+            content.Bindings.Add(new ModuleBinding { Module = made.Id, Binding = new BindingInfoCache(project, station, drawing) });
+            content.Instantiations.Add(new InstantiationEntry("FIC100", new ClassModuleName("PID"), new ApplicationModuleName("", "FIC100"), new IOTagName("AI"), new IOTagName("AI001"),
+                new LogicalGroupName("LG1"), new Dictionary<IOColumnType, string>(), new Dictionary<int, string>(), pid.Id, null, group, null));
+            var alarms = new AlarmProfileInfoCache(new AlarmProfileId(Guid.NewGuid()), new AlarmProfileRevision(3));
+            alarms.ModuleCollection.Register(made.Id);
+            content.AlarmProfileModules.Add(alarms);
+            var messages = new AlarmProfileInfoForMessageCache(alarms.Id, alarms.Revision);
+            messages.MessageCollection.Register(MessageType.Annunciator, project, station);
+            content.AlarmProfileMessages.Add(messages);
             using (var session = new BrowseTestSession(content))
             {
-                Assert.Equal(new[] { made.Id }, session.Accessor.Relation.GetLinkingModules(pid.Id));
-                Assert.Throws<NotFoundException>(() => session.Accessor.Relation.GetLinkingModules(new ClassModuleId(Guid.NewGuid())));
+                var relation = session.Accessor.Relation;
+                Assert.Equal(new[] { made.Id }, relation.GetLinkingModules(pid.Id));
+                Assert.Throws<NotFoundException>(() => relation.GetLinkingModules(new ClassModuleId(Guid.NewGuid())));
+                Assert.Equal(new[] { other.Id }, relation.GetLinkingModulesFromShortcut(pid.Id));
+                Assert.Equal(new[] { made.Id }, relation.GetLinkingChildModulesForGroupModule(pid.Id));
+                Assert.Equal(new[] { groupModule }, relation.GetLinkingGroupModules(group));
+
+                var bindings = relation.GetBindingDrawingModule(new[] { made.Id, other.Id });
+                Assert.Equal("DR0001", bindings[made.Id].DrawingModule.Name.Name);
+                Assert.Null(bindings[other.Id]);
+                Assert.Equal(new[] { made.Id }, relation.GetBoundModule(project, station, drawing.Name));
+                Assert.Empty(relation.GetBoundModule(project, new StationName("FCS0102")));
+
+                Assert.Equal(new[] { "LG1" }, relation.GetLogicalGroupList().Select(g => g.Name));
+                Assert.Equal(new[] { made.Id }, relation.GetReferringModulesInRule(new LogicalGroupName("LG1"), new IOTagName("AI001")));
+                Assert.Equal("FIC100", relation.GetInstantiationList(new LogicalGroupName("LG1")).Single().PIDTag);
+                Assert.Empty(relation.GetInstantiationList(new LogicalGroupName("LG2")));
+                Assert.Equal(new[] { "FIC100.PV", "FIC100.MV" }, relation.GetDefinedIOTagList(pid.Id).Select(t => t.Name));
+                Assert.Equal(2, relation.GetTotalTagsInModules(new[] { made.Id, other.Id })[made.Id]);
+
+                Assert.Equal(new[] { made.Id }, relation.GetAllModulesReferringAlarmProfile()[alarms.Id].Single().Modules.ApplicationModules);
+                Assert.Single(relation.GetAllMessagesReferringAlarmProfile()[alarms.Id].Single().Messages.Annunciators);
+
+                var unknown = new ClassModuleId(Guid.NewGuid());
+                var revisions = relation.GetModuleRevisionInfo(new ModuleRevisionInfoGetArgs(new[] { pid.Id, unknown }, new[] { made.Id }, new DrawingModuleId[0]));
+                Assert.Equal(new[] { unknown }, revisions.GetNotExistModuleIds<ClassModuleId>());
+                Assert.NotNull(revisions.GetModuleRevisionInfo<ApplicationModuleId>()[made.Id]);
             }
         }
 
@@ -174,6 +220,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         {
             var content = new BrowseData();
             content.Rights.Add(new AccessEntry { Path = ClassModules, User = "user1", Rights = AccessRights.Read | AccessRights.Write });
+            var project = new SystemProjectId(Guid.NewGuid());
+            content.Rights.Add(new AccessEntry { Path = FolderStructureDefinition.SYSTEM_VP_FOLDER_PATH + "\\" + project, User = "user1", Rights = AccessRights.Read | AccessRights.Write | AccessRights.Add | AccessRights.Delete });
             using (var session = new BrowseTestSession(content))
             {
                 Urp module = session.Urps.ClassModule.CreateClassModuleUrpSet(new ClassModuleId(Guid.NewGuid())).ClassModuleMeta;
@@ -182,6 +230,17 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
                 Assert.True(rights[module].HasWriteRight);
                 Assert.False(rights[module].HasDeleteRight);
                 Assert.False(rights[profile].HasReadRight);
+
+                var access = session.Accessor.AccessControl;
+                Assert.True(access.CanDelete(project));
+                Assert.True(access.GetAccessRight(project, new StationName("FCS0101")).HasFullControl);
+                Assert.False(access.CanDelete(new SystemProjectId(Guid.NewGuid()), new StationName("FCS0101")));
+                Assert.False(access.CanDelete(new NodeId(Guid.NewGuid())));
+                var vp = access.GetProjectService<IVPSystemAccessControlService>();
+                Assert.True(vp.CanModify(module));
+                Assert.False(vp.CanAdd(module));
+                Assert.False(vp.HasFullControl(module));
+                Assert.False(vp.CanDelete(profile));
             }
         }
 
