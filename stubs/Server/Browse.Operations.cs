@@ -171,50 +171,42 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.GetAllModules(ProjectId projectId, out IEnumerable<ApplicationModuleId> value)
         {
-            value = default(IEnumerable<ApplicationModuleId>);
-            return NotServed("GetAllModules");
+            return AllApplicationModules(projectId, null, out value);
         }
 
         ServiceResult IBrowseService.GetAllFolderNodes(ProjectId projectId, NodeId nodeId, out IEnumerable<IApplicationFolderNodeCache> value)
         {
-            value = default(IEnumerable<IApplicationFolderNodeCache>);
-            return NotServed("GetAllFolderNodes");
+            return AllApplicationFolders(projectId, nodeId, out value);
         }
 
         ServiceResult IBrowseService.GetAllModulesByNodeId(ProjectId projectId, NodeId nodeId, out IEnumerable<ApplicationModuleId> value)
         {
-            value = default(IEnumerable<ApplicationModuleId>);
-            return NotServed("GetAllModulesByNodeId");
+            return AllApplicationModules(projectId, nodeId, out value);
         }
 
         ServiceResult IBrowseService.GetAllModulesByNodeIds(ProjectId projectId, IEnumerable<NodeId> nodeIds, out IDictionary<NodeId, IEnumerable<ApplicationModuleId>> value)
         {
-            value = default(IDictionary<NodeId, IEnumerable<ApplicationModuleId>>);
-            return NotServed("GetAllModulesByNodeIds");
+            return AllApplicationModules(projectId, nodeIds, out value);
         }
 
         ServiceResult IBrowseService.GetModuleNodesByIds(ProjectId projectId, IEnumerable<ApplicationModuleId> moduleIds, out IDictionary<ApplicationModuleId, IApplicationModuleNodeCache> value)
         {
-            value = default(IDictionary<ApplicationModuleId, IApplicationModuleNodeCache>);
-            return NotServed("GetModuleNodesByIds");
+            return ApplicationModulesByIds(projectId, moduleIds, out value);
         }
 
         ServiceResult IBrowseService.GetModuleNodesByNames(ProjectId projectId, IEnumerable<ApplicationModuleName> moduleNames, out IDictionary<ApplicationModuleName, IApplicationModuleNodeCache> value)
         {
-            value = default(IDictionary<ApplicationModuleName, IApplicationModuleNodeCache>);
-            return NotServed("GetModuleNodesByNames");
+            return ApplicationModulesByNames(projectId, moduleNames, out value);
         }
 
         ServiceResult IBrowseService.GetFolderNodesByIds(ProjectId projectId, IEnumerable<NodeId> nodes, out IDictionary<NodeId, IApplicationFolderNodeCache> value)
         {
-            value = default(IDictionary<NodeId, IApplicationFolderNodeCache>);
-            return NotServed("GetFolderNodesByIds");
+            return ApplicationFoldersByIds(projectId, nodes, out value);
         }
 
         ServiceResult IBrowseService.GetFolderNodesByHierarchyPaths(ProjectId projectId, IEnumerable<string> hierarchy, out IDictionary<string, IApplicationFolderNodeCache> value)
         {
-            value = default(IDictionary<string, IApplicationFolderNodeCache>);
-            return NotServed("GetFolderNodesByHierarchyPaths");
+            return ApplicationFoldersByPaths(projectId, hierarchy, out value);
         }
 
         ServiceResult IBrowseService.GetApplicationVersion(ProjectId projectId, out BrowseContentVersion value)
@@ -224,8 +216,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.SearchByNameForApplication(ProjectId projectId, string value, out ApplicationNameSearchResultCacheCollection result)
         {
-            result = default(ApplicationNameSearchResultCacheCollection);
-            return NotServed("SearchByNameForApplication");
+            return ApplicationByName(projectId, value, out result);
         }
 
         ServiceResult IBrowseService.SearchByTagNameForApplication(ProjectId projectId, AccessLibVersion accessLibVersion, string tagName, out TagNameSearchResultCache result)
@@ -235,26 +226,22 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.SearchByFunctionBlockTypeForApplication(ProjectId projectId, IEnumerable<string> functionBlockTypes, out IEnumerable<IApplicationModuleNodeCache> value)
         {
-            value = default(IEnumerable<IApplicationModuleNodeCache>);
-            return NotServed("SearchByFunctionBlockTypeForApplication");
+            return ApplicationByFunctionBlockType(projectId, functionBlockTypes, out value);
         }
 
         ServiceResult IBrowseService.GetApplicationModuleIdsByGroupApplicationModuleIds(ProjectId projectId, IEnumerable<GroupApplicationModuleId> groupApplicationModuleIds, out IDictionary<GroupApplicationModuleId, IEnumerable<ApplicationModuleId>> value)
         {
-            value = default(IDictionary<GroupApplicationModuleId, IEnumerable<ApplicationModuleId>>);
-            return NotServed("GetApplicationModuleIdsByGroupApplicationModuleIds");
+            return GroupApplicationModuleMembers(projectId, groupApplicationModuleIds, out value);
         }
 
         ServiceResult IBrowseService.GetGroupModuleAllocationByGroupAppModuleIds(ProjectId projectId, IEnumerable<GroupApplicationModuleId> groupApplicationModuleIds, out IDictionary<GroupApplicationModuleId, ModuleAllocationInfo> value)
         {
-            value = default(IDictionary<GroupApplicationModuleId, ModuleAllocationInfo>);
-            return NotServed("GetGroupModuleAllocationByGroupAppModuleIds");
+            return GroupApplicationModuleAllocations(projectId, groupApplicationModuleIds, out value);
         }
 
         ServiceResult IBrowseService.GetGroupApplicationModuleNodesByGroupAppModuleIds(ProjectId projectId, IEnumerable<GroupApplicationModuleId> groupApplicationModuleIds, out IDictionary<GroupApplicationModuleId, IGroupApplicationModuleNodeCache> value)
         {
-            value = default(IDictionary<GroupApplicationModuleId, IGroupApplicationModuleNodeCache>);
-            return NotServed("GetGroupApplicationModuleNodesByGroupAppModuleIds");
+            return GroupApplicationModuleNodes(projectId, groupApplicationModuleIds, out value);
         }
 
         ServiceResult IBrowseService.SearchByNameForSystem(ProjectId projectId, string value, out Browse.System.SystemNameSearchResultCollection result)

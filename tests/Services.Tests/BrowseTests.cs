@@ -55,7 +55,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J18_ApplicationTreeHasAChildFolderAndModulesAreFoundByTag()
+        public void J18_ApplicationTreeAndItsFoldersModulesAndGroupModulesAreFound()
         {
             var content = new BrowseData();
             var area = Folder("AREA1", null);
@@ -64,8 +64,35 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             content.ApplicationFolders.AddRange(new[] { area, unit });
             content.ApplicationModules.Add(module);
             content.Tags.Add(new ModuleTag { Module = module.Id, Tag = "FIC100.PV" });
+            content.ApplicationFunctionBlocks.Add(new ApplicationFunctionBlock { Module = module.Id, Type = "PID" });
+            var group = new GroupApplicationModuleMeta(new GroupApplicationModuleId(Guid.NewGuid()), "GRP1", "GRP1", default(ModuleCategory), "", DateTime.Now, DateTime.Now, "user1", new TargetSystemMeta(), "", false, false, null);
+            var groupRoot = Folder("GRP1", unit);
+            groupRoot.IsGroupModuleRootFolder = true;
+            groupRoot.GroupModuleParent = new GroupApplicationModuleParentMeta(group.Id);
+            var member = new ApplicationModuleMeta { Id = new ApplicationModuleId(Guid.NewGuid()), Name = "LIC200", Parent = Parent(groupRoot), Target = new TargetSystemMeta(), GroupModuleParent = groupRoot.GroupModuleParent };
+            content.ApplicationFolders.Add(groupRoot);
+            content.ApplicationModules.Add(member);
+            content.GroupApplicationModules.Add(group);
+            content.GroupModuleAllocations.Add(new Browse.Module.ModuleAllocationInfo(group.Id, new[] { new Browse.Module.ModuleAllocationDetail(member.Id, "1", "FIRST") }));
             using (var session = new BrowseTestSession(content))
             {
+                var application = session.Accessor.Application;
+                Assert.Equal(new[] { module.Id, member.Id }, application.GetAllModules());
+                Assert.Equal(new[] { module.Id, member.Id }, application.GetAllModules(area.Id));
+                Assert.Equal(new[] { member.Id }, application.GetAllModules(new[] { groupRoot.Id })[groupRoot.Id]);
+                Assert.Equal(new[] { unit.Id, groupRoot.Id }, application.GetAllFolderNodes(area.Id).Select(f => f.Meta.Id));
+                Assert.Equal(unit.Id, application.GetFolderNode("AREA1\\UNIT1").Meta.Id);
+                Assert.Equal("UNIT1", application.GetFolderNode(unit.Id).Meta.Name);
+                Assert.Equal(module.Id, application.GetModuleNode(application.GetModuleNode(module.Id).ModuleName).Meta.Id);
+                Assert.Throws<NotFoundException>(() => application.GetModuleNode(new ApplicationModuleId(Guid.NewGuid())));
+                var named = application.SearchByName("IC");
+                Assert.Equal(new[] { "FIC100", "LIC200" }, named.Modules.Select(m => m.Meta.Name));
+                Assert.Empty(named.Folders);
+                Assert.Equal(module.Id, application.SearchByFunctionBlockType(new[] { "PID" }).Single().Meta.Id);
+                Assert.Equal(new[] { member.Id }, application.GetApplicationModuleIds(new[] { group.Id })[group.Id]);
+                Assert.Equal("1", application.GetGroupModuleAllocation(new[] { group.Id })[group.Id].ModuleAllocationDetails.Single().GroupNumber);
+                Assert.Equal(groupRoot.Id, application.GetGroupApplicationModuleNodes(new[] { group.Id })[group.Id].Meta.Id);
+
                 var root = session.Accessor.Application.GetRootChildren();
                 Assert.Equal("AREA1", root.ApplicationFolderNodes.Single().Meta.Name);
                 Assert.True(root.ApplicationFolderNodes.Single().HasChildren);
