@@ -45,8 +45,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.GetSequenceLibraryInfoForCommon(ProjectId projectId, Browse.Enums.SequenceLibraryType sequenceLibraryType, out Browse.Common.Cache.SequenceLibraryInfoCollectionCache value)
         {
-            value = default(Browse.Common.Cache.SequenceLibraryInfoCollectionCache);
-            return NotServed("GetSequenceLibraryInfoForCommon");
+            return CommonSequenceLibraries(projectId, sequenceLibraryType, out value);
         }
 
         ServiceResult IBrowseService.GetClassModules(ProjectId projectId, out Browse.Class.Package.IClassModuleInfoPackage value)
@@ -61,8 +60,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.GetClassModuleById(ProjectId projectId, ClassModuleId id, out IClassModuleInfoCache value)
         {
-            value = default(IClassModuleInfoCache);
-            return NotServed("GetClassModuleById");
+            return ClassModuleById(projectId, id, out value);
         }
 
         ServiceResult IBrowseService.GetClassModuleByName(ProjectId projectId, ClassModuleName name, out IClassModuleInfoCache value)
@@ -72,80 +70,67 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.GetClassFoldersByClassNodeIds(ProjectId projectId, IEnumerable<ClassNodeId> classNodeIds, out IDictionary<ClassNodeId, IClassFolderInfoCache> classNodeId2infoCache)
         {
-            classNodeId2infoCache = default(IDictionary<ClassNodeId, IClassFolderInfoCache>);
-            return NotServed("GetClassFoldersByClassNodeIds");
+            return ClassFoldersByKeys(projectId, classNodeIds, f => f.Id, out classNodeId2infoCache);
         }
 
         ServiceResult IBrowseService.GetClassFoldersByClassFolderNames(ProjectId projectId, IEnumerable<ClassFolderName> classFolderNames, out IDictionary<ClassFolderName, IClassFolderInfoCache> classFolderName2infoCache)
         {
-            classFolderName2infoCache = default(IDictionary<ClassFolderName, IClassFolderInfoCache>);
-            return NotServed("GetClassFoldersByClassFolderNames");
+            return ClassFoldersByKeys(projectId, classFolderNames, f => new ClassFolderName(f.Name), out classFolderName2infoCache);
         }
 
         ServiceResult IBrowseService.GetClassModuleRootChildren(ProjectId projectId, out IClassNodeSetCache classNodeSetCache)
         {
-            classNodeSetCache = default(IClassNodeSetCache);
-            return NotServed("GetClassModuleRootChildren");
+            return ClassChildren(projectId, null, out classNodeSetCache);
         }
 
         ServiceResult IBrowseService.GetChildrenByClassNodeId(ProjectId projectId, ClassNodeId classNodeId, out IClassNodeSetCache classNodeSetCache)
         {
-            classNodeSetCache = default(IClassNodeSetCache);
-            return NotServed("GetChildrenByClassNodeId");
+            return ClassChildren(projectId, classNodeId, out classNodeSetCache);
         }
 
         ServiceResult IBrowseService.GetAllGroupClassModules(ProjectId projectId, out IGroupClassModuleInfoPackage groupClassModuleInfoPackage)
         {
-            groupClassModuleInfoPackage = default(IGroupClassModuleInfoPackage);
-            return NotServed("GetAllGroupClassModules");
+            return AllGroupClassModules(projectId, out groupClassModuleInfoPackage);
         }
 
         ServiceResult IBrowseService.GetGroupClassModulesByGroupClassModuleIds(ProjectId projectId, IEnumerable<GroupClassModuleId> groupClassModuleIds, out IDictionary<GroupClassModuleId, IGroupClassModuleInfoCache> groupClassModuleId2infoCache)
         {
-            groupClassModuleId2infoCache = default(IDictionary<GroupClassModuleId, IGroupClassModuleInfoCache>);
-            return NotServed("GetGroupClassModulesByGroupClassModuleIds");
+            return GroupClassModulesByKeys(projectId, groupClassModuleIds, g => g.Id, out groupClassModuleId2infoCache);
         }
 
         ServiceResult IBrowseService.GetGroupClassModulesByGroupClassModuleNames(ProjectId projectId, IEnumerable<GroupClassModuleName> groupClassModuleNames, out IDictionary<GroupClassModuleName, IGroupClassModuleInfoCache> groupClassModuleName2infoCache)
         {
-            groupClassModuleName2infoCache = default(IDictionary<GroupClassModuleName, IGroupClassModuleInfoCache>);
-            return NotServed("GetGroupClassModulesByGroupClassModuleNames");
+            return GroupClassModulesByKeys(projectId, groupClassModuleNames, g => new GroupClassModuleName(g.Name), out groupClassModuleName2infoCache);
         }
 
         ServiceResult IBrowseService.GetClassModuleShortcutIdsByGroupClassModuleId(ProjectId projectId, IEnumerable<GroupClassModuleId> groupClassModuleIds, out IDictionary<GroupClassModuleId, IEnumerable<ClassModuleId>> groupClassModuleId2classModuleShortcutId)
         {
-            groupClassModuleId2classModuleShortcutId = default(IDictionary<GroupClassModuleId, IEnumerable<ClassModuleId>>);
-            return NotServed("GetClassModuleShortcutIdsByGroupClassModuleId");
+            return ShortcutsInGroups(projectId, groupClassModuleIds, out groupClassModuleId2classModuleShortcutId);
         }
 
         ServiceResult IBrowseService.GetClassModuleShortcutIdsByClassModuleId(ProjectId projectId, IEnumerable<ClassModuleId> classModuleIds, out IDictionary<ClassModuleId, IEnumerable<ClassModuleId>> classModuleId2classModuleShortcutId)
         {
-            classModuleId2classModuleShortcutId = default(IDictionary<ClassModuleId, IEnumerable<ClassModuleId>>);
-            return NotServed("GetClassModuleShortcutIdsByClassModuleId");
+            return ShortcutsOfModules(projectId, classModuleIds, out classModuleId2classModuleShortcutId);
         }
 
         ServiceResult IBrowseService.GetClassFolderIdsByGroupClassModuleId(ProjectId projectId, IEnumerable<GroupClassModuleId> groupClassModuleIds, out IDictionary<GroupClassModuleId, IEnumerable<ClassNodeId>> groupClassModuleId2ClassNodeIds)
         {
-            groupClassModuleId2ClassNodeIds = default(IDictionary<GroupClassModuleId, IEnumerable<ClassNodeId>>);
-            return NotServed("GetClassFolderIdsByGroupClassModuleId");
+            return FoldersInGroups(projectId, groupClassModuleIds, out groupClassModuleId2ClassNodeIds);
         }
 
         ServiceResult IBrowseService.SearchByFunctionBlockTypeForClass(ProjectId projectId, IEnumerable<string> functionBlockTypes, out IEnumerable<IClassModuleInfoCache> value)
         {
-            value = default(IEnumerable<IClassModuleInfoCache>);
-            return NotServed("SearchByFunctionBlockTypeForClass");
+            return ClassModulesByBlockTypes(projectId, functionBlockTypes, out value);
         }
 
         ServiceResult IBrowseService.SearchModuleByNameForClass(ProjectId projectId, string value, out ModuleNameSearchResultCacheCollection result)
         {
-            result = default(ModuleNameSearchResultCacheCollection);
-            return NotServed("SearchModuleByNameForClass");
+            return ClassModulesByName(projectId, value, out result);
         }
 
         ServiceResult IBrowseService.SearchGroupModuleByNameForClass(ProjectId projectId, string value, out GroupModuleNameSearchResultCacheCollection result)
         {
-            result = default(GroupModuleNameSearchResultCacheCollection);
-            return NotServed("SearchGroupModuleByNameForClass");
+            return GroupClassModulesByName(projectId, value, out result);
         }
 
         ServiceResult IBrowseService.GetClassVersion(ProjectId projectId, out BrowseContentVersion value)
@@ -445,13 +430,12 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.GetModpacksPackage(ProjectId projectId, ModpackStatus status, FilteredByAssignment filteredByAssignment, out IModpackInfoHoldersPackage value)
         {
-            value = default(IModpackInfoHoldersPackage);
-            return NotServed("GetModpacksPackage");
+            return Modpacks(projectId, status, filteredByAssignment, out value);
         }
 
         ServiceResult IBrowseService.GetModpackCountPackage(ProjectId projectId, ModpackStatus status, FilteredByAssignment filteredByAssignment, out IModpackCountPackage value)
         {
-            return ModpackCounts(projectId, status, out value);
+            return ModpackCounts(projectId, status, filteredByAssignment, out value);
         }
 
         ServiceResult IBrowseService.GenerateModpackId(ProjectId projectId, out ModpackId value)
@@ -584,8 +568,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.GetSequenceLibraryAssignments(ProjectId projectId, IEnumerable<Browse.System.SequenceLibraryNameTypePair> seqLibNameTypePairList, out IDictionary<Browse.System.SequenceLibraryNameTypePair, IEnumerable<Browse.Relation.Cache.SequenceLibraryAssignmentCache>> value)
         {
-            value = default(IDictionary<Browse.System.SequenceLibraryNameTypePair, IEnumerable<Browse.Relation.Cache.SequenceLibraryAssignmentCache>>);
-            return NotServed("GetSequenceLibraryAssignments");
+            return SequenceLibraryAssignments(projectId, seqLibNameTypePairList, out value);
         }
 
         ServiceResult IBrowseService.GetSafetyIOParameterProfileUpdateInfo(ProjectId projectId, IDictionary<IOParameterProfileId, IOParameterProfileModifiedToken> profileId2Token, out IIOParameterProfileUpdateInfoPackage value)

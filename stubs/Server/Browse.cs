@@ -428,7 +428,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         // Modpacks
 
-        private static ServiceResult ModpackCounts(ProjectId projectId, ModpackStatus status, out IModpackCountPackage value)
+        private static ServiceResult ModpackCounts(ProjectId projectId, ModpackStatus status, FilteredByAssignment filter, out IModpackCountPackage value)
         {
             value = null;
             BrowseData data;
@@ -437,13 +437,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             {
                 return result;
             }
-            string user = CurrentAccount().Account;
-            var counts = new Dictionary<ModpackStatus, ModpackCount>();
-            foreach (var group in data.Modpacks.Where(m => status == ModpackStatus.Unknown || m.Status == status).GroupBy(m => m.Status))
-            {
-                int assigned = group.Count(m => (m.AssignedUsers ?? new DataModel.Modules.UserInfo[0]).Any(u => (u.UserDetails ?? new UserDetail[0]).Any(d => string.Equals(d.Name, user, StringComparison.OrdinalIgnoreCase))));
-                counts[group.Key] = new ModpackCount(assigned, group.Count());
-            }
+            var counts = ModpackHolders(data, status, filter, CurrentAccount().Account).ToDictionary(h => h.Key, h => h.Value.Count);
             value = new ModpackCountPackage(Version(projectId, FolderStructureDefinition.MODPACKS_FOLDER_PATH), counts);
             return result;
         }

@@ -9,6 +9,8 @@ using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.AccessControl.Enums;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Application;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Class;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Document.Cache;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Enums;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Relation.Cache;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.Cache;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.Enums;
@@ -38,19 +40,55 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J17_ClassModulesAreListedAndFoundByName()
+        public void J17_ClassModulesFoldersAndGroupModulesAreListedAndFound()
         {
             var content = new BrowseData();
+            var folder = new ClassFolderMeta(new ClassNodeId(Guid.NewGuid()), "F1", "F1", null, false, false, null);
+            var group = new GroupClassModuleMeta(new GroupClassModuleId(Guid.NewGuid()), "G1", default(ModuleCategory), DateTime.Now, "", "G1", null, false, DateTime.Now, "", "", new TargetSystemMeta(), new ModuleVersionMeta(), false, VersionUpgradeType.None);
+            var groupFolder = new ClassFolderMeta(new ClassNodeId(Guid.NewGuid()), "G1", "G1", null, true, false, new GroupClassModuleParentMeta(group.Id));
+            content.ClassFolders.AddRange(new[] { folder, groupFolder });
+            content.GroupClassModules.Add(group);
             content.ClassModules.Add(ClassModule("PID_A"));
             content.ClassModules.Add(ClassModule("PID_B"));
+            content.ClassModules[0].Parent = new ClassItemParentMeta(folder.Id, ClassType.None);
+            var shortcut = ClassModule("PID_A");
+            shortcut.IsShortcut = shortcut.IsGroupModuleChild = true;
+            shortcut.Source = new SourceClassModuleMeta(content.ClassModules[0].Id);
+            shortcut.GroupModuleParent = new GroupClassModuleParentMeta(group.Id);
+            shortcut.Parent = new ClassItemParentMeta(groupFolder.Id, ClassType.None);
+            content.ClassModules.Add(shortcut);
+            content.ClassFunctionBlocks.Add(new ClassFunctionBlock { Module = content.ClassModules[1].Id, Type = "PID" });
             using (var session = new BrowseTestSession(content))
             {
                 var modules = session.Accessor.Class.GetClassModules();
-                Assert.Equal(new[] { "PID_A", "PID_B" }, modules.Select(m => m.ModuleName.Name).OrderBy(n => n));
+                Assert.Equal(new[] { "PID_A", "PID_A", "PID_B" }, modules.Select(m => m.ModuleName.Name).OrderBy(n => n));
 
                 var found = session.Accessor.Class.GetClassModule(new ClassModuleName("PID_B"));
                 Assert.Equal(content.ClassModules[1].Id, found.Meta.Id);
                 Assert.Throws<NotFoundException>(() => session.Accessor.Class.GetClassModule(new ClassModuleName("NONE")));
+                Assert.Equal("PID_A", session.Accessor.Class.GetClassModule(shortcut.Source.Id).Meta.Name);
+
+                // The tree: the module root holds F1 and PID_B, F1 holds PID_A, the group G1 its shortcut.
+                var root = session.Accessor.Class.GetModuleRootChildren();
+                Assert.Equal(folder.Id, root.Folders.Single().Meta.Id);
+                Assert.True(root.Folders.Single().HasChildren);
+                Assert.Equal("PID_B", root.Modules.Single().Meta.Name);
+                Assert.Equal(content.ClassModules[0].Id, session.Accessor.Class.GetChildren(folder.Id).Modules.Single().Meta.Id);
+                Assert.Equal("F1", session.Accessor.Class.GetClassFolders(new[] { folder.Id })[folder.Id].Meta.Name);
+                Assert.Equal(groupFolder.Id, ((ClassBrowseService)session.Accessor.Class).GetClassFolders(new[] { new ClassFolderName("G1") })[new ClassFolderName("G1")].Meta.Id);
+
+                Assert.Equal(groupFolder.Id, session.Accessor.Class.GetAllGroupClassModules().Single().Meta.Id);
+                Assert.Equal("G1", session.Accessor.Class.GetGroupClassModules(new[] { group.Id })[group.Id].GroupModuleMeta.Name);
+                Assert.Equal(group.Id, ((ClassBrowseService)session.Accessor.Class).GetGroupClassModules(new[] { new GroupClassModuleName("G1") })[new GroupClassModuleName("G1")].GroupModuleMeta.Id);
+                Assert.Equal(new[] { shortcut.Id }, session.Accessor.Class.GetClassModuleShortcutIds(new[] { group.Id })[group.Id]);
+                Assert.Equal(new[] { shortcut.Id }, session.Accessor.Class.GetClassModuleShortcutIds(new[] { shortcut.Source.Id })[shortcut.Source.Id]);
+                Assert.Empty(session.Accessor.Class.GetClassFolderIds(new[] { group.Id })[group.Id]);
+
+                Assert.Equal("PID_B", session.Accessor.Class.SearchByFunctionBlockType(new[] { "PID" }).Single().Meta.Name);
+                Assert.Equal(2, session.Accessor.Class.SearchModuleByName("PID").Modules.Count());
+                var inGroups = session.Accessor.Class.SearchGroupModuleByName("PID");
+                Assert.Equal(shortcut.Id, inGroups.Modules.Single().Meta.Id);
+                Assert.Empty(inGroups.GroupModules);
             }
         }
 
@@ -104,31 +142,46 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J20_AlarmProfileOfTheProject()
+        public void J20_AlarmProfileAndSequenceLibrariesOfTheProject()
         {
             var content = new BrowseData { AlarmProfileName = "PLANT_ALARMS" };
+            var sfc = new SequenceLibraryNameTypePair(SequenceLibraryType.SfcSequence, "SFC1");
+            content.CommonSequenceLibraries.Add(new SequenceLibraryMeta(sfc.Type, sfc.Name, DateTime.Now, "t1", ""));
+            content.CommonSequenceLibraries.Add(new SequenceLibraryMeta(SequenceLibraryType.UnitProcedure, "UP1", DateTime.Now, "t2", ""));
+            var station = new SystemStationId(new SystemProjectId(Guid.NewGuid()), new StationName("FCS0101"));
+            content.SequenceLibraryAssignments.Add(new SequenceLibraryAssignmentCache(station, sfc, "t1"));
             using (var session = new BrowseTestSession(content))
             {
                 var profile = session.Accessor.Common.GetAlarmProfile();
                 Assert.Equal("PLANT_ALARMS", profile.AlarmProfileName);
                 Assert.Equal(session.Urps.AlarmProfile.AlarmProfile, profile.RelatedUrp);
+
+                Assert.Equal("SFC1", session.Accessor.Common.GetSequenceLibraryInfo(SequenceLibraryType.SfcSequence).SequenceLibraryList.Single().Name);
+                Assert.Equal(station, session.Accessor.Relation.GetSequenceLibraryAssignments(new[] { sfc })[sfc].Single().SystemStationId);
             }
         }
 
         [Fact]
-        public void J21_ModpacksAreCountedAndNewIdsFollowTheHighestKnownOne()
+        public void J21_ModpacksAreListedAndCountedByAssignmentAndNewIdsFollowTheHighestKnownOne()
         {
             var content = new BrowseData();
             var user1 = new DataModel.Modules.UserInfo { UserDetails = new[] { new UserDetail { Name = "user1" } } };
-            content.Modpacks.Add(new ModPackModule { ID = "41", Name = "M41", Status = ModpackStatus.Open, AssignedUsers = new[] { user1 } });
-            content.Modpacks.Add(new ModPackModule { ID = "7", Name = "M7", Status = ModpackStatus.Open });
-            content.Modpacks.Add(new ModPackModule { ID = "8", Name = "M8", Status = ModpackStatus.Closed });
+            var priority = new ModPackCustomDataItem("P1");
+            content.Modpacks.Add(new ModPackModule { ID = "0000000041", Name = "M41", Status = ModpackStatus.Open, Priority = priority, AssignedUsers = new[] { user1 } });
+            content.Modpacks.Add(new ModPackModule { ID = "0000000007", Name = "M7", Status = ModpackStatus.Open, Priority = priority });
+            content.Modpacks.Add(new ModPackModule { ID = "0000000008", Name = "M8", Status = ModpackStatus.Closed, Priority = priority });
             using (var session = new BrowseTestSession(content))
             {
                 var counts = session.Accessor.Modpack.GetModpackCount(ModpackStatus.Unknown, FilteredByAssignment.All);
                 Assert.Equal(2, counts[ModpackStatus.Open].TotalCount);
                 Assert.Equal(1, counts[ModpackStatus.Open].AssignedCount);
                 Assert.Equal(1, counts[ModpackStatus.Closed].TotalCount);
+                Assert.Equal(new[] { ModpackStatus.Open }, session.Accessor.Modpack.GetModpackCount(ModpackStatus.Unknown, FilteredByAssignment.Assigned).Keys);
+
+                var open = session.Accessor.Modpack.GetModpacks(ModpackStatus.Open, FilteredByAssignment.All)[ModpackStatus.Open];
+                Assert.Equal(new[] { "M41", "M7" }, open.Modpacks.Select(m => m.Name).OrderBy(n => n));
+                Assert.Equal(1, open.Count.AssignedCount);
+                Assert.Equal("M41", session.Accessor.Modpack.GetModpacks(ModpackStatus.Unknown, FilteredByAssignment.Assigned)[ModpackStatus.Open].Modpacks.Single().Name);
 
                 Assert.Equal(42UL, session.Accessor.Modpack.GenerateModpackId().Id);
                 Assert.Equal(43UL, session.Accessor.Modpack.GenerateModpackId().Id);
