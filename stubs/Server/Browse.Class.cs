@@ -181,11 +181,14 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
                 .Where(m => data.ClassFunctionBlocks.Any(b => m.Id.Equals(b.Module) && (types ?? new string[0]).Contains(b.Type, StringComparer.OrdinalIgnoreCase)))));
         }
 
-        /// <summary>The folders and modules of one class tree (group class modules' or not) whose names match.</summary>
+        /// <summary>
+        /// The folders and modules whose names match, inside group class modules or outside them
+        /// (a group class module's own folder is found as the group class module).
+        /// </summary>
         private static Tuple<List<IClassFolderInfoCache>, List<IClassModuleInfoCache>> ClassNamesFound(ProjectId projectId, BrowseData data, string text, bool groupTree)
         {
             return Tuple.Create(
-                data.ClassFolders.Where(f => InGroupTree(f) == groupTree && NameMatches(f.Name, text)).Select(f => ClassFolderCache(data, f)).ToList(),
+                data.ClassFolders.Where(f => (groupTree ? f.IsGroupModuleChild : !InGroupTree(f)) && NameMatches(f.Name, text)).Select(f => ClassFolderCache(data, f)).ToList(),
                 ClassModuleCaches(projectId, data.ClassModules.Where(m => m.IsGroupModuleChild == groupTree && NameMatches(m.Name, text))));
         }
 
