@@ -1,6 +1,7 @@
 // Stand-in for the engineering server (see EngineeringServer.cs): every IBrowseService operation.
-// Written from the contract by a script; the operations the jobs call hand over to Browse.cs,
-// the rest refuse as an operation the stand-in does not serve.
+// Written from the contract by a script; each operation hands over to its area's file
+// (Browse.cs, Browse.Class.cs, Browse.Application.cs, Browse.System.cs, Browse.Relation.cs);
+// the two the library never calls (GetClassVersion, SearchByNameAndVersionForSystem) refuse.
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.AccessControl;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Application.Cache;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Application.Package;
@@ -257,17 +258,17 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.GetCommDataLists(ProjectId projectId, out ICommDataListInfoPackage value)
         {
-            return FromSystemContent(projectId, d => new CommDataListInfoPackage(new List<ICommDataListInfoCache>(d.CommDataLists), Version(projectId, ioListFolders[IOListType.CommunicationDataList])), out value);
+            return FromContent(projectId, d => new CommDataListInfoPackage(new List<ICommDataListInfoCache>(d.CommDataLists), Version(projectId, ioListFolders[IOListType.CommunicationDataList])), out value);
         }
 
         ServiceResult IBrowseService.GetSafetyIOLists(ProjectId projectId, AccessLibVersion accessLibVersion, out ISafetyIOListInfoPackage value)
         {
-            return FromSystemContent(projectId, d => new SafetyIOListInfoPackage(new List<ISafetyIOListInfoCache>(d.SafetyIOLists), Version(projectId, ioListFolders[IOListType.SafetyIOList])), out value);
+            return FromContent(projectId, d => new SafetyIOListInfoPackage(new List<ISafetyIOListInfoCache>(d.SafetyIOLists), Version(projectId, ioListFolders[IOListType.SafetyIOList])), out value);
         }
 
         ServiceResult IBrowseService.GetSafetyCommDataLists(ProjectId projectId, AccessLibVersion accessLibVersion, out ISafetyCommDataListInfoPackage value)
         {
-            return FromSystemContent(projectId, d => new SafetyCommDataListInfoPackage(new List<ISafetyCommDataListInfoCache>(d.SafetyCommDataLists), Version(projectId, ioListFolders[IOListType.SafetyCommDataList])), out value);
+            return FromContent(projectId, d => new SafetyCommDataListInfoPackage(new List<ISafetyCommDataListInfoCache>(d.SafetyCommDataLists), Version(projectId, ioListFolders[IOListType.SafetyCommDataList])), out value);
         }
 
         ServiceResult IBrowseService.GetIOListVersion(ProjectId projectId, IOListType type, out BrowseContentVersion value)
@@ -287,7 +288,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         ServiceResult IBrowseService.GetRSProjects(ProjectId projectId, AccessLibVersion accessLibVersion, out IRSSystemProjectInfoPackage value)
         {
-            return FromSystemContent(projectId, d => new RSSystemProjectInfoPackage(new List<IRSSystemProjectInfoCache>(d.RSProjects), Version(projectId, Urp_.FolderStructureDefinition.SYSTEM_RS_FOLDER_PATH)), out value);
+            return FromContent(projectId, d => new RSSystemProjectInfoPackage(new List<IRSSystemProjectInfoCache>(d.RSProjects), Version(projectId, Urp_.FolderStructureDefinition.SYSTEM_RS_FOLDER_PATH)), out value);
         }
 
         ServiceResult IBrowseService.GetVPProjectCommon(ProjectId projectId, SystemProjectId sysPjtId, out IVPProjectCommonInfoPackage value)

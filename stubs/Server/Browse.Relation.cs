@@ -60,19 +60,6 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
     public partial class EngineeringServer
     {
-        /// <summary>The browse content opened and the answer selected from it.</summary>
-        private static ServiceResult FromContent<T>(ProjectId projectId, Func<BrowseData, T> select, out T value)
-        {
-            value = default(T);
-            BrowseData data;
-            ServiceResult result = OpenBrowse(projectId, out data);
-            if (result.Succeeded)
-            {
-                value = select(data);
-            }
-            return result;
-        }
-
         // Relations
 
         private static ServiceResult ModulesReferringAlarmProfile(ProjectId projectId, out IDictionary<AlarmProfileId, IEnumerable<IAlarmProfileInfoCache>> value)

@@ -105,19 +105,6 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
     public partial class EngineeringServer
     {
-        /// <summary>The answer from the project's browse content.</summary>
-        private static ServiceResult FromSystemContent<TValue>(ProjectId projectId, Func<BrowseData, TValue> answer, out TValue value)
-        {
-            value = default(TValue);
-            BrowseData data;
-            ServiceResult result = OpenBrowse(projectId, out data);
-            if (result.Succeeded)
-            {
-                value = answer(data);
-            }
-            return result;
-        }
-
         /// <summary>
         /// The items a list holds for a system project's station (null: for the project itself),
         /// packed; a system project the content does not hold is refused.
@@ -139,34 +126,34 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         private static ServiceResult CILists(ProjectId projectId, CIListType types, out ICIListInfoPackage value)
         {
-            return FromSystemContent(projectId, d => new CIListInfoPackage(d.CILists.Where(l => (l.Type & types) != 0).ToList<ICIListInfoCache>()), out value);
+            return FromContent(projectId, d => new CIListInfoPackage(d.CILists.Where(l => (l.Type & types) != 0).ToList<ICIListInfoCache>()), out value);
         }
 
         // Safety IO parameter profiles
 
         private static ServiceResult SafetyIOParameterProfile(ProjectId projectId, out ISafetyIOParameterProfilePackage value)
         {
-            ServiceResult result = FromSystemContent(projectId, d => d.SafetyIOParameterProfile == null ? null : new SafetyIOParameterProfilePackage(d.SafetyIOParameterProfile), out value);
+            ServiceResult result = FromContent(projectId, d => d.SafetyIOParameterProfile == null ? null : new SafetyIOParameterProfilePackage(d.SafetyIOParameterProfile), out value);
             return result.Succeeded && value == null ? ServiceResult.Error(ErrorCodeDetailServerInternalBrowseService.NotFoundDocument, "No safety IO parameter profile.") : result;
         }
 
         /// <summary>The profiles asked for that changed since the caller's token.</summary>
         private static ServiceResult SafetyIOParameterProfileUpdates(ProjectId projectId, IDictionary<IOParameterProfileId, IOParameterProfileModifiedToken> tokens, out IIOParameterProfileUpdateInfoPackage value)
         {
-            return FromSystemContent(projectId, d => new IOParameterProfileUpdateInfoPackage(d.SafetyIOParameterProfileUpdates
+            return FromContent(projectId, d => new IOParameterProfileUpdateInfoPackage(d.SafetyIOParameterProfileUpdates
                 .Where(p => tokens.ContainsKey(p.Id) && !Equals(tokens[p.Id], p.LastModifiedToken)).ToList<IIOParameterProfileUpdateInfoCache>()), out value);
         }
 
         /// <summary>Whether the profile of an RS project's station holds obsolete signals.</summary>
         private static ServiceResult ObsoleteSafetyIOParameterProfile(ProjectId projectId, string rsProject, string scs, out bool value)
         {
-            return FromSystemContent(projectId, d => d.SafetyIOParameterProfileUpdates.Any(p => p.ProjectName != null && p.ProjectName.Name == rsProject
+            return FromContent(projectId, d => d.SafetyIOParameterProfileUpdates.Any(p => p.ProjectName != null && p.ProjectName.Name == rsProject
                 && p.StationName != null && p.StationName.Name == scs && p.ObsoleteIOSignals != null && p.ObsoleteIOSignals.Values.Any(s => s.Any())), out value);
         }
 
         private static ServiceResult SignalsRequiringRule(ProjectId projectId, IEnumerable<Rpr> ioLists, Func<BrowseData, Dictionary<Rpr, List<IOSignalId>>> signals, out IDictionary<Rpr, IEnumerable<IOSignalId>> value)
         {
-            return FromSystemContent(projectId, d => (IDictionary<Rpr, IEnumerable<IOSignalId>>)ioLists.Distinct().ToDictionary(
+            return FromContent(projectId, d => (IDictionary<Rpr, IEnumerable<IOSignalId>>)ioLists.Distinct().ToDictionary(
                 r => r, r => signals(d).ContainsKey(r) ? signals(d)[r] : Enumerable.Empty<IOSignalId>()), out value);
         }
 
@@ -174,7 +161,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         private static ServiceResult SearchSystem(ProjectId projectId, string text, out SystemNameSearchResultCollection value)
         {
-            return FromSystemContent(projectId, d => new SystemNameSearchResultCollection(NamesFound(d, text)), out value);
+            return FromContent(projectId, d => new SystemNameSearchResultCollection(NamesFound(d, text)), out value);
         }
 
         /// <summary>The lists, system projects and stations whose name matches.</summary>
@@ -200,7 +187,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
         /// <summary>For each target, the places of the values in its column that match the text.</summary>
         private static ServiceResult SearchColumns(ProjectId projectId, IEnumerable<SearchByColumnValueTarget> targets, string text, out IDictionary<SearchByColumnValueTarget, SystemNameSearchResultCollection> value)
         {
-            return FromSystemContent(projectId, d => (IDictionary<SearchByColumnValueTarget, SystemNameSearchResultCollection>)targets.Distinct().ToDictionary(t => t, t => new SystemNameSearchResultCollection(
+            return FromContent(projectId, d => (IDictionary<SearchByColumnValueTarget, SystemNameSearchResultCollection>)targets.Distinct().ToDictionary(t => t, t => new SystemNameSearchResultCollection(
                 d.ColumnValues.Where(c => t.Equals(c.Target) && NameMatches(c.Value, text)).Select(c => c.Place).ToList())), out value);
         }
 

@@ -85,6 +85,19 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             return global::System.Text.RegularExpressions.Regex.IsMatch(name, pattern, global::System.Text.RegularExpressions.RegexOptions.IgnoreCase);
         }
 
+        /// <summary>The browse content opened and the answer selected from it.</summary>
+        private static ServiceResult FromContent<T>(ProjectId projectId, Func<BrowseData, T> select, out T value)
+        {
+            value = default(T);
+            BrowseData data;
+            ServiceResult result = OpenBrowse(projectId, out data);
+            if (result.Succeeded)
+            {
+                value = select(data);
+            }
+            return result;
+        }
+
         /// <summary>The request's user and project checked; the project's browse content read.</summary>
         private static ServiceResult OpenBrowse(ProjectId projectId, out BrowseData data)
         {

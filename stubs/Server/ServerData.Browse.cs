@@ -3,7 +3,8 @@
 //                                          test or by hand; DataContractSerializer): class modules,
 //                                          the application tree and tags, modpacks, access rights,
 //                                          VP projects and their stations, IO lists, the alarm
-//                                          profile's name, FDS and template documents
+//                                          profile's name, FDS and template documents; each area's
+//                                          further lists stand in its own file (Browse.<Area>.cs)
 // The content versions come from the project's repository: the last two revisions that changed
 // the area's folder.
 using System;
