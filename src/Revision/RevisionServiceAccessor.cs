@@ -3223,7 +3223,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
                 referencedBasePath))
             {
                 // 処理本体
-                IList<string> paths = targets.Select(x => Path.Combine(referencedBasePath, x.RelativePath)).ToList();
+                IList<string> paths = targets.Select(x => PathExtension.Combine(referencedBasePath, x.RelativePath)).ToList();
                 SvnUpdateArgs svnUpdateArgs =
                     CreateSvnUpdateArgs(
                         getReferenceFilesArgs.IsRecursive,

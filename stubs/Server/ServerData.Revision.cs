@@ -2,7 +2,9 @@
 //   DIR/projects/<project id>/locks.txt        one lock a line: path, account, working copy id, computer, light (1/0), UTC ticks
 //   DIR/projects/<project id>/lockcount.txt    how many times the locks of the project changed
 //   DIR/projects/<project id>/labels.xml       the project's labels (LabelInfoCache list)
-//   DIR/projects/<project id>/repository/hooks pre-commit (refuses a change to a path another user locked), pre-revprop-change (allows)
+//   DIR/projects/<project id>/repository/hooks pre-commit (refuses a change to a path another user locked),
+//                                               post-commit (releases the author's locks on the committed paths unless KeepLocks is True),
+//                                               pre-revprop-change (allows)
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -36,6 +38,19 @@ done)
 exit 1
 ";
 
+        // Counts a release in lockcount.txt as WriteLocks does (locks.txt and lockcount.txt are written together).
+        private const string PostCommitHook = @"#!/bin/bash
+# Releases the author's locks (locks.txt) on the paths of a commit whose KeepLocks revision property is not True.
+REPOS=""$1""; REV=""$2""; LOCKS=""$REPOS/../locks.txt""; COUNT=""$REPOS/../lockcount.txt""
+[ -f ""$LOCKS"" ] || exit 0
+[ ""$(svnlook propget --revprop -r ""$REV"" ""$REPOS"" KeepLocks 2>/dev/null)"" = True ] && exit 0
+AUTHOR=$(svnlook author -r ""$REV"" ""$REPOS"")
+KEPT=$(awk -F'\t' -v a=""$AUTHOR"" 'NR==FNR {c[$0]; next} !($1 in c && tolower($2)==tolower(a))' <(svnlook changed -r ""$REV"" ""$REPOS"" | cut -c5- | sed 's#/$##') ""$LOCKS"")
+[ ""$KEPT"" = ""$(cat ""$LOCKS"")"" ] && exit 0
+printf '%s\n' ""$KEPT"" > ""$LOCKS""
+echo $(( $(cat ""$COUNT"") + 1 )) > ""$COUNT""
+";
+
         private const string PreRevpropChangeHook = "#!/bin/bash\nexit 0\n";
 
         internal readonly object RevisionRecordsLock = new object();
@@ -47,6 +62,7 @@ exit 1
             {
                 string hooks = Path.Combine(this.RepositoryPath(id), "hooks");
                 WriteHook(Path.Combine(hooks, "pre-commit"), PreCommitHook);
+                WriteHook(Path.Combine(hooks, "post-commit"), PostCommitHook);
                 WriteHook(Path.Combine(hooks, "pre-revprop-change"), PreRevpropChangeHook);
             }
         }

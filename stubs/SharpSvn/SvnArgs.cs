@@ -202,6 +202,7 @@ namespace SharpSvn
         {
             this.Start = SvnRevision.None;
             this.End = SvnRevision.None;
+            this.RetrieveChangedPaths = true;
             this.RetrieveProperties = new Collection<string>();
         }
 

@@ -333,17 +333,18 @@ namespace SharpSvn
         public bool List(SvnTarget target, SvnListArgs args, EventHandler<SvnListEventArgs> listHandler)
         {
             args = args ?? new SvnListArgs();
+            // svn list first: a missing target is its W160013 (svn info's would be W170000).
+            var a = new List<string> { "list", "--xml", "--depth", Depth(args.Depth) };
+            AddRevision(a, args.Revision);
+            a.Add(target.ToArgument());
+            string output = this.Run(args, TunnelPath(target), a);
+            if (output == null) { return false; }
             var info = new List<SvnInfoEventArgs>();
             if (!this.Info(target, new SvnInfoArgs { Revision = args.Revision, ThrowOnError = args.ThrowOnError }, (s, e) => info.Add(e)) || info.Count == 0)
             {
                 return false;
             }
             var self = info[0];
-            var a = new List<string> { "list", "--xml", "--depth", Depth(args.Depth) };
-            AddRevision(a, args.Revision);
-            a.Add(target.ToArgument());
-            string output = this.Run(args, TunnelPath(target), a);
-            if (output == null) { return false; }
             string basePath = "/" + Uri.UnescapeDataString(self.RepositoryRoot.MakeRelativeUri(self.Uri).OriginalString).TrimStart('/');
             var entries = new List<SvnListEventArgs>
             {
@@ -444,7 +445,7 @@ namespace SharpSvn
                 {
                     continue;
                 }
-                string path = m.Groups[5].Value;
+                string path = Path.GetFullPath(m.Groups[5].Value);
                 char text = m.Groups[1].Value[0];
                 bool conflict = text == 'C' || m.Groups[2].Value[0] == 'C' || m.Groups[4].Value[0] == 'C';
                 var action = text == 'A' ? SvnNotifyAction.UpdateAdd : text == 'D' ? SvnNotifyAction.UpdateDelete : SvnNotifyAction.UpdateUpdate;
@@ -781,7 +782,7 @@ namespace SharpSvn
                 var m = QuotedPath.Match(line);
                 if (m.Success)
                 {
-                    string path = m.Groups[2].Value;
+                    string path = Path.GetFullPath(m.Groups[2].Value);
                     var action = m.Groups[1].Value == "Reverted" ? SvnNotifyAction.Revert : SvnNotifyAction.Resolved;
                     args.RaiseNotify(new SvnNotifyEventArgs(path, action, File.Exists(path) ? SvnNodeKind.File : Directory.Exists(path) ? SvnNodeKind.Directory : SvnNodeKind.None, SvnNotifyState.None, -1) { CommandType = action == SvnNotifyAction.Revert ? SvnCommandType.Revert : SvnCommandType.Resolve });
                 }

@@ -49,7 +49,7 @@ namespace SharpSvn
             if (code == (int)SvnErrorCode.SVN_ERR_CANCELLED) { return new SvnOperationCanceledException(message, code, rootCause); }
             if (code == (int)SvnErrorCode.SVN_ERR_REPOS_HOOK_FAILURE) { return new SvnRepositoryHookException(message, code, rootCause); }
             if (code == (int)SvnErrorCode.SVN_ERR_CLIENT_UNRELATED_RESOURCES) { return new SvnClientUnrelatedResourcesException(message, code, rootCause); }
-            if (code == (int)SvnErrorCode.SVN_ERR_ENTRY_NOT_FOUND) { return new SvnEntryNotFoundException(message, code, rootCause); }
+            if (code == (int)SvnErrorCode.SVN_ERR_ENTRY_NOT_FOUND || code == (int)SvnErrorCode.SVN_ERR_UNVERSIONED_RESOURCE) { return new SvnEntryNotFoundException(message, code, rootCause); }
             if (code == 28 || code == 112) { return new SvnDiskFullException(message, code, rootCause); }
             switch (code / 5000 * 5000)
             {

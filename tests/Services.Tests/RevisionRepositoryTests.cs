@@ -20,6 +20,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
 
                 var history = user1.Accessor.GetChangeSetInformationList(user1.Urp(""));
                 Assert.Equal(new long[] { 1 }, history.Select(x => x.ChangeSetId.ToLong()));
+                Assert.Equal(3, history.Single().ChangeItems.Count);
+                Assert.Equal(new[] { "a.txt", "d", "d\\b.txt" }, user1.Accessor.GetChangeSetInformation(new ChangeSetId(1)).ChangeItems.Keys.Select(x => x.RelativePath).OrderBy(x => x));
                 Assert.Equal("user1", user1.Accessor.GetChangeSetInformation(new ChangeSetId(1)).Author);
                 Assert.Equal(1, user1.Accessor.GetChangeSetId(DateTime.Now).ToLong());
 

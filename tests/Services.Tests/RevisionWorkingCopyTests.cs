@@ -34,7 +34,9 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             using (var site = new RevisionSite())
             {
                 var user1 = site.Open("user1");
-                var user2 = site.Open("user2");
+                // user2's working copy lies below the current folder, where svn prints relative paths.
+                string below = Path.Combine(Directory.GetCurrentDirectory(), "J6-" + Guid.NewGuid().ToString("N"));
+                var user2 = site.Open("user2", Path.Combine(below, "user2"));
                 CommitTwoFiles(user1);
 
                 user2.Accessor.SyncWorkingCopyWithRepository(new[] { user2.Urp("") }, new SyncWorkingCopyWithRepositoryArgs(true, ConflictResolutionOption.Server));
@@ -42,6 +44,12 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
 
                 var entries = user2.Accessor.ListEntriesFromRepository(new[] { user2.Urp("") }, Depth.Infinity, ChangeSetId.Latest);
                 Assert.Equal(new[] { "a.txt", "d", "d\\b.txt" }, entries.Select(x => x.RelativePath).Where(x => x.Length > 0).OrderBy(x => x));
+                entries = user2.Accessor.ListEntriesFromRepository(new[] { user2.Urp("e"), user2.Urp("d") }, Depth.Infinity, ChangeSetId.Latest);
+                Assert.Equal(new[] { "d", "d\\b.txt" }, entries.Select(x => x.RelativePath).OrderBy(x => x));
+
+                user2.Accessor.GetReferenceFiles(new[] { user2.Urp("d\\b.txt") });
+                Assert.Equal("two\n", File.ReadAllText(Path.Combine(user2.PathHolder.GetReferenceWorkingCopyPath(ChangeSetId.Latest), "d", "b.txt")));
+                Directory.Delete(below, true);
             }
         }
 
@@ -58,6 +66,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
                 Assert.False(File.Exists(b.FullPath));
                 user1.Accessor.RollbackModification(new[] { b });
                 Assert.Equal("two\n", File.ReadAllText(b.FullPath));
+
+                var c = user1.Write("c.txt", "new\n");
+                user1.Accessor.RegisterToWorkingCopy(new[] { c });
+                user1.Accessor.RollbackModification(new[] { c });
+                Assert.Equal(Status.NotVersioned, user1.Accessor.GetRevisionStatusFromWorkingCopy(new[] { c })[c].LocalContentStatus);
             }
         }
 
@@ -95,6 +108,12 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
                 Assert.Equal(new[] { a2 }, Assert.Throws<AlreadyLockedException>(() => user2.Accessor.Commit(new[] { a2 })).Paths);
 
                 user1.Accessor.Unlock(new[] { a });
+                Assert.Empty(user1.Accessor.GetLockStatusFromRepository(new[] { a }));
+                Assert.True(user1.Accessor.IsLockCacheSynchronized());
+
+                // A commit without KeepLocks releases the committer's lock on the server too.
+                user1.Accessor.Lock(new[] { a });
+                user1.Accessor.Commit(new[] { user1.Write("a.txt", "by user1\n") });
                 Assert.Empty(user1.Accessor.GetLockStatusFromRepository(new[] { a }));
                 Assert.True(user1.Accessor.IsLockCacheSynchronized());
             }

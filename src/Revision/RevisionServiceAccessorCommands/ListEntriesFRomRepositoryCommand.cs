@@ -73,7 +73,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision.RevisionServiceAcces
 								{
 									// Listed paths are relative to the target, so they are joined
 									// onto the target's relative path to form a full Urp.
-									existingUrps.Add(this.urpCreator.CreateUrp(System.IO.Path.Combine(urp.RelativePath, eventArgs.GetRelativePath())));
+									existingUrps.Add(this.urpCreator.CreateUrp(IO.PathExtension.Combine(urp.RelativePath, eventArgs.GetRelativePath())));
 								}
 							});
 
