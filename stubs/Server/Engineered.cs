@@ -1,9 +1,8 @@
 // Stand-in for the engineering server (see EngineeringServer.cs): the Engineered service. It
 // answers from the engineered files committed in the project's repository (ServerData.Engineered.cs),
 // read with the library's own file readers, layouts and row creators; a file's change set is the
-// revision that last changed it. Kinds of data it has no reader for here (tag parameters, generic
-// names, alarm attributes, tuning parameters, IO modules) are refused as not supported, apart from
-// their staleness checks, which only compare revisions.
+// revision that last changed it. Where a reader's table is not its layout's (alarm attributes, tuning
+// and tag parameters), the columns of the same name are moved into the layout's table.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -33,48 +32,119 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
         }
 
         /// <summary>
-        /// One kind of engineered SQLite file: its file name, its layout, how the library reads it
-        /// and makes rows of it, and the columns that tie a row to a source and to a station.
+        /// One kind of engineered file: its file name (the kinds looked up by name), its layout, how
+        /// the library reads a local copy of it (with its repository path) and makes rows of the
+        /// layout's tables, and the reader's table whose columns go into a layout table, if any.
         /// </summary>
         private sealed class EngineeredKind
         {
             public string FileName;
             public Func<IDataSetConfigurationHolder> Layout;
-            public Func<ISQLiteFileReader> Reader;
-            public Func<IDataSetConfigurationHolder, IRowCreatorSurrogated> RowCreator;
+            public Func<string, Rpr, DataSet> Read;
+            public Func<IDataSetConfigurationHolder, DataSet, IDictionary<Rpr, IList<IRowSurrogated>>> Rows;
+            public string ReaderTable;
+            public string LayoutTable;
         }
+
+        private static readonly EngineeredFileHandlerFactory Handlers = new EngineeredFileHandlerFactory();
 
         private static readonly EngineeredKind ProcessIO = new EngineeredKind
         {
             FileName = "IOList.sqlite",
             Layout = () => new DataSetConfigurationHolderForPIO(),
-            Reader = () => new EngineeredFileHandlerFactory().CreateIOFileReader(),
-            RowCreator = layout => new IORowCreator(layout),
+            Read = (local, file) => Handlers.CreateIOFileReader().Read(local),
+            Rows = (layout, dataSet) => new IORowCreator(layout).CreateRowsSurrogated(dataSet, false),
         };
 
         private static readonly EngineeredKind SafetyIO = new EngineeredKind
         {
             FileName = "SafetyIOList.sqlite",
             Layout = () => new DataSetConfigurationHolderForSIO(),
-            Reader = () => new EngineeredFileHandlerFactory().CreateSIOFileReader(),
-            RowCreator = layout => new IORowCreator(layout),
+            Read = (local, file) => Handlers.CreateSIOFileReader().Read(local),
+            Rows = (layout, dataSet) => new IORowCreator(layout).CreateRowsSurrogated(dataSet, false),
         };
 
         private static readonly EngineeredKind CommData = new EngineeredKind
         {
             FileName = "CommDataList.sqlite",
             Layout = () => new DataSetConfigurationHolderForCIO(),
-            Reader = () => new EngineeredFileHandlerFactory().CreateCommunicationDataFileReader(),
-            RowCreator = layout => new CommunicationDataRowCreator((IDataSetConfigurationHolderForCIO)layout),
+            Read = (local, file) => Handlers.CreateCommunicationDataFileReader().Read(local),
+            Rows = (layout, dataSet) => new CommunicationDataRowCreator((IDataSetConfigurationHolderForCIO)layout).CreateRowsSurrogated(dataSet, false),
         };
 
         private static readonly EngineeredKind SafetyCommData = new EngineeredKind
         {
             FileName = "SafetyCommDataList.sqlite",
             Layout = () => new DataSetConfigurationHolderForSCIO(),
-            Reader = () => new EngineeredFileHandlerFactory().CreateSafetyCommunicationDataFileReader(),
-            RowCreator = layout => new Engineered.SCIO.SafetyCommunicationDataRowCreator((IDataSetConfigurationHolderForCIO)layout),
+            Read = (local, file) => Handlers.CreateSafetyCommunicationDataFileReader().Read(local),
+            Rows = (layout, dataSet) => new Engineered.SCIO.SafetyCommunicationDataRowCreator((IDataSetConfigurationHolderForCIO)layout).CreateRowsSurrogated(dataSet, false),
         };
+
+        private static readonly EngineeredKind IOModule = new EngineeredKind
+        {
+            Layout = () => new DataSetConfigurationHolderForIOM(),
+            Read = (local, file) => ReadStream(local, stream => Handlers.CreateIOMFileHandler().ReadCheckinFile(file, stream)),
+            Rows = (layout, dataSet) => new IOMRowCreator(layout).CreateRowsSurrogated(dataSet, false),
+        };
+
+        private static readonly EngineeredKind SafetyIOModule = new EngineeredKind
+        {
+            Layout = () => new DataSetConfigurationHolderForSIOM(),
+            Read = (local, file) => ReadStream(local, stream => Handlers.CreateSIOMFileHandler().ReadCheckinFile(file, stream)),
+            Rows = (layout, dataSet) => new IOMRowCreator(layout).CreateRowsSurrogated(dataSet, false),
+        };
+
+        private static readonly EngineeredKind TagParameters = TagParameterKind((creator, dataSet) => creator.CreateRowsSurrogated(dataSet, false));
+
+        private static readonly EngineeredKind TagParametersWithRefTag = TagParameterKind((creator, dataSet) => creator.CreateRowsSurrogatedWithRefTag(dataSet));
+
+        private static readonly EngineeredKind GenericNames = new EngineeredKind
+        {
+            Layout = TagParameters.Layout,
+            Read = TagParameters.Read,
+            // No class module is known for a module here, so its columns name none.
+            Rows = (layout, dataSet) => new GenericNameRowCreator(layout).CreateRowSurrogated(dataSet, new Dictionary<ApplicationModuleId, IGenericNameRelatedModuleInfo>()),
+            ReaderTable = TagParameters.ReaderTable,
+            LayoutTable = TagParameters.LayoutTable,
+        };
+
+        private static readonly EngineeredKind AlarmAttributes = new EngineeredKind
+        {
+            Layout = () => new DataSetConfigurationHolderForAlarmAttribute(),
+            Read = (local, file) => ReadStream(local, Handlers.CreateAlarmAttributeFileHandler().Read),
+            Rows = (layout, dataSet) => new AlarmAttributeRowCreator((DataSetConfigurationHolderForAlarmAttribute)layout).CreateRowsSurrogated(dataSet, false),
+            ReaderTable = "AlarmAttribute",
+            LayoutTable = DataSetConfigurationHolderForAlarmAttribute.ENG_ALARM_ATTRIBUTE,
+        };
+
+        private static readonly EngineeredKind TuningParameters = new EngineeredKind
+        {
+            Layout = () => new DataSetConfigurationHolderForTuningParameter(),
+            Read = (local, file) => ReadStream(local, Handlers.CreateTuningParameterFileHandler().Read),
+            Rows = (layout, dataSet) => new TuningParameterRowCreator(layout).CreateRowsSurrogated(dataSet, false),
+            ReaderTable = DataSetConfigurationHolderForTuningParameter.ENG_TP_CMN,
+            LayoutTable = DataSetConfigurationHolderForTuningParameter.ENG_TP_AND_TAGP,
+        };
+
+        /// <summary>
+        /// A control logic database's tag parameters: its Tag table into the layout's common table;
+        /// the row creator also takes the module rule tables, which the database does not hold (empty).
+        /// </summary>
+        private static EngineeredKind TagParameterKind(Func<TagParameterRowCreator, DataSet, IDictionary<Rpr, IList<IRowSurrogated>>> rows)
+        {
+            return new EngineeredKind
+            {
+                Layout = () => new DataSetConfigurationHolderForTagParameter(),
+                Read = (local, file) => Handlers.CreateTagParameterFileHandler().Read(local),
+                Rows = (layout, dataSet) =>
+                {
+                    dataSet.Merge(EngineeredUtilities.CreateDataSet(new DataSetConfigurationHolderForModuleRule()));
+                    return rows(new TagParameterRowCreator(layout), dataSet);
+                },
+                ReaderTable = "Tag",
+                LayoutTable = DataSetConfigurationHolderForTagParameter.TABLE_NAME_ENG_FBP_CMN01,
+            };
+        }
 
         private const string PidGroupColumn = "PID_GROUP";
         private const string RSProjectColumn = "RS_PROJECT";
@@ -89,20 +159,12 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         public ServiceResult GetLatestIOStockerByToken(ProjectId projectId, IIOToken ioDataToken, out IIOStocker value)
         {
-            value = null;
-            IEngineeredDataStocker stocker;
-            var result = ReadStocker(projectId, ProcessIO, TokenFiles(ioDataToken == null ? null : ioDataToken.GetTokenList()), StockerSource.Token, out stocker);
-            value = stocker == null ? null : new IOStocker(stocker);
-            return result;
+            return Latest(projectId, ProcessIO, TokenFiles(ioDataToken?.GetTokenList()), StockerSource.Token, stocker => new IOStocker(stocker), out value);
         }
 
         public ServiceResult GetLatestIOStockerByRpr(ProjectId projectId, IList<Rpr> fileList, out IIOStocker value)
         {
-            value = null;
-            IEngineeredDataStocker stocker;
-            var result = ReadStocker(projectId, ProcessIO, fileList, StockerSource.Urp, out stocker);
-            value = stocker == null ? null : new IOStocker(stocker);
-            return result;
+            return Latest(projectId, ProcessIO, fileList, StockerSource.Urp, stocker => new IOStocker(stocker), out value);
         }
 
         public ServiceResult GetRprListRelatedSourceForIO(ProjectId projectId, SourceId sourceId, out IList<Rpr> value)
@@ -117,20 +179,12 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         public ServiceResult GetLatestIOStockerByTokenForSIO(ProjectId projectId, AccessLibVersion accessLibVersion, IIOToken ioDataToken, out IIOStocker value)
         {
-            value = null;
-            IEngineeredDataStocker stocker;
-            var result = ReadStocker(projectId, SafetyIO, TokenFiles(ioDataToken == null ? null : ioDataToken.GetTokenList()), StockerSource.Token, out stocker);
-            value = stocker == null ? null : new IOStocker(stocker);
-            return result;
+            return Latest(projectId, SafetyIO, TokenFiles(ioDataToken?.GetTokenList()), StockerSource.Token, stocker => new IOStocker(stocker), out value);
         }
 
         public ServiceResult GetLatestIOStockerByRprForSIO(ProjectId projectId, AccessLibVersion accessLibVersion, IList<Rpr> fileList, out IIOStocker value)
         {
-            value = null;
-            IEngineeredDataStocker stocker;
-            var result = ReadStocker(projectId, SafetyIO, fileList, StockerSource.Urp, out stocker);
-            value = stocker == null ? null : new IOStocker(stocker);
-            return result;
+            return Latest(projectId, SafetyIO, fileList, StockerSource.Urp, stocker => new IOStocker(stocker), out value);
         }
 
         public ServiceResult GetRprListRelatedSourceForSIO(ProjectId projectId, AccessLibVersion accessLibVersion, SourceId sourceId, out IList<Rpr> value)
@@ -152,20 +206,12 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         public ServiceResult GetLatestCommunicationDataStockerByToken(ProjectId projectId, ICommunicationDataToken token, out ICommunicationDataStocker value)
         {
-            value = null;
-            IEngineeredDataStocker stocker;
-            var result = ReadStocker(projectId, CommData, TokenFiles(token == null ? null : token.GetTokenList()), StockerSource.Token, out stocker);
-            value = stocker == null ? null : new CommunicationDataStocker(stocker);
-            return result;
+            return Latest(projectId, CommData, TokenFiles(token?.GetTokenList()), StockerSource.Token, stocker => new CommunicationDataStocker(stocker), out value);
         }
 
         public ServiceResult GetLatestCommunicationDataStockerByRpr(ProjectId projectId, IList<Rpr> fileList, out ICommunicationDataStocker value)
         {
-            value = null;
-            IEngineeredDataStocker stocker;
-            var result = ReadStocker(projectId, CommData, fileList, StockerSource.Urp, out stocker);
-            value = stocker == null ? null : new CommunicationDataStocker(stocker);
-            return result;
+            return Latest(projectId, CommData, fileList, StockerSource.Urp, stocker => new CommunicationDataStocker(stocker), out value);
         }
 
         public ServiceResult GetRprListRelatedSourceForCommData(ProjectId projectId, SourceId sourceId, out IList<Rpr> value)
@@ -180,20 +226,12 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         public ServiceResult GetLatestSafetyCommunicationDataStockerByToken(ProjectId projectId, ICommunicationDataToken token, out ICommunicationDataStocker value)
         {
-            value = null;
-            IEngineeredDataStocker stocker;
-            var result = ReadStocker(projectId, SafetyCommData, TokenFiles(token == null ? null : token.GetTokenList()), StockerSource.Token, out stocker);
-            value = stocker == null ? null : new CommunicationDataStocker(stocker);
-            return result;
+            return Latest(projectId, SafetyCommData, TokenFiles(token?.GetTokenList()), StockerSource.Token, stocker => new CommunicationDataStocker(stocker), out value);
         }
 
         public ServiceResult GetLatestSafetyCommunicationDataStockerByRpr(ProjectId projectId, IList<Rpr> fileList, out ICommunicationDataStocker value)
         {
-            value = null;
-            IEngineeredDataStocker stocker;
-            var result = ReadStocker(projectId, SafetyCommData, fileList, StockerSource.Urp, out stocker);
-            value = stocker == null ? null : new CommunicationDataStocker(stocker);
-            return result;
+            return Latest(projectId, SafetyCommData, fileList, StockerSource.Urp, stocker => new CommunicationDataStocker(stocker), out value);
         }
 
         public ServiceResult GetRprListRelatedSourceForSafetyCommData(ProjectId projectId, SourceId sourceId, out IList<Rpr> value)
@@ -206,7 +244,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             return FilesWithRow(projectId, SafetyCommData, AssignedTo(rsProject, scs), out value);
         }
 
-        // ---- Staleness of the other kinds; their data is not read here ----
+        // ---- IO modules, tag parameters, generic names, alarm attributes, tuning parameters ----
 
         public ServiceResult IsLatestByIOMToken(ProjectId projectId, IIOMToken ioDataToken, out bool value)
         {
@@ -240,86 +278,72 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         public ServiceResult GetLatestIOMStockerByToken(ProjectId projectId, IIOMToken ioDataToken, out IIOMStocker value)
         {
-            value = null;
-            return NotSupported("IO module");
+            return Latest(projectId, IOModule, TokenFiles(ioDataToken?.GetTokenList()), StockerSource.Token, stocker => new IOMStocker(stocker), out value);
         }
 
         public ServiceResult GetLatestIOMStockerByRpr(ProjectId projectId, IList<Rpr> fileList, out IIOMStocker value)
         {
-            value = null;
-            return NotSupported("IO module");
+            return Latest(projectId, IOModule, fileList, StockerSource.Urp, stocker => new IOMStocker(stocker), out value);
         }
 
         public ServiceResult GetLatestIOMStockerByTokenForSIOM(ProjectId projectId, AccessLibVersion accessLibVersion, IIOMToken ioDataToken, out IIOMStocker value)
         {
-            value = null;
-            return NotSupported("IO module");
+            return Latest(projectId, SafetyIOModule, TokenFiles(ioDataToken?.GetTokenList()), StockerSource.Token, stocker => new IOMStocker(stocker), out value);
         }
 
         public ServiceResult GetLatestIOMStockerByRprForSIOM(ProjectId projectId, AccessLibVersion accessLibVersion, IList<Rpr> fileList, out IIOMStocker value)
         {
-            value = null;
-            return NotSupported("IO module");
+            return Latest(projectId, SafetyIOModule, fileList, StockerSource.Urp, stocker => new IOMStocker(stocker), out value);
         }
 
         public ServiceResult GetLatestTagParameterStockerByToken(ProjectId projectId, ITagParameterToken token, out ITagParameterStocker value)
         {
-            value = null;
-            return NotSupported("tag parameter");
+            return Latest(projectId, TagParameters, TokenFiles(token?.GetTokenList()), StockerSource.Token, stocker => new TagParameterStocker(stocker), out value);
         }
 
         public ServiceResult GetLatestTagParameterStockerByRpr(ProjectId projectId, IList<Rpr> fileList, out ITagParameterStocker value)
         {
-            value = null;
-            return NotSupported("tag parameter");
+            return Latest(projectId, TagParameters, fileList, StockerSource.Urp, stocker => new TagParameterStocker(stocker), out value);
         }
 
         public ServiceResult GetLatestTagParameterStockerByTokenWithRefTag(ProjectId projectId, ITagParameterToken token, out ITagParameterStocker value)
         {
-            value = null;
-            return NotSupported("tag parameter");
+            return Latest(projectId, TagParametersWithRefTag, TokenFiles(token?.GetTokenList()), StockerSource.Token, stocker => new TagParameterStocker(stocker), out value);
         }
 
         public ServiceResult GetLatestTagParameterStockerByRprWithRefTag(ProjectId projectId, IList<Rpr> fileList, out ITagParameterStocker value)
         {
-            value = null;
-            return NotSupported("tag parameter");
+            return Latest(projectId, TagParametersWithRefTag, fileList, StockerSource.Urp, stocker => new TagParameterStocker(stocker), out value);
         }
 
         public ServiceResult GetLatestGenericNameStockerByToken(ProjectId projectId, IGenericNameToken token, out IGenericNameStocker value)
         {
-            value = null;
-            return NotSupported("generic name");
+            return Latest(projectId, GenericNames, TokenFiles(token?.GetTokenList()), StockerSource.Token, stocker => new TagParameterStocker(stocker), out value);
         }
 
         public ServiceResult GetLatestGenericNameStockerByRpr(ProjectId projectId, IList<Rpr> fileList, out IGenericNameStocker value)
         {
-            value = null;
-            return NotSupported("generic name");
+            return Latest(projectId, GenericNames, fileList, StockerSource.Urp, stocker => new TagParameterStocker(stocker), out value);
         }
 
         public ServiceResult GetLatestAlarmAttributeStockerByToken(ProjectId projectId, IAlarmAttributeToken token, out IAlarmAttributeStocker value)
         {
-            value = null;
-            return NotSupported("alarm attribute");
+            return Latest(projectId, AlarmAttributes, TokenFiles(token?.GetTokenList()), StockerSource.Token, stocker => new AlarmAttributeStocker(stocker), out value);
         }
 
         public ServiceResult GetLatestAlarmAttributeStockerByRpr(ProjectId projectId, IList<Rpr> fileList, out IAlarmAttributeStocker value)
         {
-            value = null;
-            return NotSupported("alarm attribute");
+            return Latest(projectId, AlarmAttributes, fileList, StockerSource.Urp, stocker => new AlarmAttributeStocker(stocker), out value);
         }
 
         public ServiceResult GetLatestTuningParameterStockerByToken(ProjectId projectId, ITuningParameterToken token, out ITuningParameterStocker value)
         {
-            value = null;
-            return NotSupported("tuning parameter");
+            return Latest(projectId, TuningParameters, TokenFiles(token?.GetTokenList()), StockerSource.Token, stocker => new TuningParameterStocker(stocker), out value);
         }
 
         public ServiceResult GetLatestTuningParameterStockerByRpr(ProjectId projectId, IList<Rpr> fileList, out ITuningParameterStocker value)
         {
-            value = null;
-            return NotSupported("tuning parameter");
+            return Latest(projectId, TuningParameters, fileList, StockerSource.Urp, stocker => new TuningParameterStocker(stocker), out value);
         }
 
         // ---- Rules and layouts ----
@@ -415,10 +439,22 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             return null;
         }
 
-        private static ServiceResult NotSupported(string kind)
+        /// <summary>The latest stocker of a kind for the files, wrapped as the operation gives it.</summary>
+        private static ServiceResult Latest<T>(ProjectId projectId, EngineeredKind kind, IList<Rpr> files, StockerSource source, Func<IEngineeredDataStocker, T> wrap, out T value)
+            where T : class
         {
-            return ServiceResult.Error(ErrorCodeDetailServerServiceEngineeredService.EngineeredInvalidArgument_NotSupportedServiceType,
-                "The stand-in server does not read {0} data.", kind);
+            IEngineeredDataStocker stocker;
+            var result = ReadStocker(projectId, kind, files, source, out stocker);
+            value = stocker == null ? null : wrap(stocker);
+            return result;
+        }
+
+        private static DataSet ReadStream(string local, Func<Stream, DataSet> read)
+        {
+            using (var stream = File.OpenRead(local))
+            {
+                return read(stream);
+            }
         }
 
         /// <summary>Latest when every file of the token was last changed in the change set the token holds.</summary>
@@ -483,7 +519,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
                     {
                         fileInfos[info.Key] = info.Value;
                     }
-                    foreach (var fileRows in kind.RowCreator(layout).CreateRowsSurrogated(dataSet))
+                    foreach (var fileRows in kind.Rows(layout, dataSet))
                     {
                         rows[fileRows.Key] = fileRows.Value;
                     }
@@ -510,10 +546,17 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             DataSet dataSet = EngineeredUtilities.CreateDataSet(layout);
             // Mono's dispatcher can run an operation inside an ambient transaction, in which the
             // SQLite connection would enlist; the file is read outside it.
+            DataSet read;
             using (new System.Transactions.TransactionScope(System.Transactions.TransactionScopeOption.Suppress))
             {
-                dataSet.Merge(kind.Reader().Read(local), true, MissingSchemaAction.Ignore);
+                read = kind.Read(local, file);
             }
+            DataTable moved = kind.ReaderTable != null && read.Tables.Contains(kind.ReaderTable) ? read.Tables[kind.ReaderTable] : null;
+            if (moved != null)
+            {
+                read.Tables.Remove(moved);
+            }
+            dataSet.Merge(read, true, MissingSchemaAction.Ignore);
 
             string fileId = Guid.NewGuid().ToString().ToUpperInvariant();
             string fileIndex = layout.GetFileIndexTableName();
@@ -522,6 +565,21 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             index[EngineeredRDBInfo.Column.RepositoryRelativePath.Name] = file.RelativePath;
             index[EngineeredRDBInfo.Column.ChangeSetId.Name] = revision;
             dataSet.Tables[fileIndex].Rows.Add(index);
+            if (moved != null)
+            {
+                // The reader's own table: its columns of the same name in the layout's table.
+                DataTable target = dataSet.Tables[kind.LayoutTable];
+                foreach (DataRow source in moved.Rows)
+                {
+                    DataRow row = target.NewRow();
+                    foreach (DataColumn column in moved.Columns.Cast<DataColumn>().Where(c => target.Columns.Contains(c.ColumnName)))
+                    {
+                        row[column.ColumnName] = source[column];
+                    }
+                    row[EngineeredRDBInfo.Column.FileId.Name] = fileId;
+                    target.Rows.Add(row);
+                }
+            }
             foreach (DataTable table in dataSet.Tables)
             {
                 if (table.TableName == fileIndex || !table.Columns.Contains(EngineeredRDBInfo.Column.FileId.Name))

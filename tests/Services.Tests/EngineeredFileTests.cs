@@ -5,6 +5,7 @@ using System.Linq;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IO;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IOM;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Project.Explore;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Revision;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Urp_;
@@ -42,8 +43,27 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             return @"Data\Design\System\IOList\IO\" + id.ToString().ToUpperInvariant() + @"\IOList.sqlite";
         }
 
+        internal static string IOModulePath(Guid vpProject)
+        {
+            return @"Data\Design\System\VP\" + vpProject.ToString().ToUpperInvariant() + @"\Source\FCS0101\IOM\Node1\1.txt";
+        }
+
+        /// <summary>Saves an IO module file holding one serial module with the comment.</summary>
+        internal static IO_ModuleId SaveIOModule(IUrpHelper urpHelper, Urp file, string comment)
+        {
+            IIOMContainer container = new EngineeredContainerFactory(urpHelper).CreateIOMContainer();
+            IIOMCollection modules = container.GetIOMConfiguratorViewCollection(new List<Urp> { file });
+            IO_ModuleId id = modules.AddRow();
+            modules[id].Urp = file;
+            modules[id]["IOM_TYPE"].Value = "ALR1X1";
+            modules[id]["VP_PROJECT"].Value = "VP1";
+            modules[id]["COMMENT"].Value = comment;
+            new EngineeredFileHandlerFactory().CreateIOMFileHandler().Save(file, container);
+            return id;
+        }
+
         [Fact]
-        public void J27_IOListReadEditedSavedAndReadBack()
+        public void J27_IOListAndIOModuleReadEditedSavedAndReadBack()
         {
             var handlers = new EngineeredFileHandlerFactory();
             var containers = new EngineeredContainerFactory(this.urpHelper);
@@ -74,6 +94,13 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             var third = containers.CreateIOContainer();
             third.SetIOStocker(handler.Load(file));
             Assert.Equal("Flow control", third.GetIOConfiguratorViewCollection()[id]["COMMENT"].Value);
+
+            Urp module = this.urpHelper.CreateUrp(IOModulePath(Guid.NewGuid()));
+            IO_ModuleId moduleId = SaveIOModule(this.urpHelper, module, "Serial");
+            IIOMContainer modules = containers.CreateIOMContainer();
+            modules.SetIOMStocker(handlers.CreateIOMFileHandler().Load(module));
+            IIOMRow read = modules.GetIOMConfiguratorViewCollection()[moduleId];
+            Assert.Equal(new object[] { "ALR1X1", "Serial", "FCS0101" }, new[] { read["IOM_TYPE"].Value, read["COMMENT"].Value, read["FCS"].Value });
         }
 
         [Fact]

@@ -5,6 +5,7 @@ using System.Linq;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IO;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IOM;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Project.Explore;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Revision;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Urp_;
@@ -108,6 +109,17 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
 
             Commit(file);
             Assert.False(this.accessor.IsLatest(container.GetIOToken()));
+
+            // An IO module file, read by the server with the library's IO module reader.
+            Urp module = this.urpHelper.CreateUrp(EngineeredFileTests.IOModulePath(Guid.NewGuid()));
+            IO_ModuleId moduleId = EngineeredFileTests.SaveIOModule(this.urpHelper, module, "Serial");
+            Commit(module);
+            IIOMContainer modules = new EngineeredContainerFactory(this.urpHelper).CreateIOMContainer();
+            modules.SetIOMStocker(this.accessor.GetLatestIOMStocker(new List<Urp> { module }));
+            Assert.True(this.accessor.IsLatest(modules.GetIOMToken()));
+            Assert.Equal("Serial", modules.GetIOMConfiguratorViewCollection()[moduleId]["COMMENT"].Value);
+            Commit(module);
+            Assert.False(this.accessor.IsLatest(modules.GetIOMToken()));
         }
 
         [Fact]

@@ -55,6 +55,9 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
         public const string ENG_CMN_SCS = "SCS";
         public const string ENG_CMN_DEVICE_INDEX = "DEVICE_INDEX";
         public const string ENG_CMN_FG_DEVICE_RESET = "FG_DEVICE_RESET";
+        public const string ENG_CMN_IOM_TYPE = "IOM_TYPE";
+        public const string ENG_CMN_VP_PROJECT = "VP_PROJECT";
+        public const string ENG_CMN_FCS = "FCS";
 
         public const string ENG_NOD_NCOMMENT = "NCOMMENT";
         public const string ENG_NOD_NCOMPONENT = "NCOMPONENT";
@@ -294,6 +297,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
             listColCMN.Add(new ColumnInfo(ENG_CMN_SCS, Type.GetType("System.String")));
             listColCMN.Add(new ColumnInfo(ENG_CMN_DEVICE_INDEX, Type.GetType("System.Int32")));
             listColCMN.Add(new ColumnInfo(ENG_CMN_FG_DEVICE_RESET, Type.GetType("System.Int32")));
+            // The module's type and VP project (the text file's header) and its FCS (the folder it
+            // lies in), which IOMFileHandler and IOMPropertyFormatterBroker read and write.
+            listColCMN.Add(new ColumnInfo(ENG_CMN_IOM_TYPE, Type.GetType("System.String")));
+            listColCMN.Add(new ColumnInfo(ENG_CMN_VP_PROJECT, Type.GetType("System.String")));
+            listColCMN.Add(new ColumnInfo(ENG_CMN_FCS, Type.GetType("System.String")));
             mappingTableName2ColumnInfo[ENG_CMN] = listColCMN;
 
             IList<ColumnInfo> listColNode = new List<ColumnInfo>();
@@ -435,6 +443,9 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
             mappingColumn2TableName[ENG_CMN_SCS] = listTableCMN;
             mappingColumn2TableName[ENG_CMN_DEVICE_INDEX] = listTableCMN;
             mappingColumn2TableName[ENG_CMN_FG_DEVICE_RESET] = listTableCMN;
+            mappingColumn2TableName[ENG_CMN_IOM_TYPE] = listTableCMN;
+            mappingColumn2TableName[ENG_CMN_VP_PROJECT] = listTableCMN;
+            mappingColumn2TableName[ENG_CMN_FCS] = listTableCMN;
 
             IList<string> listTableNode = new List<string>() { ENG_NODE };
             mappingColumn2TableName[ENG_NOD_NCOMMENT] = listTableNode;

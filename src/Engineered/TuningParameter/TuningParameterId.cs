@@ -1,13 +1,19 @@
+using System.Runtime.Serialization;
+
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.TuningParameter
 {
     /// <summary>
     /// Identifies a tuning parameter row by module, function block and data item; equal when all
     /// three are equal.
     /// </summary>
+    [DataContract]
     public class TuningParameterId
     {
+        [DataMember]
         private readonly string moduleId;
+        [DataMember]
         private readonly int functionBlockId;
+        [DataMember]
         private readonly string dataItem;
 
         public TuningParameterId(string moduleId, int functionBlockId, string dataItem)
