@@ -5,6 +5,8 @@ using System;
 using System.Globalization;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
+using System.ServiceModel.Description;
+using System.Xml;
 using Welbetor.IA.daltaRix.ChronusENG.Services.WCF.Behavior;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
@@ -21,6 +23,9 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             netTcp.MaxBufferSize = int.MaxValue;
             netTcp.MaxReceivedMessageSize = int.MaxValue;
             netTcp.ReceiveTimeout = TimeSpan.FromHours(1);
+            // The library's quotas: a Revision Request carries svn's bytes in one element, often
+            // over the default 8 KB.
+            netTcp.ReaderQuotas = XmlDictionaryReaderQuotas.Max;
             Binding binding = BindingWithoutTransactionFlow.Create(netTcp);
 
             this.host = new ServiceHost(typeof(EngineeringServer), listenUri);
@@ -31,6 +36,14 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
                 KnownTypesSerializerOperationBehavior.Apply(endpoint.Contract);
             }
             this.host.Description.Behaviors.Add(new ErrorLog());
+            // Each session opens 8 sessionful channels: several users at once need more than
+            // Mono's default of 10 sessions.
+            this.host.Description.Behaviors.Add(new ServiceThrottlingBehavior
+            {
+                MaxConcurrentSessions = ServerDefinition.WCFSetting.MaxConcurrentSessions,
+                MaxConcurrentCalls = ServerDefinition.WCFSetting.MaxConcurrentSessions,
+                MaxConcurrentInstances = ServerDefinition.WCFSetting.MaxConcurrentSessions,
+            });
             this.host.Open();
         }
 

@@ -1,7 +1,9 @@
 // Stand-in for the engineering server (see EngineeringServer.cs): the console program.
 //   Server.exe --port N --data DIR               serve until standard input closes or a line "quit"
-//   Server.exe --data DIR add-project NAME [ID]  add a project with its own svn repository
+//   Server.exe --data DIR add-project NAME [ID] [--creator ACCOUNT] [--description TEXT] [--frozen true|false]
+//                                                add a project with its own svn repository
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 
 namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
@@ -27,8 +29,15 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             {
                 if (args[i] == "add-project" && i + 1 < args.Length)
                 {
-                    Guid id = i + 2 < args.Length ? Guid.Parse(args[i + 2]) : Guid.NewGuid();
-                    store.AddProject(args[i + 1], id);
+                    int next = i + 2;
+                    Guid id = next < args.Length && !args[next].StartsWith("--", StringComparison.Ordinal) ? Guid.Parse(args[next++]) : Guid.NewGuid();
+                    var options = new Dictionary<string, string> { { "--creator", null }, { "--description", string.Empty }, { "--frozen", "false" } };
+                    for (; next < args.Length; next += 2)
+                    {
+                        if (next + 1 >= args.Length || !options.ContainsKey(args[next])) { return Usage(); }
+                        options[args[next]] = args[next + 1];
+                    }
+                    store.AddProject(args[i + 1], id, options["--creator"], options["--description"], bool.Parse(options["--frozen"]));
                     Console.WriteLine(id.ToString("D"));
                     return 0;
                 }
@@ -49,7 +58,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         private static int Usage()
         {
-            Console.Error.WriteLine("usage: Server.exe --port N --data DIR | Server.exe --data DIR add-project NAME [ID]");
+            Console.Error.WriteLine("usage: Server.exe --port N --data DIR | Server.exe --data DIR add-project NAME [ID] [--creator ACCOUNT] [--description TEXT] [--frozen true|false]");
             return 2;
         }
     }

@@ -1,9 +1,9 @@
 // Stand-in for the engineering server (see EngineeringServer.cs): the ProjectExplore service,
-// answering from the projects, users and roles of its data folder (ServerData.Accounts.cs).
+// answering from the projects (their definitions, ServerData.cs), users and roles of its data
+// folder (ServerData.Accounts.cs).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
@@ -33,10 +33,10 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             var projects = new List<IProjectDefinitionCache>();
             foreach (var project in Data.Projects().Where(p => Data.Members(p.Key).ContainsKey(account)))
             {
-                DateTime created = Directory.GetCreationTimeUtc(Data.ProjectFolder(project.Key));
+                string[] definition = Data.Definition(project.Key);
                 projects.Add(new ProjectDefinitionCache(
-                    new ProjectId(project.Key), new ProjectSerialNumber(projects.Count + 1), project.Value, string.Empty, false,
-                    Data.RepositoryRelativePath(project.Key), new AccountInfo(account), created, created));
+                    new ProjectId(project.Key), new ProjectSerialNumber(long.Parse(definition[1], CultureInfo.InvariantCulture)), project.Value, definition[2], bool.Parse(definition[3]),
+                    Data.RepositoryRelativePath(project.Key), new AccountInfo(definition[0]), UtcDate(definition[4]), UtcDate(definition[5])));
             }
             projectList = new ProjectListCache(projects, 0);
             return new ServiceResult();
@@ -94,6 +94,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             }
             loginUserInfo = new LoginUserInfo(account, Data.Users()[account], roles.Select(ToRoleInfo).ToList(), new FunctionAccessRight(types, rights));
             return new ServiceResult();
+        }
+
+        private static DateTime UtcDate(string text)
+        {
+            return DateTime.Parse(text, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
         }
 
         private static IRoleInfo ToRoleInfo(string[] role)

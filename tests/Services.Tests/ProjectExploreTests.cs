@@ -23,7 +23,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             using (var server = new TestServer())
             {
                 Guid p1 = Guid.NewGuid();
-                server.Data.AddProject("P1", p1);
+                server.Data.AddProject("P1", p1, "carol", "plant one");
                 server.Data.AddProject("P2", Guid.NewGuid());
                 server.Data.AddUser("alice", "Engineer");
                 server.Data.AddUser("bob", "Viewer");
@@ -39,6 +39,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
                 IProjectDefinition project = accessor.GetProjectList().Projects.Single();
                 Assert.Equal("P1", project.Name);
                 Assert.Equal(new ProjectId(p1), project.ProjectId);
+                Assert.Equal("carol", project.CreateUser.Account);
+                Assert.Equal("plant one", project.Description);
                 Assert.Equal(new Uri("net.tcp://127.0.0.1:" + server.Port + "/" + p1.ToString("D") + "/repository"), project.RepositoryUri);
 
                 IRoleInfoList roles = accessor.GetRoleInfoList(new ProjectId(p1));

@@ -70,6 +70,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
                 Assert.Equal(1, CommitTwoFiles(user1).ToLong());
                 var status = user1.Accessor.GetRevisionStatusFromRepository(new[] { user1.Urp("a.txt") });
                 Assert.Equal(1, status.Single().Value.LastChangeSetId.ToLong());
+
+                // A file over 8 KB (not compressible much) goes through the tunnel too.
+                var large = user1.Write("large.txt", string.Concat(Enumerable.Range(0, 4000).Select(n => Guid.NewGuid().ToString("N"))));
+                user1.Accessor.RegisterToWorkingCopy(new[] { large });
+                Assert.Equal(2, user1.Accessor.Commit(new[] { large }).ChangeSetId.ToLong());
             }
         }
 

@@ -68,13 +68,13 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
                     Assert.NotNull(accessors.GetServiceAccessor<IMasteredServiceAccessor>());
                     Assert.NotNull(accessors.GetServiceAccessor<IFileSyncServiceAccessor>());
                     Assert.StartsWith(workingFolder, accessors.UrpHelper.CreateUrp("Data").FullPath);
-                }
 
-                // A user of the server who is not a member of the project is refused for it.
-                using (IServerSession session = Manager(server, workingFolder).CreateSession(stranger))
-                {
-                    var project = new ProjectDefinition(new ProjectId(id), "P1", string.Empty, false, new ProjectSerialNumber(1), new AccountInfo("stranger"), DateTime.UtcNow, DateTime.UtcNow, new Uri("net.tcp://127.0.0.1:" + server.Port + "/" + id.ToString("D") + "/repository"));
-                    Assert.Throws<AuthenticationFailException>(() => session.CreateServiceAccessorManager(project));
+                    // Another user's session opens while this one is open; a user of the server
+                    // who is not a member of the project is refused for it.
+                    using (IServerSession other = Manager(server, workingFolder).CreateSession(stranger))
+                    {
+                        Assert.Throws<AuthenticationFailException>(() => other.CreateServiceAccessorManager(project));
+                    }
                 }
             }
         }
