@@ -65,6 +65,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
                 DateTime now = lockedTimeUtc;
                 kept.AddRange(paths.Distinct().Select(x => new ServerLock(x, lockerInfo, isLightLock, now)));
                 Data.WriteLocks(id, kept);
+                // The accessor advances its count on every Lock that succeeds, even one that locks nothing new.
+                Data.AdvanceLockCount(id, lockerInfo.AccountInfo);
                 // The accessor caches what comes back here as its own locks.
                 missingEntries = paths.Distinct().Select(x => new Rpr(x)).ToList();
             }
@@ -99,6 +101,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
                 {
                     Data.WriteLocks(id, locks.Except(released));
                 }
+                // The accessor advances its count on every Unlock that succeeds, even one that releases nothing.
+                Data.AdvanceLockCount(id, lockerInfo.AccountInfo);
                 // The accessor drops what comes back here from its lock cache.
                 missingEntries = released.Select(x => new Rpr(x.Path)).ToList();
             }
@@ -113,7 +117,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             {
                 return error;
             }
-            lockCount = new LockCount(Data.LockCount(projectId.Id));
+            lockCount = ToLockCount(Data.LockCountOf(projectId.Id, lockerInfo.AccountInfo));
             return new ServiceResult();
         }
 
@@ -152,7 +156,9 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
                     var released = locks.Where(x => x.Locker.IsSameUser(lockerInfo) && targets.Any(t => RepositoryPath(t) == x.Path)).ToList();
                     if (released.Count > 0)
                     {
+                        // The accessor advances its count when what comes back is not empty.
                         Data.WriteLocks(projectId.Id, locks.Except(released));
+                        Data.AdvanceLockCount(projectId.Id, lockerInfo.AccountInfo);
                     }
                     unlocked.AddRange(released.Select(x => new Rpr(x.Path)));
                 }
@@ -170,7 +176,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
                 return error;
             }
             var paths = Data.ReadLocks(projectId.Id).Where(x => x.Locker.IsSameUser(locker)).Select(x => new LockedPath(new Rpr(x.Path), x.IsLightLock, x.LockedTimeUtc)).ToList();
-            result = new LockerLockedPaths(paths, new LockCount(Data.LockCount(projectId.Id)));
+            result = new LockerLockedPaths(paths, ToLockCount(Data.LockCountOf(projectId.Id, locker.AccountInfo)));
             return new ServiceResult();
         }
 
@@ -380,6 +386,15 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             }
             labelInfoCacheList = Data.ReadLabels(projectId.Id).Where(match).ToList();
             return new ServiceResult();
+        }
+
+        /// <summary>
+        /// The locker's own count; none (null) before its first lock change, which the accessor's cache,
+        /// holding none either, takes as in step.
+        /// </summary>
+        private static LockCount ToLockCount(long? count)
+        {
+            return count.HasValue ? new LockCount(count.Value) : null;
         }
 
         private static ServiceResult CheckProject(ProjectId projectId)

@@ -116,10 +116,34 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
                 Assert.Empty(user1.Accessor.GetLockStatusFromRepository(new[] { a }));
                 Assert.True(user1.Accessor.IsLockCacheSynchronized());
 
+                // Each cache is compared with its own user's count of lock changes: one that never
+                // changed a lock is in step, and another user's lock and unlock leave it so.
+                Assert.True(user2.Accessor.IsLockCacheSynchronized());
+                var both = new[] { user2.Urp("a.txt"), user2.Urp("d\\b.txt") };
+                Assert.Equal(both, user2.Accessor.Lock(both));
+                Assert.Equal(both, user2.Accessor.Unlock(both).OrderBy(x => x.RelativePath));
+                Assert.True(user1.Accessor.IsLockCacheSynchronized());
+                Assert.True(user2.Accessor.IsLockCacheSynchronized());
+
+                // An unlock that releases nothing counts on both sides too.
+                Assert.Empty(user1.Accessor.Unlock(new[] { a }));
+                Assert.True(user1.Accessor.IsLockCacheSynchronized());
+
                 // A commit without KeepLocks releases the committer's lock on the server too.
                 user1.Accessor.Lock(new[] { a });
                 user1.Accessor.Commit(new[] { user1.Write("a.txt", "by user1\n") });
                 Assert.Empty(user1.Accessor.GetLockStatusFromRepository(new[] { a }));
+                Assert.True(user1.Accessor.IsLockCacheSynchronized());
+                Assert.True(user2.Accessor.IsLockCacheSynchronized());
+
+                // So does one that held no lock, and one of the other user's.
+                user1.Accessor.Commit(new[] { user1.Write("a.txt", "by user1 again\n") });
+                Assert.True(user1.Accessor.IsLockCacheSynchronized());
+                var b2 = both[1];
+                user2.Accessor.Lock(new[] { b2 });
+                user2.Accessor.Commit(new[] { user2.Write("d\\b.txt", "by user2\n") });
+                Assert.Empty(user2.Accessor.GetLockStatusFromRepository(new[] { b2 }));
+                Assert.True(user2.Accessor.IsLockCacheSynchronized());
                 Assert.True(user1.Accessor.IsLockCacheSynchronized());
             }
         }
