@@ -2,7 +2,8 @@
 // answers from the engineered files committed in the project's repository (ServerData.Engineered.cs),
 // read with the library's own file readers, layouts and row creators; a file's change set is the
 // revision that last changed it. Where a reader's table is not its layout's (alarm attributes, tuning
-// and tag parameters), the columns of the same name are moved into the layout's table.
+// parameters, a control logic database's tags and, for generic names, its parameters), the columns
+// of the same name are moved into the layout's table.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -34,7 +35,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
         /// <summary>
         /// One kind of engineered file: its file name (the kinds looked up by name), its layout, how
         /// the library reads a local copy of it (with its repository path) and makes rows of the
-        /// layout's tables, and the reader's table whose columns go into a layout table, if any.
+        /// layout's tables, and the reader's tables whose columns go into a layout table (reader
+        /// table to layout table), if any.
         /// </summary>
         private sealed class EngineeredKind
         {
@@ -42,8 +44,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             public Func<IDataSetConfigurationHolder> Layout;
             public Func<string, Rpr, DataSet> Read;
             public Func<IDataSetConfigurationHolder, DataSet, IDictionary<Rpr, IList<IRowSurrogated>>> Rows;
-            public string ReaderTable;
-            public string LayoutTable;
+            public IDictionary<string, string> Moves = new Dictionary<string, string>();
         }
 
         private static readonly EngineeredFileHandlerFactory Handlers = new EngineeredFileHandlerFactory();
@@ -98,14 +99,21 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
 
         private static readonly EngineeredKind TagParametersWithRefTag = TagParameterKind((creator, dataSet) => creator.CreateRowsSurrogatedWithRefTag(dataSet));
 
+        /// <summary>
+        /// A control logic database's generic names: its Tag table into the layout's common table,
+        /// as for tag parameters, and its Parameter table (one row per parameter of a tag) into the
+        /// generic tag table, whose GNNL and OGNL rows the row creator makes cells of.
+        /// </summary>
         private static readonly EngineeredKind GenericNames = new EngineeredKind
         {
             Layout = TagParameters.Layout,
             Read = TagParameters.Read,
             // No class module is known for a module here, so its columns name none.
             Rows = (layout, dataSet) => new GenericNameRowCreator(layout).CreateRowSurrogated(dataSet, new Dictionary<ApplicationModuleId, IGenericNameRelatedModuleInfo>()),
-            ReaderTable = TagParameters.ReaderTable,
-            LayoutTable = TagParameters.LayoutTable,
+            Moves = new Dictionary<string, string>(TagParameters.Moves)
+            {
+                { "Parameter", DataSetConfigurationHolderForTagParameter.TABLE_NAME_ENG_FBP_GENERICTAG },
+            },
         };
 
         private static readonly EngineeredKind AlarmAttributes = new EngineeredKind
@@ -113,8 +121,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             Layout = () => new DataSetConfigurationHolderForAlarmAttribute(),
             Read = (local, file) => ReadStream(local, Handlers.CreateAlarmAttributeFileHandler().Read),
             Rows = (layout, dataSet) => new AlarmAttributeRowCreator((DataSetConfigurationHolderForAlarmAttribute)layout).CreateRowsSurrogated(dataSet, false),
-            ReaderTable = "AlarmAttribute",
-            LayoutTable = DataSetConfigurationHolderForAlarmAttribute.ENG_ALARM_ATTRIBUTE,
+            Moves = { { "AlarmAttribute", DataSetConfigurationHolderForAlarmAttribute.ENG_ALARM_ATTRIBUTE } },
         };
 
         private static readonly EngineeredKind TuningParameters = new EngineeredKind
@@ -122,8 +129,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             Layout = () => new DataSetConfigurationHolderForTuningParameter(),
             Read = (local, file) => ReadStream(local, Handlers.CreateTuningParameterFileHandler().Read),
             Rows = (layout, dataSet) => new TuningParameterRowCreator(layout).CreateRowsSurrogated(dataSet, false),
-            ReaderTable = DataSetConfigurationHolderForTuningParameter.ENG_TP_CMN,
-            LayoutTable = DataSetConfigurationHolderForTuningParameter.ENG_TP_AND_TAGP,
+            Moves = { { DataSetConfigurationHolderForTuningParameter.ENG_TP_CMN, DataSetConfigurationHolderForTuningParameter.ENG_TP_AND_TAGP } },
         };
 
         /// <summary>
@@ -141,8 +147,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
                     dataSet.Merge(EngineeredUtilities.CreateDataSet(new DataSetConfigurationHolderForModuleRule()));
                     return rows(new TagParameterRowCreator(layout), dataSet);
                 },
-                ReaderTable = "Tag",
-                LayoutTable = DataSetConfigurationHolderForTagParameter.TABLE_NAME_ENG_FBP_CMN01,
+                Moves = { { "Tag", DataSetConfigurationHolderForTagParameter.TABLE_NAME_ENG_FBP_CMN01 } },
             };
         }
 
@@ -551,10 +556,12 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             {
                 read = kind.Read(local, file);
             }
-            DataTable moved = kind.ReaderTable != null && read.Tables.Contains(kind.ReaderTable) ? read.Tables[kind.ReaderTable] : null;
-            if (moved != null)
+            var moved = new List<KeyValuePair<DataTable, string>>();
+            foreach (var move in kind.Moves.Where(m => read.Tables.Contains(m.Key)))
             {
-                read.Tables.Remove(moved);
+                DataTable table = read.Tables[move.Key];
+                read.Tables.Remove(table);
+                moved.Add(new KeyValuePair<DataTable, string>(table, move.Value));
             }
             dataSet.Merge(read, true, MissingSchemaAction.Ignore);
 
@@ -565,20 +572,9 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             index[EngineeredRDBInfo.Column.RepositoryRelativePath.Name] = file.RelativePath;
             index[EngineeredRDBInfo.Column.ChangeSetId.Name] = revision;
             dataSet.Tables[fileIndex].Rows.Add(index);
-            if (moved != null)
+            foreach (var move in moved)
             {
-                // The reader's own table: its columns of the same name in the layout's table.
-                DataTable target = dataSet.Tables[kind.LayoutTable];
-                foreach (DataRow source in moved.Rows)
-                {
-                    DataRow row = target.NewRow();
-                    foreach (DataColumn column in moved.Columns.Cast<DataColumn>().Where(c => target.Columns.Contains(c.ColumnName)))
-                    {
-                        row[column.ColumnName] = source[column];
-                    }
-                    row[EngineeredRDBInfo.Column.FileId.Name] = fileId;
-                    target.Rows.Add(row);
-                }
+                MoveByColumnName(move.Key, dataSet.Tables[move.Value], fileId);
             }
             foreach (DataTable table in dataSet.Tables)
             {
@@ -592,6 +588,25 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
                 }
             }
             return dataSet;
+        }
+
+        /// <summary>
+        /// A reader's own table into a layout table: each row's columns of the same name, stamped
+        /// with the file id.
+        /// </summary>
+        private static void MoveByColumnName(DataTable source, DataTable target, string fileId)
+        {
+            var columns = source.Columns.Cast<DataColumn>().Where(c => target.Columns.Contains(c.ColumnName)).ToList();
+            foreach (DataRow sourceRow in source.Rows)
+            {
+                DataRow row = target.NewRow();
+                foreach (DataColumn column in columns)
+                {
+                    row[column.ColumnName] = sourceRow[column];
+                }
+                row[EngineeredRDBInfo.Column.FileId.Name] = fileId;
+                target.Rows.Add(row);
+            }
         }
 
         /// <summary>The committed files of a kind that hold a row matching the test.</summary>

@@ -141,8 +141,15 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             tag[DataSetConfigurationHolderForTagParameter.TAGP_CLM_CHX_TAG_TYPE] = (int)DataModel.Modules.Enums.ChronusTagType.Device_Dcs;
             tag[DataSetConfigurationHolderForTagParameter.TAGP_CLM_ETAG_4] = "FIC100";
             dataSet.Tables[DataSetConfigurationHolderForTagParameter.TABLE_NAME_ENG_FBP_CMN01].Rows.Add(tag);
+            // A tag's generic names and TOKUCHU columns: one row each, told apart by index and column name.
+            foreach (int index in new[] { 1, 2 })
+            {
+                dataSet.Tables[DataSetConfigurationHolderForTagParameter.TABLE_NAME_ENG_FBP_GENERICTAG].Rows.Add(fileId, 12, "GNNL", index);
+                dataSet.Tables[DataSetConfigurationHolderForTagParameter.TABLE_NAME_ENG_FBP_TOKUCHU].Rows.Add(fileId, 12, "TK" + index, index.ToString(), (int)DataModel.Modules.Enums.ParameterType.Int16, 3);
+            }
 
             var rows = new Engineered.TagParameter.TagParameterRowCreator(layout).CreateRowsSurrogatedWithRefTag(dataSet);
+            Assert.Equal(new object[] { (short)1, (short)2 }, new[] { "TK1", "TK2" }.Select(c => rows.Values.Single().Single().CellDic[c].Value));
             var container = new EngineeredContainerFactory(this.urpHelper).CreateTagParameterContainerInstance();
             container.SetEngineeredDataStocker(new Engineered.TagParameter.TagParameterStocker(new EngineeredDataStocker(
                 dataSet.Tables[DataSetConfigurationHolderForTagParameter.TABLE_NAME_FILEINDEX].CreateFileInfoDictionary(), rows, rows.Keys.ToList(), StockerSource.Urp)));

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.GenericName;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IO;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IOM;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Project.Explore;
@@ -16,7 +17,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
 {
     /// <summary>
     /// The engineered service against the server stand-in, through IEngineeredServiceAccessor built
-    /// as ServiceAccessorManager builds it (J26, J29). The stand-in keeps its data folder in a static
+    /// as ServiceAccessorManager builds it (J26, J28, J29). The stand-in keeps its data folder in a static
     /// field, so the classes that start one share a collection and do not run side by side.
     /// </summary>
     public class EngineeredServiceTests : IDisposable
@@ -120,6 +121,55 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             Assert.Equal("Serial", modules.GetIOMConfiguratorViewCollection()[moduleId]["COMMENT"].Value);
             Commit(module);
             Assert.False(this.accessor.IsLatest(modules.GetIOMToken()));
+        }
+
+        /// <summary>
+        /// Writes a module's ControlLogic.db as the server reads it: its Tag table with a few of the
+        /// layout's common columns, its Parameter table with the generic tag table's columns.
+        /// </summary>
+        private Urp WriteControlLogic(string tagName, params string[] genericNames)
+        {
+            string module = Guid.NewGuid().ToString().ToUpperInvariant();
+            Urp file = this.urpHelper.CreateUrp(@"Data\Design\Application\Modules\" + module.Substring(0, 2) + @"\" + module + @"\ControlLogic\ControlLogic.db");
+            Directory.CreateDirectory(Path.GetDirectoryName(file.FullPath));
+            using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + file.FullPath + ";Enlist=False"))
+            {
+                connection.Open();
+                var sql = new System.Text.StringBuilder(
+                    "CREATE TABLE Tag (FUNCTION_BLOCK_ID INTEGER, MODULE_ID TEXT, ETAG_4 TEXT, ETCM_4 TEXT);"
+                    + "CREATE TABLE Parameter (FUNCTION_BLOCK_ID INTEGER, NAME TEXT, DATA_INDEX INTEGER, SUB_ID TEXT, PARAMETER_VALUE TEXT, IS_EDITABLE INTEGER,"
+                    + " TYPE INTEGER, IS_RULE_ENABLE INTEGER, DISPLAY_NO INTEGER, ARRAY_ELEMENT_NUMBER INTEGER);"
+                    + "INSERT INTO Tag VALUES (12, '" + module + "', '" + tagName + "', 'Flow');"
+                    + "INSERT INTO Parameter VALUES (12, 'ETAG', 0, '', '" + tagName + "', 1, 0, 0, 0, 0);");
+                for (int i = 0; i < genericNames.Length; i++)
+                {
+                    sql.Append("INSERT INTO Parameter VALUES (12, 'GNNL', " + (i + 1) + ", '', '" + genericNames[i] + "', 1, 0, 0, " + (i + 1) + ", 0);");
+                }
+                using (var command = new System.Data.SQLite.SQLiteCommand(sql.ToString(), connection))
+                {
+                    command.ExecuteNonQuery();
+                }
+            }
+            return file;
+        }
+
+        [Fact]
+        public void J28_GenericNamesOfATagFromTheServer()
+        {
+            Urp file = WriteControlLogic("FIC100", "%%FLOW", "%%LOOP");
+            Commit(file);
+            Commit(WriteControlLogic("TIC200", "%%TEMP"));
+
+            IGenericNameContainer container = new EngineeredContainerFactory(this.urpHelper).CreateGenericNameContainer();
+            container.SetEngineeredDataStocker(this.accessor.GetLatestGenericNameStocker(new List<Urp> { file }));
+            IGenericNameCollection names = container.GetGenericNameViewCollection();
+            Engineered.TagParameter.TagId tag = names.GetTagIdList(GenericNameDefinitionType.Tag).Single();
+            Assert.Equal("FIC100", names[tag].ApplicationTagName);
+            Assert.Equal(new object[] { "%%FLOW", "%%LOOP" }, names[tag].OrderBy(c => c.GenericNameColumn.DataIndex).Select(c => c.Value));
+            Assert.True(this.accessor.IsLatest(container.GetToken()));
+
+            Commit(file);
+            Assert.False(this.accessor.IsLatest(container.GetToken()));
         }
 
         [Fact]

@@ -27,7 +27,9 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
         /// <summary>
         /// The file index is keyed by FILE_ID; every other table that has a function block column
         /// by FILE_ID and FUNCTION_BLOCK_ID (the key the row creator finds a tag's rows by), the
-        /// rest by FILE_ID alone.
+        /// rest by FILE_ID alone. The generic tag and TOKUCHU tables hold one row per parameter of
+        /// a tag, so their keys also take the column that tells a tag's rows apart: the generic
+        /// tag's index (DATA_INDEX) and the TOKUCHU column name.
         /// </summary>
         private void FillTableSchemaConfig()
         {
@@ -43,6 +45,14 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
                 else if (keyValue.Value.Any(c => c.Name == TAGP_CLM_FUNCTION_BLOCK_ID))
                 {
                     keyList.Add(TAGP_CLM_FUNCTION_BLOCK_ID);
+                    if (keyValue.Key == TABLE_NAME_ENG_FBP_GENERICTAG)
+                    {
+                        keyList.Add(TAGP_CLM_DATA_INDEX);
+                    }
+                    else if (keyValue.Key == TABLE_NAME_ENG_FBP_TOKUCHU)
+                    {
+                        keyList.Add(TAGP_CLM_TOKUCHU_COLUMN_NAME);
+                    }
                 }
                 dicTabelSchemaList[keyValue.Key] = new TableSchemaConfig(keyList, indexKeyList);
             }
