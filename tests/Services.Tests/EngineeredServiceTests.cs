@@ -135,22 +135,29 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + file.FullPath + ";Enlist=False"))
             {
                 connection.Open();
-                var sql = new System.Text.StringBuilder(
-                    "CREATE TABLE Tag (FUNCTION_BLOCK_ID INTEGER, MODULE_ID TEXT, ETAG_4 TEXT, ETCM_4 TEXT);"
+                Execute(connection, "CREATE TABLE Tag (FUNCTION_BLOCK_ID INTEGER, MODULE_ID TEXT, ETAG_4 TEXT, ETCM_4 TEXT);"
                     + "CREATE TABLE Parameter (FUNCTION_BLOCK_ID INTEGER, NAME TEXT, DATA_INDEX INTEGER, SUB_ID TEXT, PARAMETER_VALUE TEXT, IS_EDITABLE INTEGER,"
-                    + " TYPE INTEGER, IS_RULE_ENABLE INTEGER, DISPLAY_NO INTEGER, ARRAY_ELEMENT_NUMBER INTEGER);"
-                    + "INSERT INTO Tag VALUES (12, '" + module + "', '" + tagName + "', 'Flow');"
-                    + "INSERT INTO Parameter VALUES (12, 'ETAG', 0, '', '" + tagName + "', 1, 0, 0, 0, 0);");
+                    + " TYPE INTEGER, IS_RULE_ENABLE INTEGER, DISPLAY_NO INTEGER, ARRAY_ELEMENT_NUMBER INTEGER)");
+                Execute(connection, "INSERT INTO Tag VALUES (12, @p0, @p1, 'Flow')", module, tagName);
+                Execute(connection, "INSERT INTO Parameter VALUES (12, 'ETAG', 0, '', @p0, 1, 0, 0, 0, 0)", tagName);
                 for (int i = 0; i < genericNames.Length; i++)
                 {
-                    sql.Append("INSERT INTO Parameter VALUES (12, 'GNNL', " + (i + 1) + ", '', '" + genericNames[i] + "', 1, 0, 0, " + (i + 1) + ", 0);");
-                }
-                using (var command = new System.Data.SQLite.SQLiteCommand(sql.ToString(), connection))
-                {
-                    command.ExecuteNonQuery();
+                    Execute(connection, "INSERT INTO Parameter VALUES (12, 'GNNL', @p0, '', @p1, 1, 0, 0, @p0, 0)", i + 1, genericNames[i]);
                 }
             }
             return file;
+        }
+
+        private static void Execute(System.Data.SQLite.SQLiteConnection connection, string sql, params object[] values)
+        {
+            using (var command = new System.Data.SQLite.SQLiteCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i++)
+                {
+                    command.Parameters.AddWithValue("@p" + i, values[i]);
+                }
+                command.ExecuteNonQuery();
+            }
         }
 
         [Fact]
