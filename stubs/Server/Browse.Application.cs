@@ -174,6 +174,14 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             return ApplicationAnswer(projectId, null, out value, (d, v) => ByKeys(d.GroupApplicationModules, ids, g => g.Id, g => GroupNodeCache(d, g)));
         }
 
+        /// <summary>The group whose root the folder is (none: a plain folder).</summary>
+        private static GroupApplicationModuleMeta GroupOfRoot(BrowseData data, ApplicationFolderMeta folder)
+        {
+            return folder.IsGroupModuleRootFolder && folder.GroupModuleParent != null
+                ? data.GroupApplicationModules.FirstOrDefault(g => g.Id.Equals(folder.GroupModuleParent.Id))
+                : null;
+        }
+
         /// <summary>The group's node: its root folder's node with the group's meta (none without a root folder).</summary>
         private static IGroupApplicationModuleNodeCache GroupNodeCache(BrowseData data, GroupApplicationModuleMeta group)
         {

@@ -213,11 +213,15 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
                 return ServiceResult.Error(ErrorCodeDetailServerInternalBrowseService.NotFoundApplicationNode, "No application folder " + parent + ".");
             }
             BrowseContentVersion version = Version(projectId, FolderStructureDefinition.APPLICATION_FOLDER_PATH);
-            var folders = data.ApplicationFolders.Where(f => IsChildOf(f.Parent, parent))
+            // A group application module's root folder comes as the group's node, not as a folder.
+            var children = data.ApplicationFolders.Where(f => IsChildOf(f.Parent, parent)).ToList();
+            var folders = children.Where(f => GroupOfRoot(data, f) == null)
                 .Select(f => (IApplicationFolderNodeCache)FolderCache(data, f)).ToList();
+            var groups = children.Select(f => GroupOfRoot(data, f)).Where(g => g != null)
+                .Select(g => GroupNodeCache(data, g)).ToList();
             var modules = data.ApplicationModules.Where(m => IsChildOf(m.Parent, parent))
                 .Select(m => ModuleCache(m, version)).ToList();
-            value = new ApplicationNodeSetPackage(new ApplicationNodeSetCache(folders, modules), version);
+            value = new ApplicationNodeSetPackage(new ApplicationNodeSetCache(folders, modules, groups), version);
             return result;
         }
 

@@ -13,6 +13,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
+using System.ServiceModel;
 using System.Xml.Linq;
 using Welbetor.IA.daltaRix.ChronusENG.DataModel.Modules;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Browse;
@@ -116,6 +117,14 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
     {
         private static readonly object browseLock = new object();
 
+        /// <summary>
+        /// The browse content's serializer, knowing the types the Browse contract names as known
+        /// in its answers (a comm-data signal among the signal ids, for one), which the lists hold.
+        /// </summary>
+        private static readonly DataContractSerializer browseSerializer = new DataContractSerializer(typeof(BrowseData),
+            typeof(IBrowseService).GetMethods().SelectMany(m => m.GetCustomAttributes(typeof(ServiceKnownTypeAttribute), false))
+                .Select(a => ((ServiceKnownTypeAttribute)a).Type).Where(t => t != null).Distinct());
+
         public string BrowseFile(Guid projectId)
         {
             return Path.Combine(this.ProjectFolder(projectId), "browse.xml");
@@ -132,7 +141,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
                 }
                 using (var stream = File.OpenRead(file))
                 {
-                    return (BrowseData)new DataContractSerializer(typeof(BrowseData)).ReadObject(stream);
+                    return (BrowseData)browseSerializer.ReadObject(stream);
                 }
             }
         }
@@ -143,7 +152,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             {
                 using (var stream = File.Create(this.BrowseFile(projectId)))
                 {
-                    new DataContractSerializer(typeof(BrowseData)).WriteObject(stream, data);
+                    browseSerializer.WriteObject(stream, data);
                 }
             }
         }

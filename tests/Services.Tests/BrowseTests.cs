@@ -140,6 +140,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
 
                 var children = session.Accessor.Application.GetChildren(area.Id);
                 Assert.Equal(unit.Id, children.ApplicationFolderNodes.Single().Meta.Id);
+                Assert.Equal(group.Id, session.Accessor.Application.GetChildren(unit.Id).GroupApplicationModuleNodes.Single().GroupModuleMeta.Id);
 
                 Assert.Equal(module.Id, session.Accessor.Application.SearchByTagName("FIC100.PV").Modules.Single().Meta.Id);
                 Assert.Empty(session.Accessor.Application.SearchByTagName("FIC200.PV").Modules);
@@ -194,6 +195,9 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             var signals = new List<IOSignalId> { new IOSignalId(Guid.NewGuid()) };
             var ioListPath = FolderStructureDefinition.IOLIST_IO_FOLDER_PATH + "\\" + ioList.Name;
             content.ProcessIOSignalsRequiringRule.Add(new Rpr(ioListPath), signals);
+            var commSignals = new List<IOSignalId> { new Engineered.CommData.CommunicationDataId(Guid.NewGuid()) };
+            var commDataPath = FolderStructureDefinition.IOLIST_COMMDATA_FOLDER_PATH + "\\CDL1";
+            content.CommIOSignalsRequiringRule.Add(new Rpr(commDataPath), commSignals);
             content.SafetyIOParameterProfile = new SafetyIOParameterProfileCache("PROFILE1", new Rpr(FolderStructureDefinition.IOLIST_SAFETY_IO_FOLDER_PATH + "\\PROFILE1"));
             var profile = new IOParameterProfileUpdateInfoCache(new IOParameterProfileId(Guid.NewGuid()), new IOParameterProfileModifiedToken("2"),
                 rs.Name, new StationName("SCS0101"), "SIOL1", new Dictionary<Rpr, List<IOSignalId>> { { new Rpr(ioListPath), signals } });
@@ -255,6 +259,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
                 Urp ioListUrp = session.Urps.CreateUrp(ioListPath);
                 Assert.Equal(signals, session.Accessor.Relation.GetProcessIOSignalsRequiringModuleRuleExecution(new[] { ioListUrp })[ioListUrp]);
                 Assert.Empty(session.Accessor.Relation.GetCommIOSignalsRequiringModuleRuleExecution(new[] { ioListUrp })[ioListUrp]);
+                Urp commDataUrp = session.Urps.CreateUrp(commDataPath);
+                Assert.Equal(commSignals, session.Accessor.Relation.GetCommIOSignalsRequiringModuleRuleExecution(new[] { commDataUrp })[commDataUrp]);
                 var tokens = new Dictionary<IOParameterProfileId, IOParameterProfileModifiedToken> { { profile.Id, new IOParameterProfileModifiedToken("1") } };
                 Assert.Equal("SIOL1", session.Accessor.Relation.GetSafetyIOParameterProfileUpdateInfo(tokens).Single().IOListName);
                 Assert.True(session.Accessor.Relation.ExistObsoleteSafetyIOParameterProfile("RS1", "SCS0101"));
@@ -354,9 +360,12 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             var messages = new AlarmProfileInfoForMessageCache(alarms.Id, alarms.Revision);
             messages.MessageCollection.Register(MessageType.Annunciator, project, station);
             content.AlarmProfileMessages.Add(messages);
+            content.ReferringTags.Add(new ReferringTag { Project = project, Station = station, TagType = DataModel.ControlLogic.ReferenceTagTypeDefinitions.ReferenceTag_Dcs,
+                Info = new ReferenceTagInfo(made.Id, new ApplicationModuleName("", "FIC100"), "FIC100.PV", null, new Dictionary<string, ITagProperty>()) });
             using (var session = new BrowseTestSession(content))
             {
                 var relation = session.Accessor.Relation;
+                Assert.Equal(new[] { "FIC100.PV" }, relation.GetReferringTagNames(project, station, DataModel.ControlLogic.ReferenceTagTypeDefinitions.ReferenceTag_Dcs));
                 Assert.Equal(new[] { made.Id }, relation.GetLinkingModules(pid.Id));
                 Assert.Throws<NotFoundException>(() => relation.GetLinkingModules(new ClassModuleId(Guid.NewGuid())));
                 Assert.Equal(new[] { other.Id }, relation.GetLinkingModulesFromShortcut(pid.Id));

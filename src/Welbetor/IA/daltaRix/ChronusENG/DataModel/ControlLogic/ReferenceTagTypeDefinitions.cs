@@ -10,6 +10,10 @@ namespace Welbetor.IA.daltaRix.ChronusENG.DataModel.ControlLogic
     {
         /// <summary>No kind of reference.</summary>
         [EnumMember]
-        None = 0
+        None = 0,
+
+        /// <summary>Reference tag of a DCS (ChronusTagType.ReferenceTag_Dcs).</summary>
+        [EnumMember]
+        ReferenceTag_Dcs = 1
     }
 }
