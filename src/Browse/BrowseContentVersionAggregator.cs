@@ -50,7 +50,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse
         public void UpdateDisplayVersion(ChangeSetId latest)
         {
             // 可変要素は Display 側の Latest のみなので、そこを更新する
-            VersionInDisplay = new BrowseContentVersion(latest, VersionInDisplay.Latest);
+            VersionInDisplay = new BrowseContentVersion(latest, VersionInDisplay != null ? VersionInDisplay.Latest : default(ChangeSetId));
 
             // 更新後のステータスを比較する
             this.IsLatest = this.Compare();
