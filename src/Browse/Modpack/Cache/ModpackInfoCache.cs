@@ -90,7 +90,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Modpack.Cache
             IEnumerable<string> attachmentFileNames)
         {
             // Description, rfcNumber and the collections other than statusChangeHistory are not
-            // checked here, yet Equals and GetHashCode call methods on them.
+            // checked here, yet Equals and GetHashCode call methods on the collections.
             if (name == null || priority == null || priority.Id == null ||
                 statusChangeHistory == null)
             {
@@ -168,8 +168,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Modpack.Cache
             return (Id.Equals(target.Id) &&
                     Name.Equals(target.Name) &&
                     Status.Equals(target.Status) &&
-                    Description.Equals(target.Description) &&
-                    RFCnumber.Equals(target.RFCnumber) &&
+                    string.Equals(Description, target.Description) &&
+                    string.Equals(RFCnumber, target.RFCnumber) &&
                     Priority.Id.Equals(target.Priority.Id) &&
                     EnumeratorHelper.AreEquivalent(Cause, target.Cause, customDataItemComparer) &&
                     EnumeratorHelper.AreEquivalent(CategoryList, target.CategoryList, customDataItemComparer) &&
@@ -189,8 +189,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Modpack.Cache
         {
             // Priority's hash is used while Equals compares only Priority.Id.
             int hashcode = Name.GetHashCode()
-                ^ Status.GetHashCode() ^ Description.GetHashCode()
-                ^ RFCnumber.GetHashCode() ^ Priority.GetHashCode();
+                ^ Status.GetHashCode() ^ (Description == null ? 0 : Description.GetHashCode())
+                ^ (RFCnumber == null ? 0 : RFCnumber.GetHashCode()) ^ Priority.GetHashCode();
 
 
             foreach (var item in CategoryList)
@@ -203,7 +203,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Modpack.Cache
             }
             foreach (var item in AttachmentFileNames)
             {
-                hashcode ^= item.GetHashCode();
+                hashcode ^= (item == null ? 0 : item.GetHashCode());
             }
 
             return hashcode;
