@@ -140,9 +140,9 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Module
         /// <returns>ハッシュコード。</returns>
         public override int GetHashCode()
         {
-            // The anonymous type hashes the details sequence by reference, so two instances that
-            // Equals treats as equal can return different hash codes.
-            return new { this.GroupModuleId, this.ModuleAllocationDetails }.GetHashCode();
+            // Only the group ID is hashed, so two instances that Equals treats as equal return
+            // the same hash code.
+            return this.GroupModuleId.GetHashCode();
         }
         #endregion
     }
