@@ -84,12 +84,32 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Relation
             return type.FullName;
         }
 
+        private static Type ResolveType(string typeName)
+        {
+            Type type = Type.GetType(typeName);
+            if (type != null)
+            {
+                return type;
+            }
+
+            foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                type = assembly.GetType(typeName);
+                if (type != null)
+                {
+                    return type;
+                }
+            }
+
+            return null;
+        }
+
         [OnDeserialized]
         public void OnDeserialized(StreamingContext context)
         {
-            // Type.GetType returns null when the name cannot be resolved in the receiving process,
-            // leaving ValueType null.
-            ValueType = Type.GetType(dataTypeName);
+            // The name is looked up in the core library, this assembly and then the loaded assemblies;
+            // ValueType stays null when it cannot be resolved in the receiving process.
+            ValueType = ResolveType(dataTypeName);
 
             try
             {
