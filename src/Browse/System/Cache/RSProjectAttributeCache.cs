@@ -81,7 +81,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.Cache
 				return false;
 			}
 
-			if (!this.DBRevision.Equals(other.DBRevision))
+			if (!string.Equals(this.DBRevision, other.DBRevision))
 			{
 				return false;
 			}
@@ -91,7 +91,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.System.Cache
 				return false;
 			}
 
-			if (!this.CreateRevision.Equals(other.CreateRevision))
+			if (!string.Equals(this.CreateRevision, other.CreateRevision))
 			{
 				return false;
 			}
