@@ -267,9 +267,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.CommData
 						DataRow adhocrow = dataSet.Tables[commDefName].Rows.Find(id);
 						if (adhocrow != null)
 						{
-							// This SetCells uses CellDic.Add, so a column present both in
-							// ENG_CIO_CMN and in an ad hoc table throws ArgumentException instead
-							// of overwriting.
+							// This SetCells assigns through the CellDic indexer, so a column present
+							// both in ENG_CIO_CMN and in an ad hoc table takes the ad hoc value.
 							SetCells(adhocrow, newRow, columnInfoDictionaries[CommunicationDataType.SignalDefinitions]);
 						}
 					}
@@ -430,7 +429,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.CommData
 					continue;
 				}
 
-				target.CellDic.Add(dataColumn.ColumnName, new CellSurrogated(dataColumn.ColumnName, source[dataColumn]));
+				target.CellDic[dataColumn.ColumnName] = new CellSurrogated(dataColumn.ColumnName, source[dataColumn]);
 			}
 		}
 
