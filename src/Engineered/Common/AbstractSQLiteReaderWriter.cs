@@ -296,9 +296,9 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
             {
                 columnSchema += string.Format(CultureInfo.InvariantCulture,
                      "{0} {1}", column.ColumnName.ToString(), ConvertTypeToSqliteType(column.DataType));
-                // Each key column is marked primary key on its own, so this gives valid SQL only
-                // for a single-column key.
-                if (primaryKeyList.Contains(column))
+                // A single key column is marked primary key inline; a key of several columns is
+                // declared once as a table constraint after the columns.
+                if (primaryKeyList.Count == 1 && primaryKeyList.Contains(column))
                 {
                     columnSchema += " primary key,";
                 }
@@ -306,6 +306,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
                 {
                     columnSchema += ",";
                 }
+            }
+            if (primaryKeyList.Count > 1)
+            {
+                columnSchema += string.Format(CultureInfo.InvariantCulture,
+                     "primary key ({0}),", string.Join(",", primaryKeyList.Select(c => c.ColumnName).ToArray()));
             }
             // Trims the trailing comma; a table with no columns would make LastIndexOf return -1
             // and Remove throw.
@@ -359,8 +364,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
                 {
                     continue;
                 }
-                // Only string values are quoted and escaped; other values are written with
-                // ToString under the current culture.
+                // String values are quoted and escaped and dates are quoted; other values are
+                // written under the invariant culture.
                 if (insertRow[column.ColumnName.ToString()].GetType() == typeof(string))
                 {
                     value = string.Format(CultureInfo.InvariantCulture,
@@ -368,7 +373,12 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
                 }
                 else
                 {
-                    value = insertRow[column.ColumnName.ToString()].ToString();
+                    value = Convert.ToString(insertRow[column.ColumnName.ToString()], CultureInfo.InvariantCulture);
+                    if (insertRow[column.ColumnName.ToString()] is DateTime)
+                    {
+                        value = string.Format(CultureInfo.InvariantCulture, "'{0}'",
+                            ((DateTime)insertRow[column.ColumnName.ToString()]).ToString("yyyy-MM-dd HH:mm:ss.FFFFFFF", CultureInfo.InvariantCulture));
+                    }
                 }
                 insertValues.Add(value);
             }
