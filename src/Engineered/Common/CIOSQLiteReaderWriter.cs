@@ -251,7 +251,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
             {
                 return "'" + ConvertString(value.ToString()) + "'";
             }
-            return value.ToString();
+            return Convert.ToString(value, CultureInfo.InvariantCulture);
         }
 
         private string ConvertTypeToSqliteType(Type type)
