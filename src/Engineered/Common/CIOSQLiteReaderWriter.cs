@@ -309,8 +309,9 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
                 return rootTableName;
             }
 
-            // A column in several tables goes to the first table listed for it.
-            return this.dataSetConf.mappingColumn2TableName[colunName.Name].First();
+            // A column in several tables goes to the first table listed for it that holds rows of
+            // this type.
+            return this.dataSetConf.mappingColumn2TableName[colunName.Name].First(table => this.dataSetConf.GetCommunicationDataType(table) == type);
         }
 
         private IEnumerable<TableRelationConfiguration> GetRelationalTablesOfSignal(string signalRootTable)

@@ -2031,7 +2031,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
 
 			this.mappingColumn2TableName[CIO_CLM_PID_SHEET] = refCmnNameList;
 
-			this.mappingColumn2TableName[CIO_CLM_CONNECTION_DEVICE_TYPE] = refCmnNameList;
+			this.mappingColumn2TableName[CIO_CLM_CONNECTION_DEVICE_TYPE] = new List<string>
+			{
+				ENG_PROGRAM,
+				REF_CMN
+			};
 
 			this.mappingColumn2TableName[CIO_CLM_SIGNAL_INPUT_CONVERSION] = refCmnNameList;
 
