@@ -697,7 +697,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
             IList<String> REcmnTable = new List<String>() { REF_CMN };
             this.mappingColumn2TableName[CIO_CLM_AREA] = REcmnTable;
             this.mappingColumn2TableName[CIO_CLM_PID_SHEET] = REcmnTable;
-            this.mappingColumn2TableName[CIO_CLM_CONNECTION_DEVICE_TYPE] = REcmnTable;
+            this.mappingColumn2TableName[CIO_CLM_CONNECTION_DEVICE_TYPE] = new List<String>() { ENG_PROGRAM, REF_CMN };
             this.mappingColumn2TableName[CIO_CLM_SIGNAL_INPUT_CONVERSION] = REcmnTable;
             this.mappingColumn2TableName[CIO_CLM_GAIN] = REcmnTable;
             this.mappingColumn2TableName[CIO_CLM_BIAS] = REcmnTable;
