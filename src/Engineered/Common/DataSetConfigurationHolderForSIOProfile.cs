@@ -295,6 +295,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
             CreateTableSchemaConfig();
             CreateRelation();
             CreateXmlFileColumn();
+            CreateMergedColumn();
         }
 
         /// <summary>
