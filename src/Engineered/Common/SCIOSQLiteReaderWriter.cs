@@ -265,7 +265,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
 
         /// <summary>
         /// Only string-typed values are quoted and passed through ConvertString; every other type
-        /// is written as its ToString() text directly into the SQL.
+        /// is written as its invariant-culture text directly into the SQL.
         /// </summary>
         private string Convert2ValueQuery(object value, Type valueType)
         {
@@ -273,7 +273,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
             {
                 return "'" + AbstractSQLiteReaderWriter.ConvertString(value.ToString()) + "'";
             }
-            return value.ToString();
+            return Convert.ToString(value, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
