@@ -257,7 +257,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered
 
          EngineeredFileInfo info;
          // An existing file is marked Modified; a new file keeps the state that EngineeredFileInfo
-         // gives it. No row list is created for it here.
+         // gives it. An empty row list is created for it here.
          if (FileInfoDic.TryGetValue(rpr, out info) == true)
          {
             info.State = Common.EngineeredFileState.Modified;
@@ -266,6 +266,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered
          {
             info = new EngineeredFileInfo(rpr);
             FileInfoDic.Add(rpr, info);
+            rowDic.Add(rpr, new List<IRow>());
          }
       }
 
@@ -492,7 +493,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered
             throw new InvalidDataException(ErrorCodeDetailServerServiceEngineeredService.EngineeredContainerInvalidData, "The type of the partial container is invalid.");
          }
 
-         // Throws only when the versions are equal, i.e. when CompareTo returns 0.
+         // CompareTo returns 0 (INCOMPATIBLE) only when the partial container's major version is
+         // higher than this one's; that is the only case that throws.
          if (new ContainerVersion().CompareTo(pContainer.Version) == 0)
          {
             throw new InvalidDataException(ErrorCodeDetailServerServiceEngineeredService.EngineeredCoreContainerVersionMismatch, "The version of the partial container is incompatible.");
