@@ -126,11 +126,14 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IO
                 {
                     throw new ArgumentNullException("id");
                 }
-                this.IsExisting(id);
+                if (!this.IsExisting(id))
+                {
+                    string message = "IOSignalId not found: " + id.ToString();
+                    throw new KeyNotFoundException(ErrorCodeDetailServerServiceEngineeredService.EngineeredIOCollectionKeyNotFound, message);
+                }
 
                 IIORow row = this.containerReaderWriter.GetRow(id);
-                // Reading an id that is not in the set adds it, so later lists, counts and
-                // IsExisting calls include it.
+                // Ids not in the set are rejected above, so reading never changes the set.
                 if (!idSet.Contains(id))
                 {
                     this.idSet.Add(id);
