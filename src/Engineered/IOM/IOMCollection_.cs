@@ -189,8 +189,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IOM
                 (from filePath in filePathList
                  from id in idSet
                  select new { filePath, id }
-                ).Where(c => this.containerReaderWriter.GetRow(c.id).Urp.Equals(c.filePath)
-                ).Select(c => c.id).ToList();
+                ).Where(c =>
+                {
+                    Urp urp = this.containerReaderWriter.GetRow(c.id).Urp;
+                    return null != urp && urp.Equals(c.filePath);
+                }).Select(c => c.id).ToList();
         }
 
         /// <summary>
