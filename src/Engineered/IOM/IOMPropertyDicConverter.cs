@@ -126,9 +126,9 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IOM
 			}
 			catch (Exception ex)
 			{
-				// Any failure is only logged at debug level, and the partly filled DataSet is
-				// still returned.
+				// Any failure is logged at debug level and then passed on to the caller.
 				this.logger.Debug("FillDataSet error", ex);
+				throw;
 			}
 		}
 
