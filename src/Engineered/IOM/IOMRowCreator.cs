@@ -197,10 +197,10 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IOM
 
 				// Every other configured table is searched by the same key; Rows.Find needs a
 				// primary key on each table and throws without one. A table named in the mapping
-				// but absent from the dataSet makes the indexer return null.
+				// but absent from the dataSet is skipped.
 				foreach (var tableNameKey in this.DataSetConfig.mappingTableName2ColumnInfo.Keys)
 				{
-					if (tableNameKey == this.DataSetConfig.GetFileIndexTableName() || tableNameKey == tableName)
+					if (tableNameKey == this.DataSetConfig.GetFileIndexTableName() || tableNameKey == tableName || !dataSet.Tables.Contains(tableNameKey))
 					{
 						continue;
 					}
