@@ -319,9 +319,9 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.SCIO
         {
             foreach ( DataColumn column in source.Table.Columns )
             {
-                // Add throws on a duplicate name, so a child table that repeats a root column name
-                // would throw here; only DBNull cells are skipped.
-                if ( source[ column ] != System.DBNull.Value && columnInfoDic.ContainsKey( column.ColumnName ) )
+                // DBNull cells and names already present are skipped, so a child table that repeats
+                // a root column name keeps the root value.
+                if ( source[ column ] != System.DBNull.Value && columnInfoDic.ContainsKey( column.ColumnName ) && !target.CellDic.ContainsKey( column.ColumnName ) )
                 {
                     target.CellDic.Add( column.ColumnName, new CellSurrogated( column.ColumnName, source[ column ] ) );
                 }
