@@ -376,22 +376,10 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.TagParameter
                 deletedIdList.Count,
                 modifiedIdList.Count);
 
-            // Added ids are merged before deleted ids are removed, so an id present in both lists
-            // ends up absent. Each event fires only for a non-empty list, and only after idSet
-            // already reflects it, so handlers see the new state.
-            if (0 < addedIdList.Count)
-            {
-                foreach (TagId id in addedIdList)
-                {
-                    this.idSet.Add(id);
-                }
-
-                if (this.OnRowAdded != null)
-                {
-                    var a = new TagParameterRowUpdatedEventArg(addedIdList);
-                    this.OnRowAdded(a);
-                }
-            }
+            // Deleted ids are removed before added ids are merged, as the container does, so an id
+            // present in both lists (a row replaced by SetPartialContainer) stays. Each event fires
+            // only for a non-empty list, and only after idSet already reflects it, so handlers see
+            // the new state.
             if (0 < deletedIdList.Count)
             {
                 foreach (TagId id in deletedIdList)
@@ -403,6 +391,19 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.TagParameter
                 {
                     var a = new TagParameterRowUpdatedEventArg(deletedIdList);
                     this.OnRowDeleted(a);
+                }
+            }
+            if (0 < addedIdList.Count)
+            {
+                foreach (TagId id in addedIdList)
+                {
+                    this.idSet.Add(id);
+                }
+
+                if (this.OnRowAdded != null)
+                {
+                    var a = new TagParameterRowUpdatedEventArg(addedIdList);
+                    this.OnRowAdded(a);
                 }
             }
             // Modified rows leave idSet unchanged; only the event is raised.

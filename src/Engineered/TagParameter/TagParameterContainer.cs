@@ -571,8 +571,12 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.TagParameter
             {
                 this.CanNotifyCheckOut = canNotifyCheckOutTemp;
             }
-            // Unlike SetEngineeredDataStocker, no ContainerUpdated event follows, so open
-            // TagParameterCollection views keep their previous id sets.
+            // As in SetEngineeredDataStocker, ContainerUpdated follows so that open
+            // TagParameterCollection views update their id sets.
+            if (this.ContainerUpdated != null)
+            {
+                this.ContainerUpdated(this, preChange);
+            }
             logger.Debug("{0} OUT", methodName);
         }
 
