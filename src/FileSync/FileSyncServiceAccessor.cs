@@ -919,7 +919,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.FileSync
             }
 
             SyncId splitSyncId = new SyncId();
-            splitSyncId.Id = dicFilesInfo.First().Value.syncId;
+            splitSyncId.Id = dicFilesInfo.Count > 0 ? dicFilesInfo.First().Value.syncId : dicDbInfo.First().Value.syncId;
 
             // フォルダ情報が存在し、データベースの情報を更新する。
             foreach (KeyValuePair<String, DifferenceInfo> dbInfo in dicDbInfo)
@@ -959,8 +959,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.FileSync
                 {
                     // 修正のために状態情報を変更する。
                     dicDbInfo[fileResultPath].accessmode = accessmode.DELETE;
-                    // Deleted entries get their syncId from the first locally collected file, so
-                    // this step needs dicFilesInfo to be non-empty.
+                    // Deleted entries get their syncId from the first locally collected file, or
+                    // from the first database entry when no local file is collected.
                     dicDbInfo[fileResultPath].syncId = splitSyncId.Id;
                 }
             }
