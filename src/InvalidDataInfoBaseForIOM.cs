@@ -40,7 +40,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
             this.Project = project;
             this.ConflictPosition = conflictPosition;
             // The list reference is stored as given. Later changes by the caller show up in
-            // ToString, Equals and the hash code.
+            // ToString and Equals.
             this.Paths = paths;
         }
 
@@ -89,7 +89,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
         /// <returns>ハッシュ値</returns>
         public override int GetHashCode()
         {
-            return this.ToString().GetHashCode();
+            int hash = this.Project == null ? 0 : this.Project.GetHashCode();
+            return (hash * 397) ^ (this.ConflictPosition == null ? 0 : this.ConflictPosition.GetHashCode());
         }
 
         /// <summary>
