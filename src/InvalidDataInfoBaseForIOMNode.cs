@@ -47,9 +47,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services {
         }
 
         public override int GetHashCode() {
-            // The hash follows ToString, so it changes whenever a public setter changes a
-            // property; don't mutate an instance while it sits in a hashed collection.
-            return this.ToString().GetHashCode();
+            // The hash follows Project and NodePath, so it changes whenever a public setter changes
+            // them; don't mutate an instance while it sits in a hashed collection. Paths are left
+            // out because Equals compares them regardless of order.
+            int hash = this.Project == null ? 0 : this.Project.GetHashCode();
+            return (hash * 397) ^ (this.NodePath == null ? 0 : this.NodePath.GetHashCode());
         }
 
         public override bool Equals(object obj) {
