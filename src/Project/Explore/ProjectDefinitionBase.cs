@@ -291,11 +291,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Project.Explore
                 return false;
             }
 
-            // Name, Description and CreateUser must be non-null on this instance, or this throws
+            // Name and CreateUser must be non-null on this instance, or this throws
             // NullReferenceException. ProjectId must also be non-null. The check uses as, not the
             // exact type, so a derived instance can compare equal from the base class side.
             return this.ProjectId.Equals(definition.ProjectId) && this.Name.Equals(definition.Name)
-                   && this.Description.Equals(definition.Description) && this.IsFreezed.Equals(definition.IsFreezed)
+                   && string.Equals(this.Description, definition.Description) && this.IsFreezed.Equals(definition.IsFreezed)
                    && this.SerialNumber.Equals(definition.SerialNumber) && this.CreateUser.Equals(definition.CreateUser)
                    && this.CreatedDate.Equals(definition.CreatedDate) && this.UpdatedDate.Equals(definition.UpdatedDate);
         }
@@ -310,9 +310,10 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Project.Explore
         /// <returns>現在のインスタンスのハッシュコードです。</returns>
         public override int GetHashCode()
         {
-            // Every reference-type field must be non-null or this throws. XOR means that swapping
-            // two equal hashes cancels out. Keep the set of fields the same as in Equals.
-            return this.ProjectId.GetHashCode() ^ this.Name.GetHashCode() ^ this.Description.GetHashCode()
+            // Every reference-type field except Description must be non-null or this throws. XOR
+            // means that swapping two equal hashes cancels out. Keep the set of fields the same as
+            // in Equals.
+            return this.ProjectId.GetHashCode() ^ this.Name.GetHashCode() ^ (this.Description == null ? 0 : this.Description.GetHashCode())
                    ^ this.IsFreezed.GetHashCode()
                    ^ this.SerialNumber.GetHashCode() ^ this.CreateUser.GetHashCode() ^ this.CreatedDate.GetHashCode()
                    ^ this.UpdatedDate.GetHashCode();
