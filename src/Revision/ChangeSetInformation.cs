@@ -25,7 +25,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
         private IDictionary<Urp, ChangeActionType> changes;
 
         /// <summary>
-        /// Built lazily on first read. Null until then.
+        /// Set by the obsolete constructor; otherwise built lazily on first read and null until then.
         /// </summary>
         private IDictionary<Urp, IChangeItem> urp2changeItem;
 
@@ -85,8 +85,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
             {
                 if (this.urp2changeItem == null)
                 {
-                    // Uses urpCreator, which the obsolete constructor never sets, so objects made
-                    // that way throw when this is built. ToDictionary also throws if two relative
+                    // Uses urpCreator. The obsolete constructor fills this dictionary itself, so it
+                    // is never built here for such objects. ToDictionary also throws if two relative
                     // paths map to equal Urp values.
                     this.urp2changeItem =
                         this.relativePath2changeItem.ToDictionary(
@@ -139,6 +139,9 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
             // equal Rpr values.
             this.relativePath2changeItem = changes.ToDictionary(
                 x => new Rpr(x.Key),
+                x => (IChangeItem)new ChangeItem(false, false, NodeKind.Unknown, x.Value));
+            this.urp2changeItem = changes.ToDictionary(
+                x => x.Key,
                 x => (IChangeItem)new ChangeItem(false, false, NodeKind.Unknown, x.Value));
 
             // Check additionalChangeSetInformation.
