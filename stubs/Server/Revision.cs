@@ -125,8 +125,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.StandIn
             private readonly Process process;
             private readonly Action<byte[]> reply;
 
-            // Set by End: the client has closed the connection, so nothing more goes back (a Reply
-            // for a communicator the client no longer knows faults all of its connections).
+            // Set by End: the client has closed the connection, so nothing more goes back (the
+            // client would only drop a Reply for a communicator it no longer knows).
             private volatile bool ended;
 
             public SvnServe(string root, string user, Action<byte[]> reply)

@@ -37,9 +37,15 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Channels
 
 				lock (this.lockObject)
 				{
-					// An unknown ID throws KeyNotFoundException. The catch below then faults every
-					// subscriber, not just this one.
-					handler = this.id2EventHandlerMap_[id];
+					// An unknown ID has no handler; its reply is dropped and other subscribers
+					// are left untouched.
+					this.id2EventHandlerMap_.TryGetValue(id, out handler);
+				}
+
+				if (null == handler)
+				{
+					this.logger.Info("Reply for an unsubscribed communicator was dropped.");
+					return;
 				}
 
 				// Invoked outside the lock, so a handler may subscribe or unsubscribe without
