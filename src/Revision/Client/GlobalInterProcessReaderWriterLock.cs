@@ -127,10 +127,12 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Client {
             }
 
             // This instance's own shared handle must close first, because a FileShare.None open
-            // fails against any open handle, including its own. The read lock is not held until
-            // the exclusive open succeeds.
+            // fails against any open handle, including its own. If the exclusive open fails, the
+            // read lock is taken back and the mutex released, as ExitWriteLock does.
             semaphoreFile_.Close();
             if(!semaphoreFile_.TryOpenForExclusiveWrite(millisecondsTimeout, progressHandler)) {
+                semaphoreFile_.OpenForSharedRead();
+                mutexFile_.Close();
                 return false;
             }
 
