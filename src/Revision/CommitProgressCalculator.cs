@@ -91,10 +91,10 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
 
         private void UpdateOneItemRange()
         {
-            // This divides by the map count, so it throws when no path has been notified yet. The
+            // This divides by the map count, taken as one when no path has been notified yet. The
             // range is computed only once and is reused in the committed phase.
             if (oneItemRange < 0L)
-                oneItemRange = (progressAtCommitted - progressAtCommitting) / notifiedCommitItem2ProgressMap.Count;
+                oneItemRange = (progressAtCommitted - progressAtCommitting) / System.Math.Max(1, notifiedCommitItem2ProgressMap.Count);
         }
 
         private void IncrementItemProgress()
