@@ -497,9 +497,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
                 {
                     foreach (Urp matchedTarget in matchedTargets)
                     {
-                        // This is a plain string prefix test, so a root at C:\a\b also matches
-                        // C:\a\bc. A match under two roots is added twice.
-                        if (matchedTarget.FullPath.StartsWith(target.FullPath))
+                        // A match is the root itself or a path below it, so a root at C:\a\b does
+                        // not match C:\a\bc. A match under two roots is added once.
+                        string rootPath = target.FullPath.TrimEnd(System.IO.Path.DirectorySeparatorChar);
+                        if ((matchedTarget.FullPath == target.FullPath || matchedTarget.FullPath.StartsWith(rootPath + System.IO.Path.DirectorySeparatorChar))
+                            && matchedTargetsRecurive.Contains(matchedTarget) == false)
                         {
                             matchedTargetsRecurive.Add(matchedTarget);
                         }
