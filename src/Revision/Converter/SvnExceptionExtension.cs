@@ -70,7 +70,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Converter
 			SvnFileSystemException e = exp as SvnFileSystemException;
 			if (e == null)
 			{
-				return false;
+				return IsClientUnrelatedResourcesError(exp);
 			}
 
 			if (e.SvnErrorCode == SvnErrorCode.SVN_ERR_FS_NOT_FOUND)
