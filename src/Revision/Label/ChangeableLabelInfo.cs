@@ -132,14 +132,13 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Label
         /// </summary>
         public override int GetHashCode()
         {
-            // Because targets_ is a list, the anonymous type hashes it by reference. Two instances
-            // with equal target sequences can therefore give different hash codes even when Equals
-            // is true.
+            // The targets are hashed by content and in order, matching Equals, so equal instances
+            // give equal hash codes.
             return new
             {
                 name_,
                 description_,
-                targets_
+                targetsHash = this.targets_.Aggregate(17, (hash, urp) => unchecked(hash * 31 + (urp == null ? 0 : urp.GetHashCode())))
             }.GetHashCode();
         }
 
