@@ -153,12 +153,17 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Label
                 throw new ArgumentNullException("urpCreator");
             }
 
-            // Throws if changeableTargets_ is null, which happens when the source had no
-            // changeable info or no targets. The ChangeableLabelInfo constructor also checks name
+            // A source without changeable info yields null changeable info again, and null
+            // targets give an empty list. The ChangeableLabelInfo constructor also checks name
             // and description again here, so invalid cached values throw at this point.
+            if (this.changeableName_ == null && this.changeableDescription_ == null && this.changeableTargets_ == null)
+            {
+                return new LabelInfo(this.labelId_, this.accountInfo_, this.dateTime_, this.changeSetId_, null);
+            }
+
             return new LabelInfo(this.labelId_, this.accountInfo_, this.dateTime_, this.changeSetId_,
                 new ChangeableLabelInfo(this.changeableName_, this.changeableDescription_,
-                    this.changeableTargets_.Select(x => urpCreator.CreateUrp(x.RelativePath)).ToList()));
+                    this.changeableTargets_ == null ? new List<Urp>() : this.changeableTargets_.Select(x => urpCreator.CreateUrp(x.RelativePath)).ToList()));
         }
     }
 }
