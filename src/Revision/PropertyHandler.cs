@@ -173,14 +173,13 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
                 throw new InvalidOperationException("results.Count == " + values.Count);
             }
 
-            // No recorded id gives null instead of a ChangeSetId.
-            if (values[0] == null)
+            // No recorded id, or the empty value SetMasterGenerationStatus writes, gives null
+            // instead of a ChangeSetId.
+            if (string.IsNullOrEmpty(values[0]))
             {
                 return null;
             }
 
-            // An empty stored value, as written by SetMasterGenerationStatus, is not null and
-            // makes long.Parse throw FormatException.
             return new ChangeSetId(long.Parse(values[0], CultureInfo.InvariantCulture));
         }
 
