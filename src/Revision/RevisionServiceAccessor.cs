@@ -941,7 +941,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
                         if (svnInfoEventArgs.NodeKind == SvnNodeKind.File)
                         {
                             Urp urp = CreateUrp(svnInfoEventArgs);
-                            if (Path.GetFileName(urp.FullPath).Contains(key))
+                            if (Path.GetFileName(urp.FullPath).IndexOf(key, StringComparison.OrdinalIgnoreCase) >= 0)
                             {
                                 urpList.Add(urp);
                             }
@@ -950,7 +950,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
                                  searchRepositoryOption == SearchRepositoryOption.FileAndDirectory)
                         {
                             Urp urp = CreateUrp(svnInfoEventArgs);
-                            if (Path.GetFileName(urp.FullPath).Contains(key))
+                            if (Path.GetFileName(urp.FullPath).IndexOf(key, StringComparison.OrdinalIgnoreCase) >= 0)
                             {
                                 urpList.Add(urp);
                             }
@@ -1768,14 +1768,13 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
 
         private Urp ConvertToUrp(Uri repositoryRoot, Uri target)
         {
-            // Same conversion as CreateUrp for info events, but resolved through
-            // CreateUrpFromAbsolutePath.
+            // Same conversion as CreateUrp for info events.
             string root = repositoryRoot.AbsoluteUri;
             string relative = target.AbsoluteUri.Replace(root, "");
             relative = relative.Replace("/", "\\");
             relative = Uri.UnescapeDataString(relative);
             relative = relative.Trim('\\');
-            return this.urpCreator.CreateUrpFromAbsolutePath(relative);
+            return this.urpCreator.CreateUrp(relative);
         }
         #endregion
 
