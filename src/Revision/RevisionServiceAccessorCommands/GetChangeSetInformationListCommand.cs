@@ -144,6 +144,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision.RevisionServiceAcces
                     {
                         ret.Add(cs);
                     }
+
+                    if (listRange != null && listRange.Limit > 0 && ret.Count >= listRange.Limit)
+                    {
+                        break;
+                    }
                 }
 
                 return ret;
@@ -201,10 +206,10 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision.RevisionServiceAcces
                 }
             }
 
+            // The limit counts change sets of the targets, so the caller applies it after filtering.
             if (listRange != null)
             {
                 svnLogArgs.Range = listRange.Range;
-                svnLogArgs.Limit = listRange.Limit;
             }
 
             return svnLogArgs;
