@@ -349,11 +349,10 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
                 // below is thrown.
                 var cause = CommitFailureCauseByLock.Decode(this.message);
 
-                if (cause != null)
+                if (cause != null && urpCreator != null)
                 {
-                    // urpCreator must be non-null here, because the paths are turned into URPs
-                    // with it. The Select is lazy, so a null creator fails only when the paths are
-                    // enumerated.
+                    // The exception turns the paths into URPs with urpCreator as it is built, so it
+                    // is thrown only when a creator was given.
                     throw new NotLockedException(errorCode, cause.Message, cause.Paths.Select(x => urpCreator.CreateUrp(x.RelativePath)));
                 }
             }
@@ -361,7 +360,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
             {
                 var cause = CommitFailureCauseByLock.Decode(this.message);
 
-                if (cause != null)
+                if (cause != null && urpCreator != null)
                 {
                     throw new AlreadyLockedException(errorCode, cause.Message, cause.Paths.Select(x => urpCreator.CreateUrp(x.RelativePath)));
                 }
@@ -370,7 +369,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
             {
                 var cause = CommitFailureCauseByLock.Decode(this.message);
 
-                if (cause != null)
+                if (cause != null && urpCreator != null)
                 {
                     throw new NotSupportedVersionException(errorCode, cause.Message, cause.Paths.Select(x => urpCreator.CreateUrp(x.RelativePath)));
                 }
