@@ -61,12 +61,12 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
             this.pathHolder = pathHolder;
             RelativePath = relativePath;
             WorkingCopyPath = pathHolder.WorkingCopyPath;
-            // Replace removes every occurrence of the checkout prefix, not only a leading one, and
+            // Only a leading checkout prefix is removed, and
             // Trim then strips backslashes at both ends.
             if (pathHolder.FromRootToCheckout != "")
             {
                 WorkingCopyRelativePath =
-                    relativePath.Replace(pathHolder.FromRootToCheckout, "").Trim(new char[] { '\\' });
+                    Regex.Replace(relativePath, "^" + Regex.Escape(pathHolder.FromRootToCheckout), "").Trim(new char[] { '\\' });
             }
             else
             {
