@@ -92,19 +92,20 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Urp_
         /// <returns>URPのリスト。</returns>
         public IList<Urp> GetAllFileUrps()
         {
-            // Property is always included. Layout, the root and the Paragraphs folder URP are
+            // Property and Layout are always included. The root and the Paragraphs folder URP are
             // never returned here.
             IList<Urp> all = new List<Urp>();
 
             all.Add(this.Property);
+            all.Add(this.Layout);
 
             if (this.GeneratedDocument != null)
             {
                 all.Add(this.GeneratedDocument);
             }
 
-            // Paragraphs are listed in dictionary enumeration order after the property file and
-            // the generated output.
+            // Paragraphs are listed in dictionary enumeration order after the property, layout and
+            // generated output files.
             foreach (var paragraph in this.Paragraphs.Values)
             {
                 all.Add(paragraph);
