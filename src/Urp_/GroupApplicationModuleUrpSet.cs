@@ -115,12 +115,13 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Urp_
     public System.Collections.Generic.IList<Urp> GetAllFileUrps()
     {
       var array = new System.Collections.Generic.List<Urp>();
-      // Only the four fixed files are listed; entries in Narratives and Attachments are not
-      // included.
+      // The four fixed files are listed, followed by the entries in Narratives and Attachments.
       array.Add(this.GroupModuleMeta);
       array.Add(this.Allocation);
       array.Add(this.Narrative);
       array.Add(this.Attachment);
+      array.AddRange(this.Narratives.Values);
+      array.AddRange(this.Attachments.Values);
 
       return array;
     }
