@@ -73,8 +73,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Util.File {
             bool result = false;
 
             foreach (var file in files) {
-                // After a match result stays true, so later names are seen as matched by this flag
-                // even when the inner loop finds nothing for them.
+                // The flag is cleared for each name, so it reports only whether this name is found.
+                result = false;
                 foreach (var fsi in fsis) {
                     if (file == Path.GetFileName(fsi)) {
                         result = true;
