@@ -125,6 +125,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.WCF.KeepAlive
                             // list.
                             CloseWithoutException(channel);
                         }
+                        catch(System.TimeoutException ex)
+                        {
+                            logger.Warn(string.Format(CultureInfo.InvariantCulture, "Timeout Exception was thrown in Keep-Alive Thread. Name = {0}, SessionId = {1}", channel.ToString(), (channel as IContextChannel).SessionId), ex);
+                            CloseWithoutException(channel);
+                        }
                         catch(ObjectDisposedException ex)
                         {
                             logger.Warn("ObjectDisposed Exception was thrown in Keep-Alive Thread.", ex);
@@ -152,6 +157,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.WCF.KeepAlive
                 catch (CommunicationException ex)
                 {
                     logger.Warn("Ignore this exception. This is raised when the session has already not been available.", ex);
+                }
+                catch (System.TimeoutException ex)
+                {
+                    logger.Warn("Close timed out; the channel is aborted.", ex);
+                    communicationObject.Abort();
                 }
             }
         }
