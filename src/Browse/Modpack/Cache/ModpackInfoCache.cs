@@ -90,7 +90,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Modpack.Cache
             IEnumerable<string> attachmentFileNames)
         {
             // Description, rfcNumber and the collections other than statusChangeHistory are not
-            // checked here, yet Equals and GetHashCode call methods on the collections.
+            // checked here, yet Equals calls methods on the collections.
             if (name == null || priority == null || priority.Id == null ||
                 statusChangeHistory == null)
             {
@@ -182,31 +182,14 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Modpack.Cache
         }
 
         /// <summary>
-        /// XOR of item hashes makes the result independent of order, in line with Equals. Two equal
-        /// items cancel each other, for example a name listed twice adds nothing.
+        /// Only the single-valued fields are hashed, Priority by its Id as Equals compares it, so
+        /// two instances that Equals treats as equal return the same hash code.
         /// </summary>
         public override int GetHashCode()
         {
-            // Priority's hash is used while Equals compares only Priority.Id.
-            int hashcode = Name.GetHashCode()
+            return Name.GetHashCode()
                 ^ Status.GetHashCode() ^ (Description == null ? 0 : Description.GetHashCode())
-                ^ (RFCnumber == null ? 0 : RFCnumber.GetHashCode()) ^ Priority.GetHashCode();
-
-
-            foreach (var item in CategoryList)
-            {
-                hashcode ^= item.GetHashCode();
-            }
-            foreach (var item in AssignedUsers)
-            {
-                hashcode ^= item.GetHashCode();
-            }
-            foreach (var item in AttachmentFileNames)
-            {
-                hashcode ^= (item == null ? 0 : item.GetHashCode());
-            }
-
-            return hashcode;
+                ^ (RFCnumber == null ? 0 : RFCnumber.GetHashCode()) ^ Priority.Id.GetHashCode();
         }
 
         /// <summary>
