@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.CommData;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IO;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IOM;
@@ -101,6 +102,46 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             modules.SetIOMStocker(handlers.CreateIOMFileHandler().Load(module));
             IIOMRow read = modules.GetIOMConfiguratorViewCollection()[moduleId];
             Assert.Equal(new object[] { "ALR1X1", "Serial", "FCS0101" }, new[] { read["IOM_TYPE"].Value, read["COMMENT"].Value, read["FCS"].Value });
+        }
+
+        /// <summary>A row of the file with one cell per column and value pair.</summary>
+        private static CommunicationDataRowSurrogated CommRow(string path, CommunicationDataType type, params string[] columnsAndValues)
+        {
+            var row = new CommunicationDataRowSurrogated(type, new CommunicationDataId(Guid.NewGuid()), new Rpr(path));
+            for (int i = 0; i < columnsAndValues.Length; i += 2)
+            {
+                row.CellDic[columnsAndValues[i]] = new CellSurrogated(columnsAndValues[i], columnsAndValues[i + 1]);
+            }
+            return row;
+        }
+
+        /// <summary>Creates the file, writes the rows into it through the container and reads it back.</summary>
+        private IDictionary<CommunicationDataId, CommunicationDataRowSurrogated> WriteAndReadBack(ICommunicationDataFileHandler handler,
+            ICommunicationDataContainer container, string path, params CommunicationDataRowSurrogated[] rows)
+        {
+            Urp file = this.urpHelper.CreateUrp(path);
+            handler.Create(file);
+            ICommunicationDataStocker stocker = handler.Read(file);
+            foreach (var row in rows)
+            {
+                stocker.GetEngineeredDataStocker().RowDic[new Rpr(file)].Add(row);
+            }
+            container.SetEngineeredDataStocker(stocker);
+            handler.Write(file, container);
+            return handler.Read(file).GetEngineeredDataStocker().RowDic[new Rpr(file)].Cast<CommunicationDataRowSurrogated>().ToDictionary(row => row.Id);
+        }
+
+        [Fact]
+        public void J27_CommunicationDataWithConnectionDeviceTypesSavedAndReadBack()
+        {
+            string path = @"Data\Design\System\IOList\CommData\" + Guid.NewGuid().ToString().ToUpperInvariant() + @"\CommDataList.sqlite";
+            // A program keeps its connection device type in ENG_CIO_PROGRAM, a signal in REF_CIO_CMN.
+            var program = CommRow(path, CommunicationDataType.ProgramDefinitions, "CONNECTION_DEVICE_TYPE", "PLC");
+            var signal = CommRow(path, CommunicationDataType.SignalDefinitions, "IO_TAG", "FIC100", "CONNECTION_DEVICE_TYPE", "ANALYZER");
+            var read = WriteAndReadBack(new EngineeredFileHandlerFactory().CreateCommunicationDataFileHandler(),
+                new EngineeredContainerFactory(this.urpHelper).CreateCommunicationDataContainerInstance(), path, program, signal);
+            Assert.Equal("PLC", read[program.Id].CellDic["CONNECTION_DEVICE_TYPE"].Value);
+            Assert.Equal(new object[] { "FIC100", "ANALYZER" }, new[] { "IO_TAG", "CONNECTION_DEVICE_TYPE" }.Select(c => read[signal.Id].CellDic[c].Value));
         }
 
         [Fact]
