@@ -331,7 +331,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
         /// <summary>
         /// Alarm information rows keep every column in the root table. For other types, a column
         /// already defined in the root table stays there, and any other column goes to the first
-        /// table that mappingColumn2TableName lists for it.
+        /// table that mappingColumn2TableName lists for it among those holding rows of that type.
         /// </summary>
         private string GetAssignTable(ColumnInfo colunName, CommunicationDataType type, string rootTableName)
         {
@@ -345,7 +345,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
                 return rootTableName;
             }
 
-            return this.dataSetConf.mappingColumn2TableName[colunName.Name].First();
+            return this.dataSetConf.mappingColumn2TableName[colunName.Name].First(table => this.dataSetConf.GetCommunicationDataType(table) == type);
         }
 
         private IEnumerable<TableRelationConfiguration> GetRelationalTablesOfSignal(string signalRootTable)
