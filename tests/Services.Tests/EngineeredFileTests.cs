@@ -145,6 +145,17 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
+        public void J27_SafetyCommunicationDataSavedAndReadBack()
+        {
+            string path = @"Data\Design\System\IOList\SafetyCommData\" + Guid.NewGuid().ToString().ToUpperInvariant() + @"\SafetyCommDataList.sqlite";
+            // Program group is a column of programs, communications and signals alike.
+            var communication = CommRow(path, CommunicationDataType.CommunicationDefinitions, "PROGRAM_GROUP", "G1");
+            var read = WriteAndReadBack(new EngineeredFileHandlerFactory().CreateSafetyCommunicationDataFileHandler(),
+                new EngineeredContainerFactory(this.urpHelper).CreateSafetyCommunicationDataContainerInstance(), path, communication);
+            Assert.Equal("G1", read[communication.Id].CellDic["PROGRAM_GROUP"].Value);
+        }
+
+        [Fact]
         public void J28_TuningParametersAndAlarmAttributesReadIntoTheirTables()
         {
             var handlers = new EngineeredFileHandlerFactory();
