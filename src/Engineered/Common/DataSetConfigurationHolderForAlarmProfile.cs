@@ -249,9 +249,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
             this.CreateColumm2Table();
             this.CreateTableSchemaConfig();
             this.CreateRelation();
-            // CreateMergedColumn is not called, so mappingMergedColumnInfo stays empty after
-            // construction.
             this.CreateXmlFileColumn();
+            this.CreateMergedColumn();
         }
 
         #endregion Constructors
