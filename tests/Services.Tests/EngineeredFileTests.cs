@@ -102,6 +102,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             modules.SetIOMStocker(handlers.CreateIOMFileHandler().Load(module));
             IIOMRow read = modules.GetIOMConfiguratorViewCollection()[moduleId];
             Assert.Equal(new object[] { "ALR1X1", "Serial", "FCS0101" }, new[] { read["IOM_TYPE"].Value, read["COMMENT"].Value, read["FCS"].Value });
+
+            // A module not yet placed in a file leaves the file's list as it was.
+            IIOMCollection view = modules.GetIOMConfiguratorViewCollection();
+            view.AddRow();
+            Assert.Equal(new[] { moduleId }, view.GetIO_ModuleIdList(new List<Urp> { module }));
         }
 
         /// <summary>A row of the file with one cell per column and value pair.</summary>
@@ -214,6 +219,20 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             Assert.Equal("FIC101", container.GetTagParameterViewCollection()[id][DataSetConfigurationHolderForTagParameter.TAGP_CLM_ETAG_4].Value);
             Assert.Equal(new[] { this.urpHelper.CreateUrp(path) }, container.GetModifiedFileList());
             Assert.Equal(4L, container.GetToken().GetTokenList().Single().GetChangeSetId());
+
+            // The file from another container with a second tag, passed over as a partial container:
+            // the open view lists both tags.
+            var second = dataSet.Tables[DataSetConfigurationHolderForTagParameter.TABLE_NAME_ENG_FBP_CMN01].NewRow();
+            second.ItemArray = tag.ItemArray;
+            second[DataSetConfigurationHolderForTagParameter.TAGP_CLM_FUNCTION_BLOCK_ID] = 13;
+            dataSet.Tables[DataSetConfigurationHolderForTagParameter.TABLE_NAME_ENG_FBP_CMN01].Rows.Add(second);
+            rows = new Engineered.TagParameter.TagParameterRowCreator(layout).CreateRowsSurrogatedWithRefTag(dataSet);
+            var other = new EngineeredContainerFactory(this.urpHelper).CreateTagParameterContainerInstance();
+            other.SetEngineeredDataStocker(new Engineered.TagParameter.TagParameterStocker(new EngineeredDataStocker(
+                dataSet.Tables[DataSetConfigurationHolderForTagParameter.TABLE_NAME_FILEINDEX].CreateFileInfoDictionary(), rows, rows.Keys.ToList(), StockerSource.Urp)));
+            container.SetPartialContainer(other.GetPartialContainer(new[] { this.urpHelper.CreateUrp(path) }));
+            Assert.Equal(2, collection.GetTagIdList().Count);
+            Assert.Equal("FIC100", collection[collection.GetTagIdList().Single(t => !t.Equals(id))][DataSetConfigurationHolderForTagParameter.TAGP_CLM_ETAG_4].Value);
         }
 
         [Fact]
