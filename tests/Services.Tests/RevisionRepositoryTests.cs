@@ -27,6 +27,10 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
 
                 user1.Accessor.UpdateChangeSetInformation(new ChangeSetId(1), new AdditionalChangeSetInformation("note", null));
                 Assert.Equal("note", user1.Accessor.GetChangeSetInformation(new ChangeSetId(1)).AdditionalChangeSetInformation.Message);
+
+                // A limit counts the targets' change sets, not the newer ones of their folder.
+                user1.Accessor.Commit(new[] { user1.Write("d\\b.txt", "changed\n") });
+                Assert.Equal(new long[] { 1 }, user1.Accessor.GetChangeSetInformationList(new[] { user1.Urp("a.txt") }, new ListRange(1)).Select(x => x.ChangeSetId.ToLong()));
             }
         }
 
@@ -68,6 +72,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
                 Assert.Equal("blue", user1.Accessor.GetPropertyFromRepository(new[] { b }, "kind").Single().Value);
                 Assert.Equal(new[] { "d\\b.txt" }, user1.Accessor.SearchProperty(new[] { user1.Urp("") }, new SearchPropertyArgs("kind", "blue", true)).Select(x => x.RelativePath));
                 Assert.Empty(user1.Accessor.SearchProperty(new[] { user1.Urp("") }, new SearchPropertyArgs("kind", "red", true)));
+                Assert.Equal(new[] { "d\\b.txt" }, user1.Accessor.SearchRepository(user1.Urp(""), "B.TXT").Select(x => x.RelativePath));
                 Assert.True(Math.Abs((user1.Accessor.GetCurrentServerTime() - DateTime.Now).TotalMinutes) < 1);
             }
         }

@@ -203,6 +203,13 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
                 var system = site.OpenSystem("user2", id, isVP);
                 system.Item1.SyncWorkingCopyWithRepository(new[] { system.Item2.CreateUrp("") }, new SyncWorkingCopyWithRepositoryArgs(true, ConflictResolutionOption.Server));
                 Assert.Equal("system\n", File.ReadAllText(system.Item2.CreateUrp("v.txt").FullPath));
+
+                // A change made on both sides is found as a conflict here too.
+                string v1 = string.Join("\\", parts) + "\\v.txt";
+                user1.Accessor.Commit(new[] { user1.Write(v1, "from user1\n") });
+                var v = system.Item2.CreateUrp(v1);
+                File.WriteAllText(v.FullPath, "from user2\n");
+                Assert.True(system.Item1.ResolveConflictAsWorkingCopy(new[] { v }).IsDetectedConflictConditions);
             }
         }
 
