@@ -137,8 +137,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Label
         /// </summary>
         public override int GetHashCode()
         {
-            // The hash includes changeableLabelInfo_, whose own hash is based on list reference,
-            // so equal LabelInfo objects can hash differently.
+            // The hash includes changeableLabelInfo_, whose own hash follows its targets in
+            // order, so equal LabelInfo objects hash alike.
             return new
             {
                 labelId_,
