@@ -26,6 +26,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             FileOperator.MoveDirectory(copy, moved);
             Assert.False(Directory.Exists(copy));
             Assert.True(FileOperator.ContainsFilesIn(moved, new[] { "a.txt", "sub" }));
+            Assert.False(FileOperator.ContainsFilesIn(moved, new[] { "a.txt", "none.txt" }));
 
             // Forced deletes clear the read-only attribute first.
             FileOperator.DeleteFile(Path.Combine(moved, "sub", "b.txt"));

@@ -80,6 +80,27 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
+        public void UploadedFilesThatTheFilterNowLeavesOutAreDeleted()
+        {
+            using (var server = new TestServer())
+            using (var folders = new Folders())
+            {
+                IFileSyncServiceAccessor accessor = Start(server, "user1");
+                folders.Write("a.bak", "uploaded before the filter");
+                SyncId id;
+                accessor.RegisterSyncLocation(folders.Source, out id);
+                accessor.Upload(id, (ServiceProgress p, out bool cancel) => cancel = false);
+
+                // Every local file is now filtered out: the upload sends the deletion.
+                accessor.UpdateSyncLocation(id, folders.Source, new Regex(@"\.bak$"));
+                accessor.Upload(id, (ServiceProgress p, out bool cancel) => cancel = false);
+
+                accessor.Download(id, folders.Target, (ServiceProgress p, out bool cancel) => cancel = false);
+                Assert.False(File.Exists(Path.Combine(folders.Target, "a.bak")));
+            }
+        }
+
+        [Fact]
         public void UploadsAreRefusedOutsideATransactionAndToOtherUsers()
         {
             using (var server = new TestServer())
