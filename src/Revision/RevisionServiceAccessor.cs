@@ -2291,7 +2291,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
             {
                 return false;
             }
-            if (!lhs.Description.Equals(rhs.Description))
+            if (!string.Equals(lhs.Description, rhs.Description))
             {
                 return false;
             }
