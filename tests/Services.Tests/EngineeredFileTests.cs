@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered;
+using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.CommData;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IO;
 using Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IOM;
@@ -101,6 +102,62 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             modules.SetIOMStocker(handlers.CreateIOMFileHandler().Load(module));
             IIOMRow read = modules.GetIOMConfiguratorViewCollection()[moduleId];
             Assert.Equal(new object[] { "ALR1X1", "Serial", "FCS0101" }, new[] { read["IOM_TYPE"].Value, read["COMMENT"].Value, read["FCS"].Value });
+
+            // A module not yet placed in a file leaves the file's list as it was.
+            IIOMCollection view = modules.GetIOMConfiguratorViewCollection();
+            view.AddRow();
+            Assert.Equal(new[] { moduleId }, view.GetIO_ModuleIdList(new List<Urp> { module }));
+        }
+
+        /// <summary>A row of the file with one cell per column and value pair.</summary>
+        private static CommunicationDataRowSurrogated CommRow(string path, CommunicationDataType type, params string[] columnsAndValues)
+        {
+            var row = new CommunicationDataRowSurrogated(type, new CommunicationDataId(Guid.NewGuid()), new Rpr(path));
+            for (int i = 0; i < columnsAndValues.Length; i += 2)
+            {
+                row.CellDic[columnsAndValues[i]] = new CellSurrogated(columnsAndValues[i], columnsAndValues[i + 1]);
+            }
+            return row;
+        }
+
+        /// <summary>Creates the file, writes the rows into it through the container and reads it back.</summary>
+        private IDictionary<CommunicationDataId, CommunicationDataRowSurrogated> WriteAndReadBack(ICommunicationDataFileHandler handler,
+            ICommunicationDataContainer container, string path, params CommunicationDataRowSurrogated[] rows)
+        {
+            Urp file = this.urpHelper.CreateUrp(path);
+            handler.Create(file);
+            ICommunicationDataStocker stocker = handler.Read(file);
+            foreach (var row in rows)
+            {
+                stocker.GetEngineeredDataStocker().RowDic[new Rpr(file)].Add(row);
+            }
+            container.SetEngineeredDataStocker(stocker);
+            handler.Write(file, container);
+            return handler.Read(file).GetEngineeredDataStocker().RowDic[new Rpr(file)].Cast<CommunicationDataRowSurrogated>().ToDictionary(row => row.Id);
+        }
+
+        [Fact]
+        public void J27_CommunicationDataWithConnectionDeviceTypesSavedAndReadBack()
+        {
+            string path = @"Data\Design\System\IOList\CommData\" + Guid.NewGuid().ToString().ToUpperInvariant() + @"\CommDataList.sqlite";
+            // A program keeps its connection device type in ENG_CIO_PROGRAM, a signal in REF_CIO_CMN.
+            var program = CommRow(path, CommunicationDataType.ProgramDefinitions, "CONNECTION_DEVICE_TYPE", "PLC");
+            var signal = CommRow(path, CommunicationDataType.SignalDefinitions, "IO_TAG", "FIC100", "CONNECTION_DEVICE_TYPE", "ANALYZER");
+            var read = WriteAndReadBack(new EngineeredFileHandlerFactory().CreateCommunicationDataFileHandler(),
+                new EngineeredContainerFactory(this.urpHelper).CreateCommunicationDataContainerInstance(), path, program, signal);
+            Assert.Equal("PLC", read[program.Id].CellDic["CONNECTION_DEVICE_TYPE"].Value);
+            Assert.Equal(new object[] { "FIC100", "ANALYZER" }, new[] { "IO_TAG", "CONNECTION_DEVICE_TYPE" }.Select(c => read[signal.Id].CellDic[c].Value));
+        }
+
+        [Fact]
+        public void J27_SafetyCommunicationDataSavedAndReadBack()
+        {
+            string path = @"Data\Design\System\IOList\SafetyCommData\" + Guid.NewGuid().ToString().ToUpperInvariant() + @"\SafetyCommDataList.sqlite";
+            // Program group is a column of programs, communications and signals alike.
+            var communication = CommRow(path, CommunicationDataType.CommunicationDefinitions, "PROGRAM_GROUP", "G1");
+            var read = WriteAndReadBack(new EngineeredFileHandlerFactory().CreateSafetyCommunicationDataFileHandler(),
+                new EngineeredContainerFactory(this.urpHelper).CreateSafetyCommunicationDataContainerInstance(), path, communication);
+            Assert.Equal("G1", read[communication.Id].CellDic["PROGRAM_GROUP"].Value);
         }
 
         [Fact]
@@ -162,6 +219,20 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             Assert.Equal("FIC101", container.GetTagParameterViewCollection()[id][DataSetConfigurationHolderForTagParameter.TAGP_CLM_ETAG_4].Value);
             Assert.Equal(new[] { this.urpHelper.CreateUrp(path) }, container.GetModifiedFileList());
             Assert.Equal(4L, container.GetToken().GetTokenList().Single().GetChangeSetId());
+
+            // The file from another container with a second tag, passed over as a partial container:
+            // the open view lists both tags.
+            var second = dataSet.Tables[DataSetConfigurationHolderForTagParameter.TABLE_NAME_ENG_FBP_CMN01].NewRow();
+            second.ItemArray = tag.ItemArray;
+            second[DataSetConfigurationHolderForTagParameter.TAGP_CLM_FUNCTION_BLOCK_ID] = 13;
+            dataSet.Tables[DataSetConfigurationHolderForTagParameter.TABLE_NAME_ENG_FBP_CMN01].Rows.Add(second);
+            rows = new Engineered.TagParameter.TagParameterRowCreator(layout).CreateRowsSurrogatedWithRefTag(dataSet);
+            var other = new EngineeredContainerFactory(this.urpHelper).CreateTagParameterContainerInstance();
+            other.SetEngineeredDataStocker(new Engineered.TagParameter.TagParameterStocker(new EngineeredDataStocker(
+                dataSet.Tables[DataSetConfigurationHolderForTagParameter.TABLE_NAME_FILEINDEX].CreateFileInfoDictionary(), rows, rows.Keys.ToList(), StockerSource.Urp)));
+            container.SetPartialContainer(other.GetPartialContainer(new[] { this.urpHelper.CreateUrp(path) }));
+            Assert.Equal(2, collection.GetTagIdList().Count);
+            Assert.Equal("FIC100", collection[collection.GetTagIdList().Single(t => !t.Equals(id))][DataSetConfigurationHolderForTagParameter.TAGP_CLM_ETAG_4].Value);
         }
 
         [Fact]

@@ -265,7 +265,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
 
         /// <summary>
         /// Only string-typed values are quoted and passed through ConvertString; every other type
-        /// is written as its ToString() text directly into the SQL.
+        /// is written as its invariant-culture text directly into the SQL.
         /// </summary>
         private string Convert2ValueQuery(object value, Type valueType)
         {
@@ -273,7 +273,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
             {
                 return "'" + AbstractSQLiteReaderWriter.ConvertString(value.ToString()) + "'";
             }
-            return value.ToString();
+            return Convert.ToString(value, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -331,7 +331,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
         /// <summary>
         /// Alarm information rows keep every column in the root table. For other types, a column
         /// already defined in the root table stays there, and any other column goes to the first
-        /// table that mappingColumn2TableName lists for it.
+        /// table that mappingColumn2TableName lists for it among those holding rows of that type.
         /// </summary>
         private string GetAssignTable(ColumnInfo colunName, CommunicationDataType type, string rootTableName)
         {
@@ -345,7 +345,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
                 return rootTableName;
             }
 
-            return this.dataSetConf.mappingColumn2TableName[colunName.Name].First();
+            return this.dataSetConf.mappingColumn2TableName[colunName.Name].First(table => this.dataSetConf.GetCommunicationDataType(table) == type);
         }
 
         private IEnumerable<TableRelationConfiguration> GetRelationalTablesOfSignal(string signalRootTable)
