@@ -1,5 +1,5 @@
-// Stand-in for the engineering server (see EngineeringServer.cs): the Browse service's class tree
-// (J17), common sequence libraries (J20) and modpack list (J21), from the project's browse.xml.
+// Stand-in for the engineering server (see EngineeringServer.cs): the Browse service's class tree,
+// common sequence libraries and modpack list, from the project's browse.xml.
 //   ClassFolders                the class tree's folders; a group class module's folder is the one
 //                               marked IsGroupModuleRootFolder whose GroupModuleParent is the group
 //   GroupClassModules           the group class modules

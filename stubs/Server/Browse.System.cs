@@ -1,5 +1,5 @@
 // Stand-in for the engineering server (see EngineeringServer.cs): the Browse service's system
-// answers (J19): the lists, RS projects, the content of system projects and of their stations,
+// answers: the lists, RS projects, the content of system projects and of their stations,
 // the safety IO parameter profiles and the searches, from the project's browse content.
 using System;
 using System.Collections.Generic;
