@@ -43,7 +43,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J17_ClassModulesFoldersAndGroupModulesAreListedAndFound()
+        public void ClassModulesFoldersAndGroupModulesAreListedAndFound()
         {
             var content = new BrowseData();
             var folder = new ClassFolderMeta(new ClassNodeId(Guid.NewGuid()), "F1", "F1", null, false, false, null);
@@ -96,7 +96,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J18_ApplicationTreeAndItsFoldersModulesAndGroupModulesAreFound()
+        public void ApplicationTreeAndItsFoldersModulesAndGroupModulesAreFound()
         {
             var content = new BrowseData();
             var area = Folder("AREA1", null);
@@ -148,7 +148,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J19_SystemProjectsTheirStationsAndIOLists()
+        public void SystemProjectsTheirStationsAndIOLists()
         {
             var content = new BrowseData();
             var project = new SystemProjectInfoCache(new SystemProjectId(Guid.NewGuid()), new SystemProjectName("SP1"), "", "R6", default(ProjectAttributes), "", 0);
@@ -269,7 +269,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J20_AlarmProfileAndSequenceLibrariesOfTheProject()
+        public void AlarmProfileAndSequenceLibrariesOfTheProject()
         {
             var content = new BrowseData { AlarmProfileName = "PLANT_ALARMS" };
             var sfc = new SequenceLibraryNameTypePair(SequenceLibraryType.SfcSequence, "SFC1");
@@ -289,7 +289,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J21_ModpacksAreListedAndCountedByAssignmentAndNewIdsFollowTheHighestKnownOne()
+        public void ModpacksAreListedAndCountedByAssignmentAndNewIdsFollowTheHighestKnownOne()
         {
             var content = new BrowseData();
             var user1 = new DataModel.Modules.UserInfo { UserDetails = new[] { new UserDetail { Name = "user1" } } };
@@ -316,7 +316,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J22_FDSAndTemplateDocumentsWithTheirUrps()
+        public void FDSAndTemplateDocumentsWithTheirUrps()
         {
             var content = new BrowseData();
             var template = new TemplateDocumentInfoCache(new TemplateDocumentId(Guid.NewGuid()), "T1.dotx");
@@ -334,7 +334,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J23_WhereUsedGivesTheApplicationModulesMadeFromAClassModule()
+        public void WhereUsedGivesTheApplicationModulesMadeFromAClassModule()
         {
             var content = new BrowseData();
             var pid = ClassModule("PID");
@@ -396,7 +396,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J24_AccessRightGrantedOnAFolderAndRefusedOutsideIt()
+        public void AccessRightGrantedOnAFolderAndRefusedOutsideIt()
         {
             var content = new BrowseData();
             content.Rights.Add(new AccessEntry { Path = ClassModules, User = "user1", Rights = AccessRights.Read | AccessRights.Write });
@@ -425,7 +425,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J25_ChangedFileSetConfirmorTellsAChangeInWhatIsShown()
+        public void ChangedFileSetConfirmorTellsAChangeInWhatIsShown()
         {
             using (var session = new BrowseTestSession(new BrowseData()))
             {

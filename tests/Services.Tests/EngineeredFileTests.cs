@@ -16,7 +16,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
 {
     /// <summary>
     /// Engineered data in SQLite files of a working copy, through the file handler and container
-    /// factories (J27-J29).
+    /// factories.
     /// </summary>
     public class EngineeredFileTests : IDisposable
     {
@@ -64,7 +64,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J27_IOListAndIOModuleReadEditedSavedAndReadBack()
+        public void IOListAndIOModuleReadEditedSavedAndReadBack()
         {
             var handlers = new EngineeredFileHandlerFactory();
             var containers = new EngineeredContainerFactory(this.urpHelper);
@@ -137,7 +137,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J27_CommunicationDataWithConnectionDeviceTypesSavedAndReadBack()
+        public void CommunicationDataWithConnectionDeviceTypesSavedAndReadBack()
         {
             string path = @"Data\Design\System\IOList\CommData\" + Guid.NewGuid().ToString().ToUpperInvariant() + @"\CommDataList.sqlite";
             // A program keeps its connection device type in ENG_CIO_PROGRAM, a signal in REF_CIO_CMN.
@@ -150,7 +150,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J27_SafetyCommunicationDataSavedAndReadBack()
+        public void SafetyCommunicationDataSavedAndReadBack()
         {
             string path = @"Data\Design\System\IOList\SafetyCommData\" + Guid.NewGuid().ToString().ToUpperInvariant() + @"\SafetyCommDataList.sqlite";
             // Program group is a column of programs, communications and signals alike.
@@ -161,7 +161,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J28_TuningParametersAndAlarmAttributesReadIntoTheirTables()
+        public void TuningParametersAndAlarmAttributesReadIntoTheirTables()
         {
             var handlers = new EngineeredFileHandlerFactory();
             string tuning = "<TuningParameters><TuningParameter><TagID>7</TagID><DataItem>SH</DataItem><Usage>None</Usage>"
@@ -183,7 +183,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J28_TagParameterTableIntoItsContainerEditedAndMarkedModified()
+        public void TagParameterTableIntoItsContainerEditedAndMarkedModified()
         {
             var layout = new DataSetConfigurationHolderForTagParameter();
             var dataSet = EngineeredUtilities.CreateDataSet(layout);

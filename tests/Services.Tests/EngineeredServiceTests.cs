@@ -17,7 +17,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
 {
     /// <summary>
     /// The engineered service against the server stand-in, through IEngineeredServiceAccessor built
-    /// as ServiceAccessorManager builds it (J26, J28, J29). The stand-in keeps its data folder in a static
+    /// as ServiceAccessorManager builds it. The stand-in keeps its data folder in a static
     /// field, so the classes that start one share a collection and do not run side by side.
     /// </summary>
     public class EngineeredServiceTests : IDisposable
@@ -94,7 +94,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J26_StaleUntilTheLatestIsTaken()
+        public void StaleUntilTheLatestIsTaken()
         {
             IIOFileHandler handler = this.handlers.CreateIOFileHandler();
             Urp file = CommitIOList(EngineeredFileTests.IOListPath(Guid.NewGuid()), handler, row => row["IO_TAG"].Value = "FIC100");
@@ -161,7 +161,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J28_GenericNamesOfATagFromTheServer()
+        public void GenericNamesOfATagFromTheServer()
         {
             Urp file = WriteControlLogic("FIC100", "%%FLOW", "%%LOOP");
             Commit(file);
@@ -180,7 +180,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J29_FilesRelatedToASourceAndSafetyListsOfAStation()
+        public void FilesRelatedToASourceAndSafetyListsOfAStation()
         {
             var source = Guid.NewGuid();
             IIOFileHandler io = this.handlers.CreateIOFileHandler();

@@ -11,7 +11,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
     public class FileSyncTests
     {
         [Fact]
-        public void J33_RegisterUpdateListAndUnregisterAFolder()
+        public void RegisterUpdateListAndUnregisterAFolder()
         {
             using (var server = new TestServer())
             using (var folders = new Folders())
@@ -34,7 +34,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J34_UploadedFolderIsDownloadedBackAsItWas()
+        public void UploadedFolderIsDownloadedBackAsItWas()
         {
             using (var server = new TestServer())
             using (var folders = new Folders())

@@ -18,7 +18,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         private const string LongTag = "TAG456789012345678901234567890123";
 
         [Fact]
-        public void J30_ControlLogicDependencyAndLogicalPhysicalRelation()
+        public void ControlLogicDependencyAndLogicalPhysicalRelation()
         {
             using (var server = new TestServer())
             {
@@ -45,7 +45,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J31_OperationStationsGraphicsAndTrends()
+        public void OperationStationsGraphicsAndTrends()
         {
             using (var server = new TestServer())
             {
@@ -70,7 +70,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J32_ChangeSetRecoveryCheckAndBindingStation()
+        public void ChangeSetRecoveryCheckAndBindingStation()
         {
             using (var server = new TestServer())
             {

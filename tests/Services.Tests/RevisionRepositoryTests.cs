@@ -11,7 +11,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
     public class RevisionRepositoryTests
     {
         [Fact]
-        public void J12_HistoryByChangeSetAndByDate()
+        public void HistoryByChangeSetAndByDate()
         {
             using (var site = new RevisionSite())
             {
@@ -35,7 +35,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J13_ALabelIsCreatedReadBackAndItsFilesFetched()
+        public void ALabelIsCreatedReadBackAndItsFilesFetched()
         {
             using (var site = new RevisionSite())
             {
@@ -58,7 +58,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J14_APropertyIsSetCommittedAndSearched()
+        public void APropertyIsSetCommittedAndSearched()
         {
             using (var site = new RevisionSite())
             {

@@ -19,7 +19,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J5_PreparesTheWorkingCopyThroughTheRevisionChannel()
+        public void PreparesTheWorkingCopyThroughTheRevisionChannel()
         {
             using (var site = new RevisionSite())
             {
@@ -29,13 +29,13 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J6_UpdatesASecondWorkingCopyAndListsTheRepository()
+        public void UpdatesASecondWorkingCopyAndListsTheRepository()
         {
             using (var site = new RevisionSite())
             {
                 var user1 = site.Open("user1");
                 // user2's working copy lies below the current folder, where svn prints relative paths.
-                string below = Path.Combine(Directory.GetCurrentDirectory(), "J6-" + Guid.NewGuid().ToString("N"));
+                string below = Path.Combine(Directory.GetCurrentDirectory(), "below-" + Guid.NewGuid().ToString("N"));
                 var user2 = site.Open("user2", Path.Combine(below, "user2"));
                 CommitTwoFiles(user1);
 
@@ -54,7 +54,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J7_DeletesAndRevertsInTheWorkingCopy()
+        public void DeletesAndRevertsInTheWorkingCopy()
         {
             using (var site = new RevisionSite())
             {
@@ -75,7 +75,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J8_CommitsTheFilesAsOneChangeSet()
+        public void CommitsTheFilesAsOneChangeSet()
         {
             using (var site = new RevisionSite())
             {
@@ -92,7 +92,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J9_ALockHoldsOffTheOtherUserUntilUnlocked()
+        public void ALockHoldsOffTheOtherUserUntilUnlocked()
         {
             using (var site = new RevisionSite())
             {
@@ -149,7 +149,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J10_StatusAndDifference()
+        public void StatusAndDifference()
         {
             using (var site = new RevisionSite())
             {
@@ -167,7 +167,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J11_AConflictOfTheSameLineIsResolvedAsTheWorkingCopy()
+        public void AConflictOfTheSameLineIsResolvedAsTheWorkingCopy()
         {
             using (var site = new RevisionSite())
             {
@@ -188,7 +188,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
-        public void J15_ASystemProjectWorkingCopyHoldsItsFolderOfTheRepository(bool isVP)
+        public void ASystemProjectWorkingCopyHoldsItsFolderOfTheRepository(bool isVP)
         {
             using (var site = new RevisionSite())
             {
@@ -214,7 +214,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
         }
 
         [Fact]
-        public void J16_MeasuresTheWorkingCopyCache()
+        public void MeasuresTheWorkingCopyCache()
         {
             using (var site = new RevisionSite())
             {
