@@ -471,7 +471,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Mastered {
             {LogicalPhysicalRelationKeyType.ElementName, 32 },
             {LogicalPhysicalRelationKeyType.IOTagName, 32 },
             {LogicalPhysicalRelationKeyType.ModuleName, 128 },
-            {LogicalPhysicalRelationKeyType.StationName, 8 },
+            {LogicalPhysicalRelationKeyType.StationName, MaxStationNameLength },
             {LogicalPhysicalRelationKeyType.IOMName, 128 }
         };
 

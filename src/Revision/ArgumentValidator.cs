@@ -107,7 +107,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
         {
             const int min = 1;
             // A property name must be 1 to 32 characters long.
-            ValidateString(logger, "Property name", value, ErrorCodeDetailServerServiceRevisionService.ArgumentOutOfRangePathPropertyName, 32, min);
+            ValidateString(logger, "Property name", value, ErrorCodeDetailServerServiceRevisionService.ArgumentOutOfRangePathPropertyName, ServerDefinition.Range.MaxLengthPathPropertyName, min);
         }
 
         /// <summary>
@@ -119,7 +119,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
         {
             // min is 0 here, so an empty value is accepted. The value may be at most 128
             // characters, but null is still rejected.
-            ValidateString(logger, "Property value", value, ErrorCodeDetailServerServiceRevisionService.ArgumentOutOfRangePathPropertyValue, 128, 0);
+            ValidateString(logger, "Property value", value, ErrorCodeDetailServerServiceRevisionService.ArgumentOutOfRangePathPropertyValue, ServerDefinition.Range.MaxLengthPathPropertyValue, 0);
         }
         #endregion Methods
     }

@@ -914,7 +914,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
                 throw new ArgumentNullException("key", "key is null.");
             }
             // Keys longer than 255 characters are rejected before the server is contacted.
-            if (key.Length > 255)
+            if (key.Length > ServerDefinition.Range.MaxLengthSearchRepositoryKey)
             {
                 throw new OutOfRangeException(
                     ErrorCodeDetailServerServiceRevisionService.ArgumentOutOfRangeSearchRepositoryMethodKey,
@@ -3992,7 +3992,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision
                 "Label name",
                 labelName,
                 ErrorCodeDetailServerServiceRevisionService.ArgumentOutOfRangeLableName,
-                100,
+                ServerDefinition.Range.MaxLengthLableName,
                 1);
         }
         #endregion

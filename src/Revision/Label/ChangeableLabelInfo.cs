@@ -193,13 +193,13 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Label
         private void ValidateLableName(string value)
         {
             // Label name length must be from 1 to 100, so an empty name fails.
-            ArgumentValidator.ValidateString(this.logger_, "Label name", value, ErrorCodeDetailServerServiceRevisionService.ArgumentOutOfRangeLableName, 100, 1);
+            ArgumentValidator.ValidateString(this.logger_, "Label name", value, ErrorCodeDetailServerServiceRevisionService.ArgumentOutOfRangeLableName, ServerDefinition.Range.MaxLengthLableName, 1);
         }
 
         private void ValidateLableDescription(string value)
         {
             // Description length must be from 0 to 1000, so an empty description is allowed.
-            ArgumentValidator.ValidateString(this.logger_, "Label description", value, ErrorCodeDetailServerServiceRevisionService.ArgumentOutOfRangeLableDescription, 1000, 0);
+            ArgumentValidator.ValidateString(this.logger_, "Label description", value, ErrorCodeDetailServerServiceRevisionService.ArgumentOutOfRangeLableDescription, ServerDefinition.Range.MaxLengthLableDescription, 0);
         }
     }
 }

@@ -103,7 +103,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Persistence.Revision.Db.Sqlit
                             }
                             // 512 is the width written by Create and RecreateLockEntryTable, so an
                             // already widened table needs no upgrade.
-                            if (length >= 512) {
+                            if (length >= ServerDefinition.Range.MaxLengthRpr) {
                                 // すでに目的の長さを満たしているため、カラム定義更新の必要は無い。
                                 return false;
                             }
@@ -137,8 +137,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Persistence.Revision.Db.Sqlit
                     provider: CultureInfo.InvariantCulture,
                     format: COMMAND_CREATE_TABLE_LOCK_ENTRY_FMT,
                     arg0: TBLNM_LOCK_ENTRY_BACK_UP,
-                    arg1: 512,
-                    arg2: 74));
+                    arg1: ServerDefinition.Range.MaxLengthRpr,
+                    arg2: ServerDefinition.Range.MaxLengthLockedDateTime));
             // SELECT * relies on both tables having the same column order, which holds because
             // both come from one format string.
             commands.Add(item:
@@ -159,8 +159,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Persistence.Revision.Db.Sqlit
                     provider: CultureInfo.InvariantCulture,
                     format: COMMAND_CREATE_TABLE_LOCK_ENTRY_FMT,
                     arg0: TBLNM_LOCK_ENTRY,
-                    arg1: 512,
-                    arg2: 74));
+                    arg1: ServerDefinition.Range.MaxLengthRpr,
+                    arg2: ServerDefinition.Range.MaxLengthLockedDateTime));
             commands.Add(item:
                 String.Format(
                     provider: CultureInfo.InvariantCulture,
@@ -207,23 +207,23 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Persistence.Revision.Db.Sqlit
                     command.CommandText = String.Format(
                         provider: CultureInfo.InvariantCulture,
                         format: COMMAND_CREATE_TABLE_SERVER_INFO_FMT,
-                        arg0: 310,
+                        arg0: ServerDefinition.Range.MaxLengthServerName,
 
-                        arg1: 74);
+                        arg1: ServerDefinition.Range.MaxLengthProjectName);
                     command.ExecuteNonQuery();
                     command.CommandText = String.Format(
                         provider: CultureInfo.InvariantCulture,
                         format: COMMAND_CREATE_TABLE_LOCKER_INFO_FMT,
-                        arg0: 74,
-                        arg1: 310,
-                        arg2: 74);
+                        arg0: ServerDefinition.Range.MaxLengthWorkingCopyId,
+                        arg1: ServerDefinition.Range.MaxLengthAccountInfo,
+                        arg2: ServerDefinition.Range.MaxLengthComputerName);
                     command.ExecuteNonQuery();
                     command.CommandText = String.Format(
                         provider: CultureInfo.InvariantCulture,
                         format: COMMAND_CREATE_TABLE_LOCK_ENTRY_FMT,
                         arg0: TBLNM_LOCK_ENTRY,
-                        arg1: 512,
-                        arg2: 74);
+                        arg1: ServerDefinition.Range.MaxLengthRpr,
+                        arg2: ServerDefinition.Range.MaxLengthLockedDateTime);
                     command.ExecuteNonQuery();
                     // Commits only after all three tables exist; an earlier failure leaves the
                     // transaction uncommitted so the caller can roll it back.
