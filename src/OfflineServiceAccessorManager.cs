@@ -111,7 +111,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
                 // The offline accessor is built without a commit event publisher, repository
                 // service, session id or product versions.
                 revisionServiceAccessor = new SynchronizedRevisionServiceAccessor(
-                                                chronusPathHolder, (IUrpCreator)UrpHelper,
+                                                chronusPathHolder, UrpHelper,
                                                 this.projectDefinition, svnClient_, phrwlc,
                                                 this.serviceSessionConfiguration,
                                                 accountInfo_, computerName_, localCacheFolderPath, RevisionServiceAccessorType.Chronus);

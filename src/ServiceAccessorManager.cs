@@ -175,7 +175,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
             var phrwlc = new GlobalInterProcessReaderWriterLockCreator(
                                                             chronusPathHolder.WorkingCopyPath);
             revisionServiceAccessor = new SynchronizedRevisionServiceAccessor(
-                                        chronusPathHolder, (IUrpCreator)UrpHelper, projectDefinition,
+                                        chronusPathHolder, UrpHelper, projectDefinition,
                                         svnClient, phrwlc, serviceSessionConfiguration,
                                         userAccount_, computerName_, localCacheFolderPath_,
                                         commitEventPublisher, repositoryOperationService, RevisionServiceAccessorType.Chronus,

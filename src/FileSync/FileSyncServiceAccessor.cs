@@ -1580,7 +1580,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.FileSync
 
                     // Mask 0xFF keeps only the low eight attribute bits. Example: a stored value
                     // 0x2021 becomes 0x21 (ReadOnly | Archive).
-                    FileAttributes fa = (FileAttributes)((Int64)dwdData.fileAttribute & FILE_ATTRIBUTE_MASK);
+                    FileAttributes fa = (FileAttributes)(dwdData.fileAttribute & FILE_ATTRIBUTE_MASK);
 
                     // 保存した属性を再生する
                     File.SetAttributes(downloadFilePath + Path.DirectorySeparatorChar + dwdData.fileName, fa);

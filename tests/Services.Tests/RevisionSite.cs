@@ -55,7 +55,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             var pathHolder = new ChronusPathHolder(c.Definition, workingFolder);
             var urpHelper = new UrpHelper(pathHolder);
             var accessor = new SynchronizedRevisionServiceAccessor(
-                pathHolder, (IUrpCreator)urpHelper, c.Definition, c.SvnClient,
+                pathHolder, urpHelper, c.Definition, c.SvnClient,
                 new GlobalInterProcessReaderWriterLockCreator(pathHolder.WorkingCopyPath),
                 new ServiceSessionConfiguration(TestServer.Host, (uint)this.Server.Port), c.Account, Environment.MachineName,
                 Path.Combine(this.Folder, (workingFolderName ?? user) + "-cache"), new CommitEventPublisher(), c.Operation,

@@ -313,7 +313,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Application
             {
                 // The id is formatted with the invariant culture so the message text does not
                 // depend on the client locale.
-                throw new NotFoundException(ErrorCodeDetailServerInternalBrowseService.NotFoundApplicationModule, string.Format(CultureInfo.InvariantCulture, "Module not found. ModuleId = {0}", ((GuidBase)id).ToString()));
+                throw new NotFoundException(ErrorCodeDetailServerInternalBrowseService.NotFoundApplicationModule, string.Format(CultureInfo.InvariantCulture, "Module not found. ModuleId = {0}", id.ToString()));
             }
 
             this.logger.Debug("GetModuleNode(ApplicationModuleId) [OUT]");
@@ -446,7 +446,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Application
             {
                 // This message formats the Guid itself (Id), while the module variant formats the
                 // GuidBase through ToString.
-                throw new NotFoundException(ErrorCodeDetailServerInternalBrowseService.NotFoundApplicationNode, string.Format(CultureInfo.InvariantCulture, "Folder not found. NodeId = {0}", ((GuidBase)folderNodeId).Id.ToString()));
+                throw new NotFoundException(ErrorCodeDetailServerInternalBrowseService.NotFoundApplicationNode, string.Format(CultureInfo.InvariantCulture, "Folder not found. NodeId = {0}", folderNodeId.Id.ToString()));
             }
 
             this.logger.Debug("GetFolderNode(NodeId) [OUT]");

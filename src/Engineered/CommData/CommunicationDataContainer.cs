@@ -28,7 +28,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.CommData
 
         public CommunicationDataContainer(IContainer container, IDataSetConfigurationHolderForCIO dataSetConfig)
         {
-            logger = LoggerManager.Instance.GetLoggerByObject((object)this);
+            logger = LoggerManager.Instance.GetLoggerByObject(this);
             this.commDataType2RowsDic = new Dictionary<CommunicationDataType, Dictionary<CommunicationDataId, IIORow>>() 
             {
                 { CommunicationDataType.CommunicationDefinitions, new Dictionary<CommunicationDataId, IIORow>()},

@@ -163,7 +163,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.TagParameter
             }
             set
             {
-                this.cellDic[columnName] = (ICell)value;
+                this.cellDic[columnName] = value;
             }
         }
 

@@ -43,7 +43,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Revision.Channels
         /// </summary>
         public ReceivedStreamQueue()
         {
-            this.logger = LoggerManager.Instance.GetLoggerByObject((object)this);
+            this.logger = LoggerManager.Instance.GetLoggerByObject(this);
             this.receivedStreamQueue_ = new WaitableQueue<StreamWithCommunicationResult>();
             this.unfinishedReceivedData_ = null;
         }

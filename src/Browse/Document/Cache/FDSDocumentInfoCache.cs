@@ -252,7 +252,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse.Document.Cache
         {
             get
             {
-                return ((GuidBase)Id).Id;
+                return Id.Id;
             }
             set
             {

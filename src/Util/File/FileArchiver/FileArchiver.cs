@@ -333,7 +333,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Util.File.FileArchiver
             // whole output folder in CheckChildProcessExitCodeForArchive.
             foreach (var archiveProcess in archiveProcessList)
             {
-                using (var ps = this.CreateProcess(archiveProcess, src, dest, option) as Process)
+                using (var ps = this.CreateProcess(archiveProcess, src, dest, option))
                 {
                     ps.Start();
                     // Only stdout is read asynchronously. stderr is redirected but never read
@@ -380,7 +380,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Util.File.FileArchiver
             // fatal error there is then reported without the password-specific code.
             if (System.IO.File.Exists(Path.Combine(src, DECOMPRESSED_PASSWORDFILE_TO_CHECK_NAME)))
             {
-                using (var ps = this.CreateProcess(ArchiverProcessEnum.UnarchivePasswordFileToCheck, src, dest, option) as Process)
+                using (var ps = this.CreateProcess(ArchiverProcessEnum.UnarchivePasswordFileToCheck, src, dest, option))
                 {
                     ps.Start();
                     ps.BeginOutputReadLine();
@@ -399,7 +399,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Util.File.FileArchiver
             // The count comes from a separate 7-Zip test run over the whole archive, so the data
             // is decrypted once to count and once to extract.
             this.FileArchiverProgress = new FileArchiverProgress(this.GetUnarchiveFileCount(src, option)); // count the archived files in advance.
-            using (var ps = this.CreateProcess(ArchiverProcessEnum.Unarchive, src, dest, option) as Process)
+            using (var ps = this.CreateProcess(ArchiverProcessEnum.Unarchive, src, dest, option))
             {
                 ps.Start();
                 ps.BeginOutputReadLine();
@@ -434,7 +434,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Util.File.FileArchiver
 
             // The test run has no destination; the empty string is never used by
             // CreateTestArchiveArgument.
-            using (var ps = this.CreateProcess(ArchiverProcessEnum.CheckArchiveFile, path, string.Empty, option) as Process)
+            using (var ps = this.CreateProcess(ArchiverProcessEnum.CheckArchiveFile, path, string.Empty, option))
             {
                 ps.Start();
                 ps.BeginOutputReadLine();
