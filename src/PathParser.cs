@@ -618,8 +618,6 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
         /// </summary>
         private static bool IsVP_CommIODefinition(Rpr path)
         {
-            Rpr pathForMatch = path;
-
             var pattern = new List<string>();
             pattern.Add(FolderStructureDefinition.DATA_FOLDER_NAME);
             pattern.Add(FolderStructureDefinition.DESIGN_FOLDER_NAME);
@@ -638,7 +636,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
                     "CommIO_WBTag.sqlite",
                     "CommIO_XBTag.sqlite"));
 
-            return pathForMatch.IsMatchedPattern(pattern);
+            return path.IsMatchedPattern(pattern);
         }
 
         /// <summary>

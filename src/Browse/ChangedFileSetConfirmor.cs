@@ -449,8 +449,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Browse
         {
             foreach (T info in changedInfos)
             {
-                ISystemProjectChangedFileInfo iinfo = (ISystemProjectChangedFileInfo)info;
-                changedProjects.Add(iinfo.SystemProjectId);
+                changedProjects.Add(info.SystemProjectId);
             }
         }
 
