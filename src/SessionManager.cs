@@ -160,10 +160,14 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services
 
             // Swaps the current Windows user name inside the local application data path for the
             // credential's user name. For example, C:\Users\alice\AppData\Local with user bob
-            // becomes C:\Users\bob\AppData\Local plus the client data folder name. If the current
-            // user name is not found, IndexOf returns -1 and Substring throws.
+            // becomes C:\Users\bob\AppData\Local plus the client data folder name. A path that
+            // does not hold the current user name is kept as it is.
             int separatorIndex = baseLocalApplicationDataPath.IndexOf(Environment.UserName,
                 StringComparison.CurrentCultureIgnoreCase);
+            if (separatorIndex < 0)
+            {
+                return Path.Combine(baseLocalApplicationDataPath, ClientDefinition.ClientDataFolderName);
+            }
             string head = baseLocalApplicationDataPath.Substring(0, separatorIndex);
             string tail = baseLocalApplicationDataPath.Substring((separatorIndex + Environment.UserName.Length));
 

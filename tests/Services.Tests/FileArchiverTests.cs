@@ -74,6 +74,25 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             Assert.False(Directory.Exists(Path.Combine(this.root, "out", "project")));
         }
 
+        [Fact]
+        public void ACancelWhileArchivingOrUnarchivingThrowsCancelled()
+        {
+            // A 7z.exe that reports one file as 7-Zip does, then works on until it is killed.
+            var exe = Path.Combine(Directory.CreateDirectory(Path.Combine(this.root, "7zip")).FullName, "7z.exe");
+            File.Copy(Path.Combine(SevenZipFolder(), "7z.exe"), exe);
+            File.WriteAllText(exe, "#!/bin/sh\ncase \"$1\" in\na) echo 'Compressing  a.txt'; exec sleep 30;;\nx) printf '%s\\n' 'project\\a.txt'; exec sleep 30;;\nesac\n");
+            var archiver = new FileArchiver(exeDirPath: Path.GetDirectoryName(exe));
+            ProgressUpdateEventHandler cancel = (FileArchiverProgress progress, out bool isCanceled) => isCanceled = true;
+
+            Assert.Throws<CancelledException>(() => archiver.Archive(this.MakeSource(), Path.Combine(this.root, "out"), Option(), cancel));
+            Assert.False(Directory.Exists(Path.Combine(this.root, "out", "project")));
+
+            var archived = Directory.CreateDirectory(Path.Combine(this.root, "archived")).FullName;
+            File.WriteAllText(Path.Combine(archived, "data.exp"), string.Empty);
+            Assert.Throws<CancelledException>(() =>
+                archiver.Unarchive(archived, Path.Combine(this.root, "expanded"), new UnarchiveOption { Password = "pa ss", TmpDir = this.root }, cancel));
+        }
+
         public void Dispose()
         {
             Directory.Delete(this.root, true);

@@ -39,6 +39,18 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Tests
             var offline = new SessionManager(new ServiceSessionConfiguration(TestServer.Host, 1)).CreateSession(SessionType.Offline);
             Assert.False(offline.IsConnected);
             offline.Dispose();
+
+            // Another user's session opens where the local data folder does not name the current user.
+            string dataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")));
+            try
+            {
+                new SessionManager(new ServiceSessionConfiguration(TestServer.Host, 1)).CreateSession(new UserCredential("stranger", "secret", string.Empty), SessionType.Offline).Dispose();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
+            }
         }
 
         [Fact]

@@ -1023,9 +1023,18 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
             tmpColList = new List<ColumnInfo>();
             tmpColList.Add(new ColumnInfo(EngineeredRDBInfo.ENG_FBP_FILEINDEX_ColumnInfo.FileId.Name, EngineeredRDBInfo.ENG_FBP_FILEINDEX_ColumnInfo.FileId.DataType));
             tmpColList.Add(new ColumnInfo(ENG_CMN_ELEMENT_NUMBER_D, System.Type.GetType("System.Int32")));
-            // This column list is built from GS constants plus ALARMLEVEL and UPPEREQUIPMENT. The
-            // constants share their string values with the AN constants, so they name the same
-            // columns.
+            tmpColList.Add(new ColumnInfo(ENG_EV_SIGNALNAME, System.Type.GetType("System.String")));
+            tmpColList.Add(new ColumnInfo(ENG_EV_DESTINATIONTAGNAME, System.Type.GetType("System.String")));
+            tmpColList.Add(new ColumnInfo(ENG_EV_PARAMETER2, System.Type.GetType("System.String")));
+            mappingTableName2ColumnInfo[ENG_SYS_MSG_EV] = tmpColList;
+
+            // メッセージ/アナンシエータ表示（アナンシエータガイド） 定義
+            tmpColList = new List<ColumnInfo>();
+            tmpColList.Add(new ColumnInfo(EngineeredRDBInfo.ENG_FBP_FILEINDEX_ColumnInfo.FileId.Name, EngineeredRDBInfo.ENG_FBP_FILEINDEX_ColumnInfo.FileId.DataType));
+            tmpColList.Add(new ColumnInfo(ENG_CMN_ELEMENT_NUMBER_D, System.Type.GetType("System.Int32")));
+            // The display columns are named by GS constants plus ALARMLEVEL and UPPEREQUIPMENT, and
+            // the alarm columns by OG constants. Both share their strings with the AN constants, so
+            // they name the same columns.
             tmpColList.Add(new ColumnInfo(ENG_GS_SWPOSITION, System.Type.GetType("System.String")));
             tmpColList.Add(new ColumnInfo(ENG_GS_LABEL, System.Type.GetType("System.Int16")));
             tmpColList.Add(new ColumnInfo(ENG_GS_SECURITY, System.Type.GetType("System.Int16")));
@@ -1034,18 +1043,6 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.Common
             tmpColList.Add(new ColumnInfo(ENG_GS_UPPERWINDOW, System.Type.GetType("System.String")));
             tmpColList.Add(new ColumnInfo(ENG_GS_HELP, System.Type.GetType("System.String")));
             tmpColList.Add(new ColumnInfo(ENG_AN_UPPEREQUIPMENT, System.Type.GetType("System.String")));
-            mappingTableName2ColumnInfo[ENG_SYS_MSG_EV] = tmpColList;
-
-            // メッセージ/アナンシエータ表示（アナンシエータガイド） 定義
-            tmpColList = new List<ColumnInfo>();
-            tmpColList.Add(new ColumnInfo(EngineeredRDBInfo.ENG_FBP_FILEINDEX_ColumnInfo.FileId.Name, EngineeredRDBInfo.ENG_FBP_FILEINDEX_ColumnInfo.FileId.DataType));
-            tmpColList.Add(new ColumnInfo(ENG_CMN_ELEMENT_NUMBER_D, System.Type.GetType("System.Int32")));
-            // This list uses SIGNALNAME, DESTINATIONTAGNAME and PARAMETER2 together with the alarm
-            // columns named by OG constants. The OG and AN alarm constants have identical strings,
-            // so either set resolves to the same names.
-            tmpColList.Add(new ColumnInfo(ENG_EV_SIGNALNAME, System.Type.GetType("System.String")));
-            tmpColList.Add(new ColumnInfo(ENG_EV_DESTINATIONTAGNAME, System.Type.GetType("System.String")));
-            tmpColList.Add(new ColumnInfo(ENG_EV_PARAMETER2, System.Type.GetType("System.String")));
             tmpColList.Add(new ColumnInfo(ENG_OG_ALM_TAG_ID, System.Type.GetType("System.Int32")));
             tmpColList.Add(new ColumnInfo(ENG_OG_ALM_TAG_NAME, System.Type.GetType("System.String")));
             tmpColList.Add(new ColumnInfo(ENG_OG_ALM_MODEL, System.Type.GetType("System.String")));

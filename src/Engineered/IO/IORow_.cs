@@ -136,8 +136,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IO
                     var columnInfo = containerReaderWriter.ColumnInfoDic[columnName];
 
                     // A column with no capitals setting gets an upper-case cell only if the
-                    // container says its value is in capitals; otherwise the case-insensitive cell
-                    // is used.
+                    // container says its value is in capitals, else a plain cell. A column with a
+                    // capitals setting gets the case-insensitive cell, which fills that column.
                     if (columnInfo.ColumnInCapitals == null)
                     {
                         if (containerReaderWriter.IsValueInCapitals(columnInfo))

@@ -91,6 +91,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Engineered.IOM
 				// key for the rows in every table.
 				var IOModuleDefinitionId = new IO_ModuleId(GuidBase.Parse(parameterAndValueDictionary[this.PrimaryKeyName].ToString()));
 
+				this.FillFileIndexTable(dataSet.Tables[this.dataSetConfHolder.GetFileIndexTableName()], relativePath, fileId);
+
 				// 共通テーブルにデータ追加
 				this.AddRow(dataSet.Tables[this.dataSetConfHolder.GetCommonTableName()], IOModuleDefinitionId, fileId);
 

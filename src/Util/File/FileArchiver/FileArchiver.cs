@@ -189,6 +189,11 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Util.File.FileArchiver
         private ProgressUpdateEventHandler ProgressUpdateHandler;
 
         /// <summary>
+        /// Whether the user pressed cancel during the current run.
+        /// </summary>
+        private bool IsCancelled;
+
+        /// <summary>
         /// FileArchiverProgress.
         /// </summary>
         private FileArchiverProgress FileArchiverProgress;
@@ -307,6 +312,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Util.File.FileArchiver
             this.CheckBasicArgument(src, dest, option);
 
             this.ProgressUpdateHandler = progress;
+            this.IsCancelled = false;
             // The total counts only non-empty source files, while the step counts "Compressing"
             // lines, so Step may not reach Max; IncreaseStep caps it and EndArchive forces
             // Complete.
@@ -373,6 +379,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Util.File.FileArchiver
             // the bar.
             this.ProgressUpdateHandler = null; // disable because is not necessary to processing callback.
             this.FileArchiverProgress = null;
+            this.IsCancelled = false;
 
             // decompress passowrd file to check password and throw exception when incorrect password.
             bool isValidPassword = false;
@@ -716,7 +723,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Util.File.FileArchiver
                     if (ps != null && !ps.HasExited)
                     {
                         // Killing 7z.exe ends WaitForExit. The exit code then comes from the kill,
-                        // not from 7-Zip, so it may not equal EXIT_CODE_USER_STOPPED.
+                        // not from 7-Zip, so the cancel is recorded for the exit-code check.
+                        this.IsCancelled = true;
                         ps.Kill();
                     }
                 }
@@ -753,6 +761,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Util.File.FileArchiver
                         Process ps = sender as Process;
                         if (ps != null && !ps.HasExited)
                         {
+                            this.IsCancelled = true;
                             ps.Kill();
                         }
                     }
@@ -795,7 +804,8 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Util.File.FileArchiver
         {
             this.logger.Debug("Exit code: {0}", ps.ExitCode);
             // Any non-zero code goes to the exit-code check. Codes other than 1, 2, 7, 8 and 255
-            // delete the output but don't throw, so the method returns normally.
+            // delete the output but don't throw, so the method returns normally, unless the user
+            // cancelled.
             if (ps.ExitCode != 0)
             {
                 this.CheckChildProcessExitCodeForArchive(ps);
@@ -971,7 +981,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Util.File.FileArchiver
                 FileOperator.DeleteDirectory(dest, true);
             }
 
-            if (ps.ExitCode == EXIT_CODE_USER_STOPPED)
+            if (ps.ExitCode == EXIT_CODE_USER_STOPPED || this.IsCancelled)
             {
                 throw new CancelledException(
                     ErrorCodeDetailServerInternalProjectManagementService.FileArchiverFailToUnarchive,
@@ -1035,7 +1045,7 @@ namespace Welbetor.IA.daltaRix.ChronusENG.Services.Util.File.FileArchiver
                 FileOperator.DeleteDirectory(dest, true);
             }
 
-            if (ps.ExitCode == EXIT_CODE_USER_STOPPED)
+            if (ps.ExitCode == EXIT_CODE_USER_STOPPED || this.IsCancelled)
             {
                 throw new CancelledException(
                     ErrorCodeDetailServerInternalProjectManagementService.FileArchiverFailToArchive,
